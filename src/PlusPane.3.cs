@@ -1,0 +1,939 @@
+using System;
+using System.Linq;
+using System.Data;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.Office.Interop.PowerPoint;
+using Microsoft.Office.Core;
+using System.Collections;
+using System.Collections.Generic;
+namespace OneKeyToolsPlus
+{
+	public partial class PlusPane : UserControl
+	{
+		/// <summary>
+		/// Sets line spacing. Ctrl forces single line spacing, and Shift switches to a point-based
+		/// rule with a value of 0. With neither key, only text that fits on one line is set to
+		/// single spacing. Slides selected covers those slides, shapes selected covers those
+		/// shapes, and nothing selected covers the whole presentation.
+		/// </summary>
+		private void SpaceWidth(object sender, EventArgs e)
+		{
+			Selection selection = this.app.ActiveWindow.Selection;
+			bool flag = selection.Type == PpSelectionType.ppSelectionSlides;
+			if (flag)
+			{
+				foreach (object obj in selection.SlideRange)
+				{
+					Slide slide = (Slide)obj;
+					using (IEnumerator enumerator2 = slide.Shapes.GetEnumerator())
+					{
+						while (enumerator2.MoveNext())
+						{
+							object obj2 = enumerator2.Current;
+							Microsoft.Office.Interop.PowerPoint.Shape shape = (Microsoft.Office.Interop.PowerPoint.Shape)obj2;
+							bool flag2 = shape.Type == MsoShapeType.msoGroup;
+							if (flag2)
+							{
+								foreach (object obj3 in shape.GroupItems)
+								{
+									Microsoft.Office.Interop.PowerPoint.Shape shape2 = (Microsoft.Office.Interop.PowerPoint.Shape)obj3;
+									bool flag3 = shape2.Type == MsoShapeType.msoAutoShape || shape2.Type == MsoShapeType.msoFreeform || shape2.Type == MsoShapeType.msoTextBox;
+									if (flag3)
+									{
+										bool flag4 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame.HasText == MsoTriState.msoTrue;
+										if (flag4)
+										{
+											// Modifier keys are read again for every shape.
+											// Pressing or releasing a key while the loop runs
+											// changes the action for the shapes that follow.
+											bool flag5 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+											if (flag5)
+											{
+												// With LineRuleWithin on, SpaceWithin counts lines,
+												// so 1 means single spacing.
+												shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											}
+											else
+											{
+												bool flag6 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+												if (flag6)
+												{
+													bool flag7 = shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+													if (flag7)
+													{
+														// The rule is turned off before the value is
+														// written, so the 0 below is read in points instead
+														// of lines.
+														shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													}
+													shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												}
+												else
+												{
+													bool flag8 = shape2.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+													if (flag8)
+													{
+														shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													}
+												}
+											}
+										}
+									}
+								}
+								continue;
+							}
+							// In this slide branch placeholders are not in the accepted types, so
+							// title and body placeholders are only changed when shapes are
+							// selected or nothing is selected.
+							bool flag9 = shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox;
+							if (flag9)
+							{
+								bool flag10 = shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue;
+								if (flag10)
+								{
+									bool flag11 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+									if (flag11)
+									{
+										shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+										shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+									}
+									else
+									{
+										bool flag12 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+										if (flag12)
+										{
+											bool flag13 = shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+											if (flag13)
+											{
+												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+											}
+											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+										}
+										else
+										{
+											bool flag14 = shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+											if (flag14)
+											{
+												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											}
+										}
+									}
+								}
+							}
+							else
+							{
+								bool flag15 = shape.HasTable == MsoTriState.msoTrue;
+								if (flag15)
+								{
+									int count = shape.Table.Rows.Count;
+									int count2 = shape.Table.Columns.Count;
+									for (int i = 1; i <= count; i++)
+									{
+										for (int j = 1; j <= count2; j++)
+										{
+											bool flag16 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+											if (flag16)
+											{
+												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											}
+											else
+											{
+												bool flag17 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+												if (flag17)
+												{
+													bool flag18 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+													if (flag18)
+													{
+														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													}
+													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												}
+												else
+												{
+													bool flag19 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1;
+													if (flag19)
+													{
+														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				bool flag20 = selection.Type == PpSelectionType.ppSelectionShapes;
+				if (flag20)
+				{
+					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
+					// When items inside a group are selected, only those items are processed, not
+					// the whole group.
+					bool hasChildShapeRange = selection.HasChildShapeRange;
+					if (hasChildShapeRange)
+					{
+						shapeRange = selection.ChildShapeRange;
+					}
+					foreach (object obj4 in shapeRange)
+					{
+						Microsoft.Office.Interop.PowerPoint.Shape shape3 = (Microsoft.Office.Interop.PowerPoint.Shape)obj4;
+						bool flag21 = shape3.Type == MsoShapeType.msoGroup;
+						if (flag21)
+						{
+							foreach (object obj5 in shape3.GroupItems)
+							{
+								Microsoft.Office.Interop.PowerPoint.Shape shape4 = (Microsoft.Office.Interop.PowerPoint.Shape)obj5;
+								bool flag22 = shape4.Type == MsoShapeType.msoAutoShape || shape4.Type == MsoShapeType.msoFreeform || shape4.Type == MsoShapeType.msoTextBox;
+								if (flag22)
+								{
+									bool flag23 = shape4.HasTextFrame == MsoTriState.msoTrue && shape4.TextFrame.HasText == MsoTriState.msoTrue;
+									if (flag23)
+									{
+										bool flag24 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+										if (flag24)
+										{
+											shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										}
+										else
+										{
+											bool flag25 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+											if (flag25)
+											{
+												bool flag26 = shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+												if (flag26)
+												{
+													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												}
+												shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											}
+											else
+											{
+												bool flag27 = shape4.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+												if (flag27)
+												{
+													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+						else
+						{
+							bool flag28 = shape3.Type == MsoShapeType.msoAutoShape || shape3.Type == MsoShapeType.msoFreeform || shape3.Type == MsoShapeType.msoTextBox || shape3.Type == MsoShapeType.msoPlaceholder;
+							if (flag28)
+							{
+								bool flag29 = shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame.HasText == MsoTriState.msoTrue;
+								if (flag29)
+								{
+									bool flag30 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+									if (flag30)
+									{
+										shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+										shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+									}
+									else
+									{
+										bool flag31 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+										if (flag31)
+										{
+											bool flag32 = shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+											if (flag32)
+											{
+												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+											}
+											shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+										}
+										else
+										{
+											bool flag33 = shape3.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+											if (flag33)
+											{
+												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											}
+										}
+									}
+								}
+							}
+							else
+							{
+								bool flag34 = shape3.HasTable == MsoTriState.msoTrue;
+								if (flag34)
+								{
+									int count3 = shape3.Table.Rows.Count;
+									int count4 = shape3.Table.Columns.Count;
+									for (int k = 1; k <= count3; k++)
+									{
+										for (int l = 1; l <= count4; l++)
+										{
+											bool flag35 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+											if (flag35)
+											{
+												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											}
+											else
+											{
+												bool flag36 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+												if (flag36)
+												{
+													bool flag37 = shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+													if (flag37)
+													{
+														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													}
+													shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												}
+												else
+												{
+													bool flag38 = shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+													if (flag38)
+													{
+														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					bool flag39 = selection.Type == PpSelectionType.ppSelectionNone;
+					if (flag39)
+					{
+						// With nothing selected, every slide of the active presentation is
+						// processed.
+						foreach (object obj6 in this.app.ActivePresentation.Slides)
+						{
+							Slide slide2 = (Slide)obj6;
+							using (IEnumerator enumerator8 = slide2.Shapes.GetEnumerator())
+							{
+								while (enumerator8.MoveNext())
+								{
+									object obj7 = enumerator8.Current;
+									Microsoft.Office.Interop.PowerPoint.Shape shape5 = (Microsoft.Office.Interop.PowerPoint.Shape)obj7;
+									bool flag40 = shape5.Type == MsoShapeType.msoGroup;
+									if (flag40)
+									{
+										foreach (object obj8 in shape5.GroupItems)
+										{
+											Microsoft.Office.Interop.PowerPoint.Shape shape6 = (Microsoft.Office.Interop.PowerPoint.Shape)obj8;
+											bool flag41 = shape6.Type == MsoShapeType.msoAutoShape || shape6.Type == MsoShapeType.msoFreeform || shape6.Type == MsoShapeType.msoTextBox;
+											if (flag41)
+											{
+												bool flag42 = shape6.HasTextFrame == MsoTriState.msoTrue && shape6.TextFrame.HasText == MsoTriState.msoTrue;
+												if (flag42)
+												{
+													bool flag43 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+													if (flag43)
+													{
+														shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													}
+													else
+													{
+														bool flag44 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+														if (flag44)
+														{
+															bool flag45 = shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+															if (flag45)
+															{
+																shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+															}
+															shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+														}
+														else
+														{
+															bool flag46 = shape6.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+															if (flag46)
+															{
+																shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+																shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+															}
+														}
+													}
+												}
+											}
+										}
+										continue;
+									}
+									bool flag47 = shape5.Type == MsoShapeType.msoAutoShape || shape5.Type == MsoShapeType.msoFreeform || shape5.Type == MsoShapeType.msoTextBox || shape5.Type == MsoShapeType.msoPlaceholder;
+									if (flag47)
+									{
+										bool flag48 = shape5.HasTextFrame == MsoTriState.msoTrue && shape5.TextFrame.HasText == MsoTriState.msoTrue;
+										if (flag48)
+										{
+											bool flag49 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+											if (flag49)
+											{
+												shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											}
+											else
+											{
+												bool flag50 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+												if (flag50)
+												{
+													bool flag51 = shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+													if (flag51)
+													{
+														shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													}
+													shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												}
+												else
+												{
+													bool flag52 = shape5.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+													if (flag52)
+													{
+														shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													}
+												}
+											}
+										}
+									}
+									else
+									{
+										bool flag53 = shape5.HasTable == MsoTriState.msoTrue;
+										if (flag53)
+										{
+											int count5 = shape5.Table.Rows.Count;
+											int count6 = shape5.Table.Columns.Count;
+											for (int m = 1; m <= count5; m++)
+											{
+												for (int n = 1; n <= count6; n++)
+												{
+													bool flag54 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+													if (flag54)
+													{
+														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													}
+													else
+													{
+														bool flag55 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+														if (flag55)
+														{
+															bool flag56 = shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
+															if (flag56)
+															{
+																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+															}
+															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+														}
+														else
+														{
+															bool flag57 = shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
+															if (flag57)
+															{
+																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+															}
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+					else
+					{
+						MessageBox.Show("请选中幻灯片或包含文字的形状");
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Sets the text of the selected shapes. Ctrl puts the text in front of the existing text,
+		/// Shift adds it at the end, and with neither key it replaces the text. Any error is
+		/// swallowed by the empty catch.
+		/// </summary>
+		private void ModifyWord(string text)
+		{
+			try
+			{
+				Selection selection = this.app.ActiveWindow.Selection;
+				bool flag = selection.Type == PpSelectionType.ppSelectionShapes;
+				if (flag)
+				{
+					foreach (object obj in selection.ShapeRange)
+					{
+						Microsoft.Office.Interop.PowerPoint.Shape shape = (Microsoft.Office.Interop.PowerPoint.Shape)obj;
+						bool flag2 = shape.Type == MsoShapeType.msoGroup;
+						if (flag2)
+						{
+							foreach (object obj2 in shape.GroupItems)
+							{
+								Microsoft.Office.Interop.PowerPoint.Shape shape2 = (Microsoft.Office.Interop.PowerPoint.Shape)obj2;
+								// Shapes inside a group are changed only if they already hold
+								// text. Ungrouped shapes only need a text frame, so empty boxes
+								// get filled as well.
+								bool flag3 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue;
+								if (flag3)
+								{
+									bool flag4 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+									if (flag4)
+									{
+										shape2.TextFrame2.TextRange.Text = text + shape2.TextFrame2.TextRange.Text;
+									}
+									else
+									{
+										bool flag5 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+										if (flag5)
+										{
+											shape2.TextFrame2.TextRange.Text += text;
+										}
+										else
+										{
+											shape2.TextFrame2.TextRange.Text = text;
+										}
+									}
+								}
+							}
+						}
+						else
+						{
+							bool flag6 = shape.HasTextFrame == MsoTriState.msoTrue;
+							if (flag6)
+							{
+								bool flag7 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+								if (flag7)
+								{
+									shape.TextFrame2.TextRange.Text = text + shape.TextFrame2.TextRange.Text;
+								}
+								else
+								{
+									bool flag8 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+									if (flag8)
+									{
+										shape.TextFrame2.TextRange.Text += text;
+									}
+									else
+									{
+										shape.TextFrame2.TextRange.Text = text;
+									}
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					MessageBox.Show("请选中带文字的形状");
+				}
+			}
+			catch
+			{
+			}
+		}
+		/// <summary>
+		/// Duplicates each selected shape, or the whole selected slide range, txt times. int.Parse
+		/// has no try block here, so non-numeric text throws out of this method.
+		/// </summary>
+		private void DuplicateEx(string txt)
+		{
+			Selection selection = this.app.ActiveWindow.Selection;
+			bool flag = selection.Type == PpSelectionType.ppSelectionNone;
+			if (!flag)
+			{
+				int num = int.Parse(txt);
+				bool flag2 = selection.Type == PpSelectionType.ppSelectionShapes;
+				if (flag2)
+				{
+					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
+					bool hasChildShapeRange = selection.HasChildShapeRange;
+					if (hasChildShapeRange)
+					{
+						shapeRange = selection.ChildShapeRange;
+					}
+					// The shapes are copied into a list before Unselect, because the selection
+					// object is emptied by that call and the range would no longer give the
+					// shapes.
+					List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+					foreach (object obj in shapeRange)
+					{
+						Microsoft.Office.Interop.PowerPoint.Shape item = (Microsoft.Office.Interop.PowerPoint.Shape)obj;
+						list.Add(item);
+					}
+					selection.Unselect();
+					for (int i = 0; i < list.Count; i++)
+					{
+						Microsoft.Office.Interop.PowerPoint.Shape shape = list[i];
+						int num2 = 1;
+						while ((double)num2 <= (double)num)
+						{
+							// Each copy is taken from the same source shape and added to the
+							// selection. When the loop ends, the new copies are what is selected.
+							Microsoft.Office.Interop.PowerPoint.Shape shape2 = shape.Duplicate()[1];
+							shape2.Left = shape.Left + (float)(num2 - num2);
+							shape2.Top = shape.Top;
+							shape2.Select(MsoTriState.msoFalse);
+							num2++;
+						}
+					}
+				}
+				bool flag3 = selection.Type == PpSelectionType.ppSelectionSlides;
+				if (flag3)
+				{
+					SlideRange slideRange = selection.SlideRange;
+					// The count is read once, before any slide is duplicated. Each of the num
+					// passes then duplicates that fixed set of slides.
+					int count = slideRange.Count;
+					for (int j = 1; j <= num; j++)
+					{
+						for (int k = 1; k <= count; k++)
+						{
+							slideRange[k + j - j].Duplicate();
+						}
+					}
+				}
+			}
+			else
+			{
+				MessageBox.Show("请选择一个元素");
+			}
+		}
+		/// <summary>
+		/// Names a shape and, for groups, every shape inside it recursively. The children get the
+		/// parent name with "-" and their 1-based index. For example, a group named "Box" whose
+		/// second item is a group gets "Box-2" for that item and "Box-2-1" for its first item.
+		/// </summary>
+		private void RepeatGroup(Microsoft.Office.Interop.PowerPoint.Shape shp, string txt)
+		{
+			bool flag = shp.Type == MsoShapeType.msoGroup;
+			if (flag)
+			{
+				shp.Name = txt;
+				for (int i = 1; i <= shp.GroupItems.Count; i++)
+				{
+					this.RepeatGroup(shp.GroupItems[i], txt + "-" + i.ToString());
+				}
+			}
+			else
+			{
+				shp.Name = txt;
+			}
+		}
+		/// <summary>
+		/// Bulk rename. The text is split on both the full-width and the ASCII comma. With no
+		/// comma, a single shape gets the text as-is, several shapes get the text plus 1, 2, 3 and
+		/// so on, and empty text gives plain numbers. With a comma, every shape gets the part
+		/// before the first comma, and the rest is ignored.
+		/// </summary>
+		private void ModifyName(string txt)
+		{
+			try
+			{
+				Selection selection = this.app.ActiveWindow.Selection;
+				string[] array = txt.Trim().Split(Convert.ToChar("，"), Convert.ToChar(","));
+				bool flag = array.Count<string>() < 2;
+				if (flag)
+				{
+					bool flag2 = selection.Type == PpSelectionType.ppSelectionShapes;
+					if (flag2)
+					{
+						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
+						bool hasChildShapeRange = selection.HasChildShapeRange;
+						if (hasChildShapeRange)
+						{
+							shapeRange = selection.ChildShapeRange;
+						}
+						bool flag3 = array[0].Trim() != "";
+						if (flag3)
+						{
+							bool flag4 = shapeRange.Count == 1;
+							if (flag4)
+							{
+								// Only the one-shape case keeps the name without a number suffix.
+								this.RepeatGroup(shapeRange[1], txt);
+							}
+							else
+							{
+								for (int i = 1; i <= shapeRange.Count; i++)
+								{
+									this.RepeatGroup(shapeRange[i], txt + i.ToString());
+								}
+							}
+						}
+						else
+						{
+							for (int j = 1; j <= shapeRange.Count; j++)
+							{
+								this.RepeatGroup(shapeRange[j], j.ToString());
+							}
+						}
+					}
+					else
+					{
+						bool flag5 = selection.Type == PpSelectionType.ppSelectionSlides;
+						if (flag5)
+						{
+							// With slides selected, every shape on each slide is renamed.
+							// Numbering restarts at 1 on each slide.
+							using (IEnumerator enumerator = selection.SlideRange.GetEnumerator())
+							{
+								while (enumerator.MoveNext())
+								{
+									object obj = enumerator.Current;
+									Slide slide = (Slide)obj;
+									bool flag6 = array[0].Trim() != "";
+									if (flag6)
+									{
+										bool flag7 = slide.Shapes.Count == 1;
+										if (flag7)
+										{
+											this.RepeatGroup(slide.Shapes[1], txt);
+										}
+										else
+										{
+											for (int k = 1; k <= slide.Shapes.Count; k++)
+											{
+												this.RepeatGroup(slide.Shapes[k], txt + k.ToString());
+											}
+										}
+									}
+									else
+									{
+										for (int l = 1; l <= slide.Shapes.Count; l++)
+										{
+											this.RepeatGroup(slide.Shapes[l], l.ToString());
+										}
+									}
+								}
+								return;
+							}
+						}
+					}
+				}
+				else
+				{
+					bool flag8 = selection.Type == PpSelectionType.ppSelectionShapes;
+					if (flag8)
+					{
+						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange2 = selection.ShapeRange;
+						bool hasChildShapeRange2 = selection.HasChildShapeRange;
+						if (hasChildShapeRange2)
+						{
+							shapeRange2 = selection.ChildShapeRange;
+						}
+						bool flag9 = array[0].Trim() != "";
+						if (flag9)
+						{
+							for (int m = 1; m <= shapeRange2.Count; m++)
+							{
+								this.RepeatGroup(shapeRange2[m], array[0]);
+							}
+						}
+						else
+						{
+							MessageBox.Show("名称不能为空");
+						}
+					}
+					else
+					{
+						bool flag10 = selection.Type == PpSelectionType.ppSelectionSlides;
+						if (flag10)
+						{
+							bool flag11 = array[0].Trim() != "";
+							if (flag11)
+							{
+								using (IEnumerator enumerator2 = selection.SlideRange.GetEnumerator())
+								{
+									while (enumerator2.MoveNext())
+									{
+										object obj2 = enumerator2.Current;
+										Slide slide2 = (Slide)obj2;
+										for (int n = 1; n <= slide2.Shapes.Count; n++)
+										{
+											this.RepeatGroup(slide2.Shapes[n], array[0]);
+										}
+									}
+									return;
+								}
+							}
+							MessageBox.Show("名称不能为空");
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+		/// <summary>
+		/// Writes a number sequence into the selected shapes in selection order. The accepted forms
+		/// are "start,step", "prefix,start,step" and "prefix,start,step,suffix". A space also
+		/// separates parts, so the prefix and suffix cannot contain spaces. For example, "A,1,2"
+		/// gives A1, A3, A5.
+		/// </summary>
+		private void ModifyNum(string txt)
+		{
+			try
+			{
+				Selection selection = this.app.ActiveWindow.Selection;
+				bool flag = selection.Type == PpSelectionType.ppSelectionShapes;
+				if (flag)
+				{
+					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
+					bool hasChildShapeRange = selection.HasChildShapeRange;
+					if (hasChildShapeRange)
+					{
+						shapeRange = selection.ChildShapeRange;
+					}
+					string[] array = txt.Trim().Split(new char[]
+					{
+					Convert.ToChar(" "),
+					Convert.ToChar("，"),
+					Convert.ToChar(",")
+					});
+					bool flag2 = array.Count<string>() == 2;
+					if (flag2)
+					{
+						// Convert.ToSingle parses with the current culture. A bad number throws
+						// into the empty catch, so nothing is written.
+						float single = Convert.ToSingle(array[0]);
+						float single2 = Convert.ToSingle(array[1]);
+						int count = shapeRange.Count;
+						for (int i = 1; i <= count; i++)
+						{
+							// Shape i gets start + step * (i - 1). A shape without a text frame
+							// throws here and stops the rest of the sequence without any message.
+							shapeRange[i].TextFrame2.TextRange[-1, -1].Text = Convert.ToString(single + single2 * (float)(i - 1));
+						}
+					}
+					else
+					{
+						bool flag3 = array.Count<string>() == 3;
+						if (flag3)
+						{
+							float single3 = Convert.ToSingle(array[1]);
+							float single4 = Convert.ToSingle(array[2]);
+							int count2 = shapeRange.Count;
+							for (int j = 1; j <= count2; j++)
+							{
+								shapeRange[j].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(single3 + single4 * (float)(j - 1));
+							}
+						}
+						else
+						{
+							bool flag4 = array.Count<string>() == 4;
+							if (flag4)
+							{
+								float single5 = Convert.ToSingle(array[1]);
+								float single6 = Convert.ToSingle(array[2]);
+								int count3 = shapeRange.Count;
+								for (int k = 1; k <= count3; k++)
+								{
+									shapeRange[k].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(single5 + single6 * (float)(k - 1)) + array[3];
+								}
+							}
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+		/// <summary>
+		/// Cuts the picture into an n1-row by n2-column grid of cropped copies, with hp and vp as
+		/// the horizontal and vertical gaps between tiles. The original picture is deleted at the
+		/// end, so every size and position is read from it before that point.
+		/// </summary>
+		private void PicSplit(Microsoft.Office.Interop.PowerPoint.Shape pic, int n1, int n2, float hp, float vp, int mode)
+		{
+			float num = 0f;
+			// The rotation is cleared so that the crop and the tile positions are worked out on
+			// unrotated axes. It is restored later on the group of tiles, not on each tile.
+			bool flag = pic.Rotation != 0f;
+			if (flag)
+			{
+				num = pic.Rotation;
+				pic.Rotation = 0f;
+			}
+			// n2 is the column count and n1 the row count. For example, a 400 x 300 picture with
+			// n1 = 3 and n2 = 4 gives 100 x 100 tiles.
+			float num2 = pic.Width / (float)n2;
+			float num3 = pic.Height / (float)n1;
+			// Picture offsets are measured from the centre of the cropped frame. This is the
+			// offset that shows the left-most column: (400 - 100) / 2 = 150 in the example. Each
+			// further column moves it by one tile width, so the offsets run 150, 50, -50, -150.
+			float num4 = (pic.Width - num2) / 2f;
+			float num5 = (pic.Height - num3) / 2f;
+			Selection selection = this.app.ActiveWindow.Selection;
+			// The selection is cleared first so that Select(msoFalse) below builds a selection
+			// holding only the new tiles. The Group call later relies on that selection.
+			selection.Unselect();
+			for (int i = 0; i < n1; i++)
+			{
+				for (int j = 0; j < n2; j++)
+				{
+					Microsoft.Office.Interop.PowerPoint.Shape shape = pic.Duplicate()[1];
+					shape.PictureFormat.Crop.ShapeWidth = num2;
+					shape.PictureFormat.Crop.ShapeHeight = num3;
+					// Tile positions step by one tile plus the gap, so the grid is wider than the
+					// picture when hp or vp is above zero.
+					shape.Left = pic.Left + (num2 + hp) * (float)j;
+					shape.Top = pic.Top + (num3 + vp) * (float)i;
+					shape.PictureFormat.Crop.PictureOffsetX = num4 - num2 * (float)j;
+					shape.PictureFormat.Crop.PictureOffsetY = num5 - num3 * (float)i;
+					shape.Select(MsoTriState.msoFalse);
+				}
+			}
+			// Grouping is only needed to restore the rotation or to fit the grid back into the
+			// picture's bounds. In every case the group is ungrouped again, so the tiles end up as
+			// separate shapes.
+			bool flag2 = mode == 1 || num != 0f;
+			if (flag2)
+			{
+				Microsoft.Office.Interop.PowerPoint.Shape shape2 = selection.ShapeRange.Group();
+				bool flag3 = num != 0f;
+				if (flag3)
+				{
+					// The rotation is applied to the group, so the whole grid turns about its own
+					// centre as one piece, matching how the original picture was turned.
+					shape2.Rotation = num;
+				}
+				bool flag4 = mode == 1;
+				if (flag4)
+				{
+					// In mode 1 the grid, gaps included, is scaled to the original picture's
+					// unrotated size and position. The gaps therefore shrink the tiles instead of
+					// widening the grid.
+					shape2.Width = pic.Width;
+					shape2.Height = pic.Height;
+					shape2.Left = pic.Left;
+					shape2.Top = pic.Top;
+				}
+				shape2.Ungroup();
+			}
+			// The original is removed only after the grid has been placed, because the positions
+			// above read its Left, Top, Width and Height.
+			pic.Delete();
+		}
+	}
+}
