@@ -15,9 +15,9 @@ namespace OneKeyToolsPlus
         }
 
         /// <summary>
-        /// Pairs a shape with a horizontal position, used only inside the pane.
+        /// Pairs a shape with a position, used by the pane and by the ribbon's AlignGroup.
         /// </summary>
-        private class Shapex
+        internal class Shapex
         {
             public Shape shape;
             public float x;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Office.Tools.Ribbon;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Word;
+using static OneKeyToolsPlus.PlusPane;
 using Microsoft.Office.Core;
 namespace OneKeyToolsPlus
 {

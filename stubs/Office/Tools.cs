@@ -1,0 +1,109 @@
+// Stand-in for the VSTO runtime: the add-in base class, custom task panes and the ribbon types.
+// The host window (stubs/PowerPointHost) plays the part of PowerPoint: it starts the add-in,
+// shows the ribbon's buttons and docks the task panes.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Tools
+{
+    public abstract class AddInBase
+    {
+        public event EventHandler Startup;
+        public event EventHandler Shutdown;
+        /// <summary>The host's application object, handed in when the add-in is loaded.</summary>
+        protected object HostApplication { get; private set; }
+        /// <summary>The ribbons the add-in made, in order.</summary>
+        public IList<Ribbon.RibbonBase> RibbonObjects { get; private set; } = new List<Ribbon.RibbonBase>();
+        /// <summary>The task panes the add-in made; the host docks the visible ones.</summary>
+        public CustomTaskPaneCollection CustomTaskPanes { get; } = new CustomTaskPaneCollection();
+
+        protected virtual void Initialize() { }
+        protected virtual Ribbon.RibbonBase[] CreateRibbonObjects() => new Ribbon.RibbonBase[0];
+
+        /// <summary>What the VSTO runtime does on load: hand in the host, start up, then make the ribbons.</summary>
+        public void Load(object application)
+        {
+            HostApplication = application;
+            Initialize();
+            Startup?.Invoke(this, EventArgs.Empty);
+            RibbonObjects = CreateRibbonObjects();
+        }
+
+        public void Unload() => Shutdown?.Invoke(this, EventArgs.Empty);
+    }
+
+    public class CustomTaskPane
+    {
+        internal CustomTaskPane(UserControl control, string title) { Control = control; Title = title; }
+        public UserControl Control { get; }
+        public string Title { get; }
+        public bool Visible { get; set; }
+        public int Width { get; set; } = 300;
+        public int Height { get; set; } = 300;
+        public MsoCTPDockPosition DockPosition { get; set; } = MsoCTPDockPosition.msoCTPDockPositionRight;
+    }
+
+    public class CustomTaskPaneCollection : List<CustomTaskPane>
+    {
+        public CustomTaskPane Add(UserControl control, string title)
+        {
+            var pane = new CustomTaskPane(control, title);
+            base.Add(pane);
+            return pane;
+        }
+    }
+}
+
+namespace Microsoft.Office.Tools.Ribbon
+{
+    public delegate void RibbonControlEventHandler(object sender, RibbonControlEventArgs e);
+
+    public class RibbonControlEventArgs : EventArgs
+    {
+        public RibbonControlEventArgs(RibbonControl control) { Control = control; }
+        public RibbonControl Control { get; }
+    }
+
+    public class RibbonFactory
+    {
+        public RibbonTab CreateRibbonTab() => new RibbonTab();
+        public RibbonGroup CreateRibbonGroup() => new RibbonGroup();
+        public RibbonButton CreateRibbonButton() => new RibbonButton();
+    }
+
+    public abstract class RibbonBase
+    {
+        public RibbonFactory Factory { get; } = new RibbonFactory();
+        public List<RibbonTab> Tabs { get; } = new List<RibbonTab>();
+    }
+
+    public abstract class RibbonControl
+    {
+        public string Name { get; set; }
+        public string Label { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+    }
+
+    public class RibbonTab : RibbonControl
+    {
+        public List<RibbonGroup> Groups { get; } = new List<RibbonGroup>();
+    }
+
+    public class RibbonGroup : RibbonControl
+    {
+        public List<RibbonControl> Items { get; } = new List<RibbonControl>();
+    }
+
+    public class RibbonButton : RibbonControl
+    {
+        public event RibbonControlEventHandler Click;
+        /// <summary>What PowerPoint does when the user clicks the button: nothing while it is disabled.</summary>
+        public void PerformClick()
+        {
+            if (Enabled) Click?.Invoke(this, new RibbonControlEventArgs(this));
+        }
+    }
+}

@@ -1,0 +1,178 @@
+// Stand-in for PowerPoint's window. It opens a deck file into the stand-in Application, starts
+// the add-in as the VSTO runtime would, shows the ribbon's buttons, the slides, the shapes of the
+// current slide (a click adds a shape to the selection, in click order, or takes it out), and the
+// task panes the add-in makes visible, docked as they say. After every change it prints the
+// whole deck to standard output, in the format it reads.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Microsoft.Office.Tools;
+using Microsoft.Office.Tools.Ribbon;
+using OfficeStandIn;
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+
+namespace PowerPointHost
+{
+    public class HostWindow : Form
+    {
+        private readonly PowerPoint.Application app;
+        private readonly AddInBase addIn;
+        private readonly FlowLayoutPanel ribbon = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 40, Name = "ribbon" };
+        private readonly ListBox slides = new ListBox { Dock = DockStyle.Left, Width = 140, Name = "slides" };
+        private readonly ListBox shapes = new ListBox { Dock = DockStyle.Fill, Name = "shapes", Font = new Font(FontFamily.GenericMonospace, 9) };
+        private readonly Dictionary<RibbonButton, Button> buttons = new Dictionary<RibbonButton, Button>();
+        private readonly Dictionary<CustomTaskPane, Panel> panes = new Dictionary<CustomTaskPane, Panel>();
+        private readonly List<Shape> listed = new List<Shape>();
+        private readonly Color paneBack;
+        private string printed = "";
+        private bool dirty = true;
+
+        public HostWindow(PowerPoint.Application app, AddInBase addIn, Color paneBack)
+        {
+            this.app = app;
+            this.addIn = addIn;
+            this.paneBack = paneBack;
+            Text = "PowerPoint";
+            Size = new Size(1100, 700);
+            Controls.Add(shapes);
+            Controls.Add(slides);
+            Controls.Add(ribbon);
+            foreach (RibbonBase r in addIn.RibbonObjects)
+                foreach (RibbonTab tab in r.Tabs)
+                    foreach (RibbonGroup g in tab.Groups)
+                        foreach (RibbonButton b in g.Items.OfType<RibbonButton>())
+                        {
+                            var button = new Button { Text = b.Label, AutoSize = true, Name = b.Name };
+                            button.Click += (s, e) => { b.PerformClick(); dirty = true; };
+                            ribbon.Controls.Add(button);
+                            buttons[b] = button;
+                        }
+            slides.Click += (s, e) =>
+            {
+                if (slides.SelectedIndex >= 0) app.ActivePresentation.Slides[slides.SelectedIndex + 1].Select();
+            };
+            shapes.Click += (s, e) =>
+            {
+                if (shapes.SelectedIndex < 0) return;
+                Shape shape = listed[shapes.SelectedIndex];
+                var selected = Selected();
+                if (selected.Contains(shape))
+                {
+                    selected.Remove(shape);
+                    app.ActiveWindow.Selection.Unselect();
+                    foreach (Shape x in selected) x.Select(MsoTriState.msoFalse);
+                }
+                else shape.Select(MsoTriState.msoFalse);
+            };
+            app.WindowSelectionChange += sel => dirty = true;
+            var timer = new Timer { Interval = 250 };
+            timer.Tick += (s, e) => Refresh(false);
+            timer.Start();
+            Refresh(true);
+        }
+
+        /// <summary>The selected shapes in selection order (items picked inside a group as they are).</summary>
+        private List<Shape> Selected()
+        {
+            Selection sel = app.ActiveWindow.Selection;
+            if (sel.Type != PpSelectionType.ppSelectionShapes) return new List<Shape>();
+            return (sel.HasChildShapeRange ? sel.ChildShapeRange : sel.ShapeRange).Cast<Shape>().ToList();
+        }
+
+        private void Refresh(bool force)
+        {
+            foreach (var b in buttons) { b.Value.Enabled = b.Key.Enabled; b.Value.Text = b.Key.Label; }
+            DockPanes();
+            string deck = Deck.Print(app.ActivePresentation);
+            if (deck != printed)
+            {
+                Console.WriteLine("# ---");
+                Console.Write(deck);
+                Console.Out.Flush();
+                printed = deck;
+                dirty = true;
+            }
+            if (!dirty && !force) return;
+            dirty = false;
+            var slideNames = app.ActivePresentation.Slides.Cast<Slide>().Select(x => x.SlideIndex + " " + x.Name).ToArray();
+            if (!slideNames.SequenceEqual(slides.Items.Cast<string>()))
+            {
+                slides.Items.Clear();
+                slides.Items.AddRange(slideNames);
+            }
+            var current = (Slide)app.ActiveWindow.View.Slide;
+            var selected = Selected();
+            listed.Clear();
+            var lines = new List<string>();
+            if (current != null) AddShapes(current.Shapes, "", selected, lines);
+            if (!lines.SequenceEqual(shapes.Items.Cast<string>()))
+            {
+                shapes.BeginUpdate();
+                shapes.Items.Clear();
+                shapes.Items.AddRange(lines.ToArray());
+                shapes.EndUpdate();
+            }
+            Text = "PowerPoint - " + (current == null ? "" : current.Name);
+        }
+
+        private void AddShapes(PowerPoint.Shapes list, string indent, List<Shape> selected, List<string> lines)
+        {
+            foreach (Shape s in list)
+            {
+                int order = selected.IndexOf(s) + 1;
+                listed.Add(s);
+                lines.Add(string.Format("{0,-4}{1}{2}  {3} ({4:0.##}, {5:0.##}, {6:0.##} x {7:0.##})", order > 0 ? "[" + order + "]" : "", indent, s.Name, s.Type, s.Left, s.Top, s.Width, s.Height));
+                if (s.Type == MsoShapeType.msoGroup) AddShapes(s.GroupItems, indent + "  ", selected, lines);
+            }
+        }
+
+        /// <summary>Docks each visible task pane where its DockPosition says, at its Width or Height.</summary>
+        private void DockPanes()
+        {
+            foreach (CustomTaskPane pane in addIn.CustomTaskPanes)
+            {
+                if (!panes.TryGetValue(pane, out Panel box))
+                {
+                    box = new Panel { BackColor = paneBack, Name = "pane" };
+                    box.Controls.Add(pane.Control);
+                    pane.Control.Dock = DockStyle.Fill;
+                    Controls.Add(box);
+                    box.SendToBack();
+                    shapes.SendToBack();
+                    panes[pane] = box;
+                }
+                box.Visible = pane.Visible;
+                switch (pane.DockPosition)
+                {
+                    case MsoCTPDockPosition.msoCTPDockPositionLeft: box.Dock = DockStyle.Left; break;
+                    case MsoCTPDockPosition.msoCTPDockPositionTop: box.Dock = DockStyle.Top; break;
+                    case MsoCTPDockPosition.msoCTPDockPositionBottom: box.Dock = DockStyle.Bottom; break;
+                    default: box.Dock = DockStyle.Right; break;
+                }
+                if (box.Dock == DockStyle.Left || box.Dock == DockStyle.Right) { if (box.Width != pane.Width) box.Width = pane.Width; }
+                else if (box.Height != pane.Height) box.Height = pane.Height;
+            }
+        }
+
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("usage: PowerPointHost.exe deck.txt");
+                Environment.Exit(2);
+            }
+            System.Windows.Forms.Application.EnableVisualStyles();
+            var app = new PowerPoint.Application();
+            app.ActivePresentation = Deck.Read(File.ReadAllText(args[0]));
+            var addIn = new OneKeyToolsPlus.ThisAddIn();
+            addIn.Load(app);
+            System.Windows.Forms.Application.Run(new HostWindow(app, addIn, Color.FromArgb(230, 230, 230)));
+        }
+    }
+}
