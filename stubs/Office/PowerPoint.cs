@@ -17,7 +17,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         object AddNew();
     }
 
-    public class Application
+    public partial class Application
     {
         private Presentation presentation;
         public Application() { ActiveWindow = new DocumentWindow(this); }
@@ -32,7 +32,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal void OnSelectionChange() => WindowSelectionChange?.Invoke(ActiveWindow.Selection);
     }
 
-    public class Presentation
+    public partial class Presentation
     {
         public Application Application { get; internal set; }
         public PageSetup PageSetup { get; } = new PageSetup();
@@ -41,13 +41,13 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Presentation() { Slides = new Slides(this); }
     }
 
-    public class PageSetup
+    public partial class PageSetup
     {
         public float SlideWidth { get; set; } = 960;
         public float SlideHeight { get; set; } = 540;
     }
 
-    public class DocumentWindow
+    public partial class DocumentWindow
     {
         private readonly Application app;
         internal readonly List<Shape> selected = new List<Shape>();
@@ -95,12 +95,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class View
+    public partial class View
     {
         private readonly DocumentWindow window;
         internal View(DocumentWindow window) { this.window = window; }
-        /// <summary>The slide being edited (typed object, as in PowerPoint).</summary>
-        public object Slide => window.current;
+        /// <summary>The slide being edited (an object member of an embedded interop type reads as dynamic).</summary>
+        public dynamic Slide => window.current;
         public void GotoSlide(int Index)
         {
             window.current = window.Presentation.Slides[Index];
@@ -108,7 +108,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class Selection
+    public partial class Selection
     {
         private readonly DocumentWindow w;
         internal Selection(DocumentWindow w) { this.w = w; }
@@ -153,7 +153,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void Unselect() => w.Clear();
     }
 
-    public class Slides : IDeckList
+    public partial class Slides : IDeckList
     {
         private readonly Presentation pres;
         internal readonly List<Slide> items = new List<Slide>();
@@ -171,7 +171,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         object IDeckList.AddNew() => Insert(items.Count + 1);
     }
 
-    public class SlideRange : IEnumerable
+    public partial class SlideRange : IEnumerable
     {
         internal readonly List<Slide> items;
         internal SlideRange(IEnumerable<Slide> slides) { items = slides.ToList(); }
@@ -183,7 +183,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Shapes Shapes => items[0].Shapes;
     }
 
-    public class Slide
+    public partial class Slide
     {
         internal Slide(Presentation pres, int id) { Parent = pres; SlideID = id; Shapes = new Shapes(this); Name = "Slide" + id; }
         internal Presentation Parent { get; }
@@ -195,12 +195,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void Select() => Parent.Application?.ActiveWindow.SelectSlides(new[] { this });
     }
 
-    public class CustomLayout
+    public partial class CustomLayout
     {
         public Guides Guides { get; } = new Guides();
     }
 
-    public class Guides : IDeckList
+    public partial class Guides : IDeckList
     {
         internal readonly List<Guide> items = new List<Guide>();
         public int Count => items.Count;
@@ -215,7 +215,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         object IDeckList.AddNew() => Add(PpGuideOrientation.ppVerticalGuide, 0);
     }
 
-    public class Guide
+    public partial class Guide
     {
         private readonly Guides owner;
         internal Guide(Guides owner) { this.owner = owner; }
@@ -225,7 +225,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     }
 
     /// <summary>The shapes of a slide, or the items of a group, in z-order (back to front).</summary>
-    public class Shapes : IDeckList
+    public partial class Shapes : IDeckList
     {
         internal readonly List<Shape> items = new List<Shape>();
         internal Slide slide;
@@ -260,7 +260,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             Add(new Shape { Type = MsoShapeType.msoAutoShape, AutoShapeType = Type, Left = Left, Top = Top, Width = Width, Height = Height });
     }
 
-    public class ShapeRange : IEnumerable
+    public partial class ShapeRange : IEnumerable
     {
         internal readonly List<Shape> items;
         internal ShapeRange(IEnumerable<Shape> shapes) { items = shapes.ToList(); }
@@ -296,7 +296,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class Shape
+    public partial class Shape
     {
         internal Shapes owner;
         private float left, top, width = 100, height = 100;
