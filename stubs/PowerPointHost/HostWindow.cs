@@ -40,6 +40,9 @@ namespace PowerPointHost
             Text = "PowerPoint";
             Size = new Size(1100, 700);
             Controls.Add(shapes);
+            var unselect = new Button { Text = "取消选择", Dock = DockStyle.Top, Name = "unselect" };
+            unselect.Click += (s, e) => app.ActiveWindow.Selection.Unselect();
+            Controls.Add(unselect);
             Controls.Add(slides);
             Controls.Add(ribbon);
             foreach (RibbonBase r in addIn.RibbonObjects)
