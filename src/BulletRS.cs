@@ -44,6 +44,30 @@ namespace OneKeyToolsPlus
             this.InitializeComponent();
         }
 
+        private void BulletRS_Load(object sender, EventArgs e)
+        {
+            //设置主题
+            DarkModeChange darkModeChange = new DarkModeChange();
+            darkModeChange.DarkThemeForm(this, OneKeyToolsPlus.Properties.Settings.Default.DarkMode);
+            darkModeChange.DarkTheme(this, OneKeyToolsPlus.Properties.Settings.Default.DarkMode);
+            // The saved size is a fraction; the box shows it in percent.
+            this.textBoxPlus1.Text = (OneKeyToolsPlus.Properties.Settings.Default.BulletRS * 100).ToString();
+            this.textBoxPlus2.Text = OneKeyToolsPlus.Properties.Settings.Default.FirstIndent.ToString();
+            if (OneKeyToolsPlus.Properties.Settings.Default.IndentType == 1)
+            {
+                radioButtonPlus1.Checked = true;
+            }
+            else if (OneKeyToolsPlus.Properties.Settings.Default.IndentType == 2)
+            {
+                radioButtonPlus2.Checked = true;
+            }
+            else if (OneKeyToolsPlus.Properties.Settings.Default.IndentType == 3)
+            {
+                radioButtonPlus3.Checked = true;
+            }
+            app.WindowSelectionChange += App_WindowSelectionChange;
+        }
+
         //厘米转换成磅
         private float CMtoP(float cm)
         {

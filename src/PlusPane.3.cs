@@ -27,7 +27,7 @@ namespace OneKeyToolsPlus
 				foreach (object obj in selection.SlideRange)
 				{
 					Slide slide = (Slide)obj;
-					using (IEnumerator enumerator2 = slide.Shapes.GetEnumerator())
+					IEnumerator enumerator2 = slide.Shapes.GetEnumerator();
 					{
 						while (enumerator2.MoveNext())
 						{
@@ -326,7 +326,7 @@ namespace OneKeyToolsPlus
 						foreach (object obj6 in this.app.ActivePresentation.Slides)
 						{
 							Slide slide2 = (Slide)obj6;
-							using (IEnumerator enumerator8 = slide2.Shapes.GetEnumerator())
+							IEnumerator enumerator8 = slide2.Shapes.GetEnumerator();
 							{
 								while (enumerator8.MoveNext())
 								{
@@ -694,7 +694,7 @@ namespace OneKeyToolsPlus
 						{
 							// With slides selected, every shape on each slide is renamed.
 							// Numbering restarts at 1 on each slide.
-							using (IEnumerator enumerator = selection.SlideRange.GetEnumerator())
+							IEnumerator enumerator = selection.SlideRange.GetEnumerator();
 							{
 								while (enumerator.MoveNext())
 								{
@@ -761,7 +761,7 @@ namespace OneKeyToolsPlus
 							bool flag11 = array[0].Trim() != "";
 							if (flag11)
 							{
-								using (IEnumerator enumerator2 = selection.SlideRange.GetEnumerator())
+								IEnumerator enumerator2 = selection.SlideRange.GetEnumerator();
 								{
 									while (enumerator2.MoveNext())
 									{
@@ -934,6 +934,38 @@ namespace OneKeyToolsPlus
 			// The original is removed only after the grid has been placed, because the positions
 			// above read its Left, Top, Width and Height.
 			pic.Delete();
+		}
+		/// <summary>
+		/// Enter in the text box runs the operation chosen in comboBoxPlus2 on the box's text. For
+		/// the picture split the text is rows, columns, horizontal gap, vertical gap and mode,
+		/// and each selected picture is split.
+		/// </summary>
+		private void TextBoxPlus2_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			if (e.KeyChar != Convert.ToChar(13))
+			{
+				return;
+			}
+			e.Handled = true;
+			string text = this.textBoxPlus2.Text;
+			switch (this.comboBoxPlus2.SelectedIndex)
+			{
+				case 0: this.ModifyWord(text); break;
+				case 1: this.ModifyName(text); break;
+				case 2: this.ModifyNum(text); break;
+				case 3: this.DuplicateEx(text); break;
+				case 4:
+					string[] array = text.Split(Convert.ToChar(","), Convert.ToChar("，"));
+					Selection selection = this.app.ActiveWindow.Selection;
+					if (selection.Type == PpSelectionType.ppSelectionShapes)
+					{
+						foreach (Microsoft.Office.Interop.PowerPoint.Shape pic in selection.ShapeRange.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Where(s => s.Type == MsoShapeType.msoPicture).ToList())
+						{
+							this.PicSplit(pic, int.Parse(array[0]), int.Parse(array[1]), float.Parse(array[2]), float.Parse(array[3]), int.Parse(array[4]));
+						}
+					}
+					break;
+			}
 		}
 	}
 }

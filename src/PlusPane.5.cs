@@ -9,12 +9,6 @@ namespace OneKeyToolsPlus
 {
     public partial class PlusPane : UserControl
     {
-        /// <summary>
-        /// The host application; every command reads the active window's selection through it.
-        /// </summary>
-        private Microsoft.Office.Interop.PowerPoint.Application app;
-        private readonly PlusSmart ps;
-
         //多选补位动画制作
         private void MultiCover(object sender, EventArgs e)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Office.Tools.Ribbon;
 using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 
 namespace OneKeyToolsPlus
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using PowerPointApplication = Microsoft.Office.Interop.PowerPoint.Application;
 using Office = Microsoft.Office.Core;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 
 namespace OneKeyToolsPlus
 {

@@ -198,6 +198,833 @@ namespace OneKeyToolsPlus
             }
             base.Dispose(disposing);
         }
+        private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
+            this.label1 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.label7 = new System.Windows.Forms.Label();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.panel5 = new System.Windows.Forms.Panel();
+            this.panel6 = new System.Windows.Forms.Panel();
+            this.panel7 = new System.Windows.Forms.Panel();
+            this.buttonLight1 = new ButtonLight(this.components);
+            this.buttonLight2 = new ButtonLight(this.components);
+            this.buttonLight3 = new ButtonLight(this.components);
+            this.buttonLight4 = new ButtonLight(this.components);
+            this.buttonLight5 = new ButtonLight(this.components);
+            this.buttonLight6 = new ButtonLight(this.components);
+            this.buttonLight7 = new ButtonLight(this.components);
+            this.buttonLight8 = new ButtonLight(this.components);
+            this.buttonLight9 = new ButtonLight(this.components);
+            this.buttonLight10 = new ButtonLight(this.components);
+            this.buttonLight11 = new ButtonLight(this.components);
+            this.buttonLight12 = new ButtonLight(this.components);
+            this.buttonLight13 = new ButtonLight(this.components);
+            this.buttonLight14 = new ButtonLight(this.components);
+            this.buttonLight15 = new ButtonLight(this.components);
+            this.buttonLight16 = new ButtonLight(this.components);
+            this.buttonLight17 = new ButtonLight(this.components);
+            this.buttonLight18 = new ButtonLight(this.components);
+            this.buttonLight19 = new ButtonLight(this.components);
+            this.buttonLight20 = new ButtonLight(this.components);
+            this.buttonLight21 = new ButtonLight(this.components);
+            this.buttonLight22 = new ButtonLight(this.components);
+            this.buttonLight23 = new ButtonLight(this.components);
+            this.buttonLight24 = new ButtonLight(this.components);
+            this.textBoxPlus1 = new TextBoxPlus(this.components);
+            this.textBoxPlus2 = new TextBoxPlus(this.components);
+            this.textBoxPlus3 = new TextBoxPlus(this.components);
+            this.textBoxPlus4 = new TextBoxPlus(this.components);
+            this.comboBoxPlus1 = new ComboBoxPlus();
+            this.comboBoxPlus2 = new ComboBoxPlus();
+            this.trackBarPlus1 = new TrackBarPlus(this.components);
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.showcontextMenuStripPlus = new ContextMenuStripPlus(this.components);
+            this.moveToLeft = new System.Windows.Forms.ToolStripMenuItem();
+            this.moveToRight = new System.Windows.Forms.ToolStripMenuItem();
+            this.moveToTop = new System.Windows.Forms.ToolStripMenuItem();
+            this.moveToBottom = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.AllFold = new System.Windows.Forms.ToolStripMenuItem();
+            this.AllUnfold = new System.Windows.Forms.ToolStripMenuItem();
+            this.themecolorMenuStrip = new ContextMenuStripPlus(this.components);
+            this.bg1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.txt1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.bg2ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.txt2ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accent1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accent2ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accent3ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accent4ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accent5ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.accent6ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.saveColorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.themeFontMenuStrip = new ContextMenuStripPlus(this.components);
+            this.eastFonttitle = new System.Windows.Forms.ToolStripMenuItem();
+            this.eastFont = new System.Windows.Forms.ToolStripMenuItem();
+            this.westFonttitle = new System.Windows.Forms.ToolStripMenuItem();
+            this.westFont = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.customerFont = new System.Windows.Forms.ToolStripMenuItem();
+            this.aligncontextMenuStripPlus = new ContextMenuStripPlus(this.components);
+            this.leftAlignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.centerAlignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.rightAlignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.topAlignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.middleAlignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.bottomAlignToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.alignExcontextMenuStripPlus = new ContextMenuStripPlus(this.components);
+            this.hdistributeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vdistributeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.centerMiddletoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hfollowtoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vfollowtoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.panel4.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.panel3.SuspendLayout();
+            this.panel6.SuspendLayout();
+            this.panel5.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.panel7.SuspendLayout();
+            this.showcontextMenuStripPlus.SuspendLayout();
+            this.themecolorMenuStrip.SuspendLayout();
+            this.themeFontMenuStrip.SuspendLayout();
+            this.aligncontextMenuStripPlus.SuspendLayout();
+            this.alignExcontextMenuStripPlus.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label4.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label4.Location = new System.Drawing.Point(10, 10);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(28, 17);
+            this.label4.TabIndex = 0;
+            this.label4.Text = "插入";
+            this.label4.Click += new System.EventHandler(this.PpVisible);
+            // 
+            // panel4
+            // 
+            this.panel4.Controls.Add(this.buttonLight8);
+            this.panel4.Controls.Add(this.buttonLight9);
+            this.panel4.Controls.Add(this.buttonLight5);
+            this.panel4.Controls.Add(this.buttonLight10);
+            this.panel4.Controls.Add(this.buttonLight11);
+            this.panel4.Controls.Add(this.buttonLight12);
+            this.panel4.Location = new System.Drawing.Point(10, 29);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new System.Drawing.Size(188, 60);
+            this.panel4.TabIndex = 1;
+            // 
+            // buttonLight8
+            // 
+            this.buttonLight8.Location = new System.Drawing.Point(0, 0);
+            this.buttonLight8.Name = "buttonLight8";
+            this.buttonLight8.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight8.TabIndex = 0;
+            // 
+            // buttonLight9
+            // 
+            this.buttonLight9.Location = new System.Drawing.Point(64, 0);
+            this.buttonLight9.Name = "buttonLight9";
+            this.buttonLight9.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight9.TabIndex = 1;
+            // 
+            // buttonLight5
+            // 
+            this.buttonLight5.Location = new System.Drawing.Point(128, 0);
+            this.buttonLight5.Name = "buttonLight5";
+            this.buttonLight5.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight5.TabIndex = 2;
+            // 
+            // buttonLight10
+            // 
+            this.buttonLight10.Location = new System.Drawing.Point(0, 32);
+            this.buttonLight10.Name = "buttonLight10";
+            this.buttonLight10.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight10.TabIndex = 3;
+            // 
+            // buttonLight11
+            // 
+            this.buttonLight11.Location = new System.Drawing.Point(64, 32);
+            this.buttonLight11.Name = "buttonLight11";
+            this.buttonLight11.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight11.TabIndex = 4;
+            // 
+            // buttonLight12
+            // 
+            this.buttonLight12.Location = new System.Drawing.Point(128, 32);
+            this.buttonLight12.Name = "buttonLight12";
+            this.buttonLight12.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight12.TabIndex = 5;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label1.Location = new System.Drawing.Point(10, 94);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(28, 17);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "格式";
+            this.label1.Click += new System.EventHandler(this.PpVisible);
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.buttonLight1);
+            this.panel1.Controls.Add(this.buttonLight2);
+            this.panel1.Controls.Add(this.buttonLight4);
+            this.panel1.Controls.Add(this.buttonLight20);
+            this.panel1.Controls.Add(this.buttonLight21);
+            this.panel1.Location = new System.Drawing.Point(10, 113);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(188, 60);
+            this.panel1.TabIndex = 3;
+            // 
+            // buttonLight1
+            // 
+            this.buttonLight1.Location = new System.Drawing.Point(0, 0);
+            this.buttonLight1.Name = "buttonLight1";
+            this.buttonLight1.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight1.TabIndex = 0;
+            this.buttonLight1.Text = "统一圆角";
+            this.toolTip1.SetToolTip(this.buttonLight1, "Ctrl+单击：读取所选圆角矩形/平行四边形/图文框/同心圆\r\n单击：按读取的圆角大小(绝对值)统一所选形状或幻灯片上同类形状");
+            this.buttonLight1.Click += new System.EventHandler(this.RoundedRectangle);
+            // 
+            // buttonLight2
+            // 
+            this.buttonLight2.Location = new System.Drawing.Point(64, 0);
+            this.buttonLight2.Name = "buttonLight2";
+            this.buttonLight2.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight2.TabIndex = 1;
+            this.buttonLight2.Text = "格式统一";
+            this.toolTip1.SetToolTip(this.buttonLight2, "Ctrl+单击：读取所选形状的格式\r\n单击：把格式套用到所选形状或所选幻灯片上的全部形状");
+            this.buttonLight2.Click += new System.EventHandler(this.FormatUnite);
+            // 
+            // buttonLight4
+            // 
+            this.buttonLight4.Location = new System.Drawing.Point(128, 0);
+            this.buttonLight4.Name = "buttonLight4";
+            this.buttonLight4.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight4.TabIndex = 2;
+            // 
+            // buttonLight20
+            // 
+            this.buttonLight20.ContextMenuStrip = this.themeFontMenuStrip;
+            this.buttonLight20.Location = new System.Drawing.Point(0, 32);
+            this.buttonLight20.Name = "buttonLight20";
+            this.buttonLight20.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight20.TabIndex = 3;
+            this.buttonLight20.Text = "主题字体";
+            this.toolTip1.SetToolTip(this.buttonLight20, "Ctrl+单击：读取所选形状的字体\r\n单击：把字体套用到所选形状或所选幻灯片\r\n右键：中文/西文的标题、正文主题字体");
+            this.buttonLight20.Click += new System.EventHandler(this.ThemeFont);
+            // 
+            // buttonLight21
+            // 
+            this.buttonLight21.ContextMenuStrip = this.themecolorMenuStrip;
+            this.buttonLight21.Location = new System.Drawing.Point(64, 32);
+            this.buttonLight21.Name = "buttonLight21";
+            this.buttonLight21.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight21.TabIndex = 4;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label3.Location = new System.Drawing.Point(10, 178);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(28, 17);
+            this.label3.TabIndex = 4;
+            this.label3.Text = "对齐";
+            this.label3.Click += new System.EventHandler(this.PpVisible);
+            // 
+            // panel3
+            // 
+            this.panel3.Controls.Add(this.buttonLight22);
+            this.panel3.Controls.Add(this.buttonLight3);
+            this.panel3.Controls.Add(this.buttonLight24);
+            this.panel3.Controls.Add(this.textBoxPlus4);
+            this.panel3.Controls.Add(this.buttonLight23);
+            this.panel3.Location = new System.Drawing.Point(10, 197);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(188, 60);
+            this.panel3.TabIndex = 5;
+            // 
+            // buttonLight22
+            // 
+            this.buttonLight22.ContextMenuStrip = this.alignExcontextMenuStripPlus;
+            this.buttonLight22.Location = new System.Drawing.Point(0, 0);
+            this.buttonLight22.Name = "buttonLight22";
+            this.buttonLight22.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight22.TabIndex = 0;
+            // 
+            // buttonLight3
+            // 
+            this.buttonLight3.Location = new System.Drawing.Point(64, 0);
+            this.buttonLight3.Name = "buttonLight3";
+            this.buttonLight3.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight3.TabIndex = 1;
+            this.buttonLight3.Text = "参考对齐";
+            this.toolTip1.SetToolTip(this.buttonLight3, "单击：所选形状最近的边或中线靠到垂直参考线\r\nShift+单击：靠到水平参考线\r\nCtrl：用版式的参考线");
+            this.buttonLight3.Click += new System.EventHandler(this.AlignToGuides);
+            // 
+            // buttonLight24
+            // 
+            this.buttonLight24.Location = new System.Drawing.Point(128, 0);
+            this.buttonLight24.Name = "buttonLight24";
+            this.buttonLight24.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight24.TabIndex = 2;
+            // 
+            // textBoxPlus4
+            // 
+            this.textBoxPlus4.Location = new System.Drawing.Point(0, 32);
+            this.textBoxPlus4.Name = "textBoxPlus4";
+            this.textBoxPlus4.Size = new System.Drawing.Size(60, 25);
+            this.textBoxPlus4.TabIndex = 3;
+            // 
+            // buttonLight23
+            // 
+            this.buttonLight23.Location = new System.Drawing.Point(64, 32);
+            this.buttonLight23.Name = "buttonLight23";
+            this.buttonLight23.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight23.TabIndex = 4;
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label6.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label6.Location = new System.Drawing.Point(10, 262);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(70, 17);
+            this.label6.TabIndex = 6;
+            this.label6.Text = "选择与对换";
+            this.label6.Click += new System.EventHandler(this.PpVisible);
+            // 
+            // panel6
+            // 
+            this.panel6.Controls.Add(this.buttonLight13);
+            this.panel6.Controls.Add(this.buttonLight14);
+            this.panel6.Controls.Add(this.buttonLight15);
+            this.panel6.Controls.Add(this.buttonLight16);
+            this.panel6.Controls.Add(this.buttonLight17);
+            this.panel6.Controls.Add(this.buttonLight18);
+            this.panel6.Controls.Add(this.buttonLight19);
+            this.panel6.Location = new System.Drawing.Point(10, 281);
+            this.panel6.Name = "panel6";
+            this.panel6.Size = new System.Drawing.Size(188, 92);
+            this.panel6.TabIndex = 7;
+            // 
+            // buttonLight13
+            // 
+            this.buttonLight13.Location = new System.Drawing.Point(0, 0);
+            this.buttonLight13.Name = "buttonLight13";
+            this.buttonLight13.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight13.TabIndex = 0;
+            this.buttonLight13.Text = "多选补位";
+            this.toolTip1.SetToolTip(this.buttonLight13, "单击：每个形状与盖住全部所选形状的透明矩形成组\r\nCtrl+单击：透明矩形在形状左侧\r\nShift+单击：在上方\r\nAlt+单击：在右侧\r\nCtrl+Alt+单击：在下方");
+            this.buttonLight13.Click += new System.EventHandler(this.MultiCover);
+            // 
+            // buttonLight14
+            // 
+            this.buttonLight14.Location = new System.Drawing.Point(64, 0);
+            this.buttonLight14.Name = "buttonLight14";
+            this.buttonLight14.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight14.TabIndex = 1;
+            this.buttonLight14.Text = "邻近成组";
+            this.toolTip1.SetToolTip(this.buttonLight14, "单击：所选对象按远近分组成组\r\nCtrl+单击：拆开所选组合(含嵌套)；选中幻灯片时每页对象成组\r\nShift+单击：选中组合里的可见对象");
+            this.buttonLight14.Click += new System.EventHandler(this.NearGroup);
+            // 
+            // buttonLight15
+            // 
+            this.buttonLight15.Location = new System.Drawing.Point(128, 0);
+            this.buttonLight15.Name = "buttonLight15";
+            this.buttonLight15.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight15.TabIndex = 2;
+            this.buttonLight15.Text = "相似选择";
+            this.buttonLight15.Click += new System.EventHandler(this.SimSel);
+            // 
+            // buttonLight16
+            // 
+            this.buttonLight16.Location = new System.Drawing.Point(0, 32);
+            this.buttonLight16.Name = "buttonLight16";
+            this.buttonLight16.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight16.TabIndex = 3;
+            this.buttonLight16.Text = "对换位置";
+            this.buttonLight16.Click += new System.EventHandler(this.SwitchLocation);
+            // 
+            // buttonLight17
+            // 
+            this.buttonLight17.Location = new System.Drawing.Point(64, 32);
+            this.buttonLight17.Name = "buttonLight17";
+            this.buttonLight17.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight17.TabIndex = 4;
+            this.buttonLight17.Text = "对换大小";
+            this.buttonLight17.Click += new System.EventHandler(this.SwitchSize);
+            // 
+            // buttonLight18
+            // 
+            this.buttonLight18.Location = new System.Drawing.Point(128, 32);
+            this.buttonLight18.Name = "buttonLight18";
+            this.buttonLight18.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight18.TabIndex = 5;
+            this.buttonLight18.Text = "对换格式";
+            this.buttonLight18.Click += new System.EventHandler(this.SwitchFormat);
+            // 
+            // buttonLight19
+            // 
+            this.buttonLight19.Location = new System.Drawing.Point(0, 64);
+            this.buttonLight19.Name = "buttonLight19";
+            this.buttonLight19.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight19.TabIndex = 6;
+            this.buttonLight19.Text = "对换文本";
+            this.buttonLight19.Click += new System.EventHandler(this.SwitchText);
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label5.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label5.Location = new System.Drawing.Point(10, 378);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(28, 17);
+            this.label5.TabIndex = 8;
+            this.label5.Text = "行距";
+            this.label5.Click += new System.EventHandler(this.PpVisible);
+            // 
+            // panel5
+            // 
+            this.panel5.Controls.Add(this.textBoxPlus1);
+            this.panel5.Controls.Add(this.buttonLight6);
+            this.panel5.Controls.Add(this.buttonLight7);
+            this.panel5.Location = new System.Drawing.Point(10, 397);
+            this.panel5.Name = "panel5";
+            this.panel5.Size = new System.Drawing.Size(188, 28);
+            this.panel5.TabIndex = 9;
+            // 
+            // textBoxPlus1
+            // 
+            this.textBoxPlus1.Location = new System.Drawing.Point(0, 0);
+            this.textBoxPlus1.Name = "textBoxPlus1";
+            this.textBoxPlus1.Size = new System.Drawing.Size(60, 25);
+            this.textBoxPlus1.TabIndex = 0;
+            // 
+            // buttonLight6
+            // 
+            this.buttonLight6.Location = new System.Drawing.Point(64, 0);
+            this.buttonLight6.Name = "buttonLight6";
+            this.buttonLight6.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight6.TabIndex = 1;
+            // 
+            // buttonLight7
+            // 
+            this.buttonLight7.Location = new System.Drawing.Point(128, 0);
+            this.buttonLight7.Name = "buttonLight7";
+            this.buttonLight7.Size = new System.Drawing.Size(60, 28);
+            this.buttonLight7.TabIndex = 2;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label2.Location = new System.Drawing.Point(10, 430);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(28, 17);
+            this.label2.TabIndex = 10;
+            this.label2.Text = "文本";
+            this.label2.Click += new System.EventHandler(this.PpVisible);
+            // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.comboBoxPlus2);
+            this.panel2.Controls.Add(this.textBoxPlus2);
+            this.panel2.Location = new System.Drawing.Point(10, 449);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(188, 57);
+            this.panel2.TabIndex = 11;
+            // 
+            // comboBoxPlus2
+            // 
+            this.comboBoxPlus2.Location = new System.Drawing.Point(0, 0);
+            this.comboBoxPlus2.Name = "comboBoxPlus2";
+            this.comboBoxPlus2.Size = new System.Drawing.Size(188, 25);
+            this.comboBoxPlus2.TabIndex = 0;
+            // 
+            // textBoxPlus2
+            // 
+            this.textBoxPlus2.Location = new System.Drawing.Point(0, 32);
+            this.textBoxPlus2.Name = "textBoxPlus2";
+            this.textBoxPlus2.Size = new System.Drawing.Size(188, 25);
+            this.textBoxPlus2.TabIndex = 1;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.label7.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label7.Location = new System.Drawing.Point(10, 511);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(28, 17);
+            this.label7.TabIndex = 12;
+            this.label7.Text = "滑块";
+            this.label7.Click += new System.EventHandler(this.PpVisible);
+            // 
+            // panel7
+            // 
+            this.panel7.Controls.Add(this.comboBoxPlus1);
+            this.panel7.Controls.Add(this.textBoxPlus3);
+            this.panel7.Controls.Add(this.trackBarPlus1);
+            this.panel7.Location = new System.Drawing.Point(10, 530);
+            this.panel7.Name = "panel7";
+            this.panel7.Size = new System.Drawing.Size(188, 53);
+            this.panel7.TabIndex = 13;
+            // 
+            // comboBoxPlus1
+            // 
+            this.comboBoxPlus1.Location = new System.Drawing.Point(0, 0);
+            this.comboBoxPlus1.Name = "comboBoxPlus1";
+            this.comboBoxPlus1.Size = new System.Drawing.Size(124, 25);
+            this.comboBoxPlus1.TabIndex = 0;
+            this.comboBoxPlus1.Items.AddRange(new object[] {
+            "页内水平移动",
+            "页内垂直移动",
+            "色调(填充)",
+            "饱和度(填充)",
+            "亮度(填充)",
+            "透明度(填充)",
+            "水平间距",
+            "垂直间距",
+            "弧形分布",
+            "渐变角度"});
+            this.comboBoxPlus1.SelectionChangeCommitted += new System.EventHandler(this.ComboBox1_SelectionChangeCommitted);
+            // 
+            // textBoxPlus3
+            // 
+            this.textBoxPlus3.Location = new System.Drawing.Point(128, 0);
+            this.textBoxPlus3.Name = "textBoxPlus3";
+            this.textBoxPlus3.Size = new System.Drawing.Size(60, 25);
+            this.textBoxPlus3.TabIndex = 1;
+            this.textBoxPlus3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TextBoxPlus3_KeyPress);
+            // 
+            // trackBarPlus1
+            // 
+            this.trackBarPlus1.Location = new System.Drawing.Point(0, 32);
+            this.trackBarPlus1.Name = "trackBarPlus1";
+            this.trackBarPlus1.Size = new System.Drawing.Size(188, 21);
+            this.trackBarPlus1.TabIndex = 2;
+            // 
+            // showcontextMenuStripPlus
+            // 
+            this.showcontextMenuStripPlus.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.moveToLeft,
+            this.moveToRight,
+            this.moveToTop,
+            this.moveToBottom,
+            this.toolStripSeparator3,
+            this.AllFold,
+            this.AllUnfold});
+            this.showcontextMenuStripPlus.Name = "showcontextMenuStripPlus";
+            // 
+            // moveToLeft
+            // 
+            this.moveToLeft.Name = "moveToLeft";
+            this.moveToLeft.Text = "停靠在左侧";
+            this.moveToLeft.Click += new System.EventHandler(this.Move2Left);
+            // 
+            // moveToRight
+            // 
+            this.moveToRight.Name = "moveToRight";
+            this.moveToRight.Text = "停靠在右侧";
+            this.moveToRight.Click += new System.EventHandler(this.Move2Right);
+            // 
+            // moveToTop
+            // 
+            this.moveToTop.Name = "moveToTop";
+            this.moveToTop.Text = "停靠在顶部";
+            this.moveToTop.Click += new System.EventHandler(this.Move2Top);
+            // 
+            // moveToBottom
+            // 
+            this.moveToBottom.Name = "moveToBottom";
+            this.moveToBottom.Text = "停靠在底部";
+            this.moveToBottom.Click += new System.EventHandler(this.Move2Bottom);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            // 
+            // AllFold
+            // 
+            this.AllFold.Name = "AllFold";
+            this.AllFold.Text = "全部折叠";
+            this.AllFold.Click += new System.EventHandler(this.AllNoVisible);
+            // 
+            // AllUnfold
+            // 
+            this.AllUnfold.Name = "AllUnfold";
+            this.AllUnfold.Text = "全部展开";
+            this.AllUnfold.Click += new System.EventHandler(this.AllVisible);
+            // 
+            // themecolorMenuStrip
+            // 
+            this.themecolorMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.bg1ToolStripMenuItem,
+            this.txt1ToolStripMenuItem,
+            this.bg2ToolStripMenuItem,
+            this.txt2ToolStripMenuItem,
+            this.accent1ToolStripMenuItem,
+            this.accent2ToolStripMenuItem,
+            this.accent3ToolStripMenuItem,
+            this.accent4ToolStripMenuItem,
+            this.accent5ToolStripMenuItem,
+            this.accent6ToolStripMenuItem,
+            this.toolStripSeparator5,
+            this.saveColorToolStripMenuItem});
+            this.themecolorMenuStrip.Name = "themecolorMenuStrip";
+            // 
+            // bg1ToolStripMenuItem
+            // 
+            this.bg1ToolStripMenuItem.Name = "bg1ToolStripMenuItem";
+            this.bg1ToolStripMenuItem.Text = "背景1";
+            // 
+            // txt1ToolStripMenuItem
+            // 
+            this.txt1ToolStripMenuItem.Name = "txt1ToolStripMenuItem";
+            this.txt1ToolStripMenuItem.Text = "文字1";
+            // 
+            // bg2ToolStripMenuItem
+            // 
+            this.bg2ToolStripMenuItem.Name = "bg2ToolStripMenuItem";
+            this.bg2ToolStripMenuItem.Text = "背景2";
+            // 
+            // txt2ToolStripMenuItem
+            // 
+            this.txt2ToolStripMenuItem.Name = "txt2ToolStripMenuItem";
+            this.txt2ToolStripMenuItem.Text = "文字2";
+            // 
+            // accent1ToolStripMenuItem
+            // 
+            this.accent1ToolStripMenuItem.Name = "accent1ToolStripMenuItem";
+            this.accent1ToolStripMenuItem.Text = "个性色1";
+            // 
+            // accent2ToolStripMenuItem
+            // 
+            this.accent2ToolStripMenuItem.Name = "accent2ToolStripMenuItem";
+            this.accent2ToolStripMenuItem.Text = "个性色2";
+            // 
+            // accent3ToolStripMenuItem
+            // 
+            this.accent3ToolStripMenuItem.Name = "accent3ToolStripMenuItem";
+            this.accent3ToolStripMenuItem.Text = "个性色3";
+            // 
+            // accent4ToolStripMenuItem
+            // 
+            this.accent4ToolStripMenuItem.Name = "accent4ToolStripMenuItem";
+            this.accent4ToolStripMenuItem.Text = "个性色4";
+            // 
+            // accent5ToolStripMenuItem
+            // 
+            this.accent5ToolStripMenuItem.Name = "accent5ToolStripMenuItem";
+            this.accent5ToolStripMenuItem.Text = "个性色5";
+            // 
+            // accent6ToolStripMenuItem
+            // 
+            this.accent6ToolStripMenuItem.Name = "accent6ToolStripMenuItem";
+            this.accent6ToolStripMenuItem.Text = "个性色6";
+            // 
+            // toolStripSeparator5
+            // 
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            // 
+            // saveColorToolStripMenuItem
+            // 
+            this.saveColorToolStripMenuItem.Name = "saveColorToolStripMenuItem";
+            this.saveColorToolStripMenuItem.Text = "保存颜色";
+            // 
+            // themeFontMenuStrip
+            // 
+            this.themeFontMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.eastFonttitle,
+            this.eastFont,
+            this.westFonttitle,
+            this.westFont,
+            this.toolStripSeparator2,
+            this.customerFont});
+            this.themeFontMenuStrip.Name = "themeFontMenuStrip";
+            // 
+            // eastFonttitle
+            // 
+            this.eastFonttitle.Name = "eastFonttitle";
+            this.eastFonttitle.Text = "中文(标题)";
+            this.eastFonttitle.Click += new System.EventHandler(this.GetThemeFont);
+            // 
+            // eastFont
+            // 
+            this.eastFont.Name = "eastFont";
+            this.eastFont.Text = "中文(正文)";
+            this.eastFont.Click += new System.EventHandler(this.GetThemeFont);
+            // 
+            // westFonttitle
+            // 
+            this.westFonttitle.Name = "westFonttitle";
+            this.westFonttitle.Text = "西文(标题)";
+            this.westFonttitle.Click += new System.EventHandler(this.GetThemeFont);
+            // 
+            // westFont
+            // 
+            this.westFont.Name = "westFont";
+            this.westFont.Text = "西文(正文)";
+            this.westFont.Click += new System.EventHandler(this.GetThemeFont);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            // 
+            // customerFont
+            // 
+            this.customerFont.Name = "customerFont";
+            this.customerFont.Text = "保存初始字体";
+            this.customerFont.Click += new System.EventHandler(this.GetThemeFont);
+            // 
+            // aligncontextMenuStripPlus
+            // 
+            this.aligncontextMenuStripPlus.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.leftAlignToolStripMenuItem,
+            this.centerAlignToolStripMenuItem,
+            this.rightAlignToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.topAlignToolStripMenuItem,
+            this.middleAlignToolStripMenuItem,
+            this.bottomAlignToolStripMenuItem});
+            this.aligncontextMenuStripPlus.Name = "aligncontextMenuStripPlus";
+            // 
+            // leftAlignToolStripMenuItem
+            // 
+            this.leftAlignToolStripMenuItem.Name = "leftAlignToolStripMenuItem";
+            this.leftAlignToolStripMenuItem.Text = "左对齐";
+            // 
+            // centerAlignToolStripMenuItem
+            // 
+            this.centerAlignToolStripMenuItem.Name = "centerAlignToolStripMenuItem";
+            this.centerAlignToolStripMenuItem.Text = "水平居中";
+            // 
+            // rightAlignToolStripMenuItem
+            // 
+            this.rightAlignToolStripMenuItem.Name = "rightAlignToolStripMenuItem";
+            this.rightAlignToolStripMenuItem.Text = "右对齐";
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            // 
+            // topAlignToolStripMenuItem
+            // 
+            this.topAlignToolStripMenuItem.Name = "topAlignToolStripMenuItem";
+            this.topAlignToolStripMenuItem.Text = "顶端对齐";
+            // 
+            // middleAlignToolStripMenuItem
+            // 
+            this.middleAlignToolStripMenuItem.Name = "middleAlignToolStripMenuItem";
+            this.middleAlignToolStripMenuItem.Text = "垂直居中";
+            // 
+            // bottomAlignToolStripMenuItem
+            // 
+            this.bottomAlignToolStripMenuItem.Name = "bottomAlignToolStripMenuItem";
+            this.bottomAlignToolStripMenuItem.Text = "底端对齐";
+            // 
+            // alignExcontextMenuStripPlus
+            // 
+            this.alignExcontextMenuStripPlus.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.hdistributeToolStripMenuItem,
+            this.vdistributeToolStripMenuItem,
+            this.toolStripSeparator4,
+            this.centerMiddletoolStripMenuItem,
+            this.hfollowtoolStripMenuItem,
+            this.vfollowtoolStripMenuItem});
+            this.alignExcontextMenuStripPlus.Name = "alignExcontextMenuStripPlus";
+            // 
+            // hdistributeToolStripMenuItem
+            // 
+            this.hdistributeToolStripMenuItem.Name = "hdistributeToolStripMenuItem";
+            this.hdistributeToolStripMenuItem.Text = "横向分布";
+            // 
+            // vdistributeToolStripMenuItem
+            // 
+            this.vdistributeToolStripMenuItem.Name = "vdistributeToolStripMenuItem";
+            this.vdistributeToolStripMenuItem.Text = "纵向分布";
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            // 
+            // centerMiddletoolStripMenuItem
+            // 
+            this.centerMiddletoolStripMenuItem.Name = "centerMiddletoolStripMenuItem";
+            this.centerMiddletoolStripMenuItem.Text = "水平垂直居中";
+            // 
+            // hfollowtoolStripMenuItem
+            // 
+            this.hfollowtoolStripMenuItem.Name = "hfollowtoolStripMenuItem";
+            this.hfollowtoolStripMenuItem.Text = "横向依次对齐";
+            // 
+            // vfollowtoolStripMenuItem
+            // 
+            this.vfollowtoolStripMenuItem.Name = "vfollowtoolStripMenuItem";
+            this.vfollowtoolStripMenuItem.Text = "纵向依次对齐";
+            // 
+            // PlusPane
+            // 
+            this.AutoScroll = true;
+            this.ContextMenuStrip = this.showcontextMenuStripPlus;
+            this.Controls.Add(this.panel7);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.panel5);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.panel6);
+            this.Controls.Add(this.label6);
+            this.Controls.Add(this.panel3);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.panel4);
+            this.Controls.Add(this.label4);
+            this.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.Name = "PlusPane";
+            this.Size = new System.Drawing.Size(265, 588);
+            this.Load += new System.EventHandler(this.PlusPane_Load);
+            this.panel4.ResumeLayout(false);
+            this.panel1.ResumeLayout(false);
+            this.panel3.ResumeLayout(false);
+            this.panel6.ResumeLayout(false);
+            this.panel5.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.panel7.ResumeLayout(false);
+            this.showcontextMenuStripPlus.ResumeLayout(false);
+            this.themecolorMenuStrip.ResumeLayout(false);
+            this.themeFontMenuStrip.ResumeLayout(false);
+            this.aligncontextMenuStripPlus.ResumeLayout(false);
+            this.alignExcontextMenuStripPlus.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
         #endregion
     }
 }

@@ -16,6 +16,9 @@ namespace OneKeyToolsPlus
         /// every apply, so later resizing of the template is picked up.
         /// </summary>
         private float adjshpratio;
+        /// <summary>
+        /// The host application; every command reads the active window's selection through it.
+        /// </summary>
         private Microsoft.Office.Interop.PowerPoint.Application app = Globals.ThisAddIn.Application;
         private ButtonLight buttonLight1;
         private ButtonLight buttonLight10;
@@ -150,6 +153,34 @@ namespace OneKeyToolsPlus
         public PlusPane()
         {
             this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// Brings the pane up as it was left: the folded sections laid out for the dock side, the
+        /// theme read from the background Office gives the pane's container, the dock menu's check
+        /// mark and the saved values. Selection changes reach App_WindowSelectionChange from here on.
+        /// </summary>
+        void PlusPane_Load(object sender, EventArgs e)
+        {
+            this.ShowPanel();
+            this.PpResize();
+            this.DarkMode();
+            this.dm.DarkTheme2(this, Properties.Settings.Default.DarkMode);
+            int p = Properties.Settings.Default.PPanelLocation;
+            this.moveToLeft.Checked = p == 0;
+            this.moveToRight.Checked = p == 1;
+            this.moveToTop.Checked = p == 2;
+            this.moveToBottom.Checked = p == 3;
+            this.textBoxPlus1.Text = Properties.Settings.Default.ppSpacing.ToString();
+            this.textBoxPlus4.Text = Properties.Settings.Default.guidesNum.ToString();
+            this.tColor = Properties.Settings.Default.ppCustomerColor;
+            // GetThemeFont saves a pair or two empty strings, so a name means a whole pair.
+            if (Properties.Settings.Default.ppCustomerFont != "")
+            {
+                this.fntname.Add(Properties.Settings.Default.ppCustomerFont);
+                this.fntname.Add(Properties.Settings.Default.ppCustomerFontEast);
+            }
+            this.app.WindowSelectionChange += new EApplication_WindowSelectionChangeEventHandler(this.App_WindowSelectionChange);
         }
 
         void ChangePpWidth()

@@ -23,6 +23,15 @@ namespace OneKeyToolsPlus
 			InitializeComponent();
 		}
 		
+		void RandShow_Load (object sender, EventArgs e)
+		{
+			DarkModeChange dark = new DarkModeChange();
+			dark.DarkThemeForm(this, Properties.Settings.Default.DarkMode);
+			dark.DarkTheme(this, Properties.Settings.Default.DarkMode);
+			app.SlideShowBegin += App_SlideShowBegin;
+			app.SlideShowEnd += App_SlideShowEnd;
+		}
+		
 		void ButtonDark1_Click (object sender, EventArgs e)
 		{
 			if (app.ActivePresentation.Slides.Count > 0) {

@@ -20,7 +20,7 @@ namespace OfficeStandIn
     public static class Deck
     {
         // Back references and live views are not part of the document.
-        private static readonly Type[] Skip = { typeof(Application), typeof(Presentation), typeof(Slide), typeof(Shape), typeof(DocumentWindow), typeof(Selection), typeof(ShapeRange), typeof(SlideRange) };
+        internal static readonly Type[] Skip = { typeof(Application), typeof(Presentation), typeof(Slide), typeof(Shape), typeof(DocumentWindow), typeof(Selection), typeof(ShapeRange), typeof(SlideRange), typeof(TextFrame) };
 
         public static Presentation Read(string text)
         {

@@ -29,7 +29,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public DocumentWindow ActiveWindow { get; }
         public MsoTriState DisplayGuides { get; set; } = MsoTriState.msoFalse;
         public event EApplication_WindowSelectionChangeEventHandler WindowSelectionChange;
-        internal void OnSelectionChange() => WindowSelectionChange?.Invoke(ActiveWindow.Selection);
+        internal void OnSelectionChange() { ActiveWindow.SelectionChanging(); WindowSelectionChange?.Invoke(ActiveWindow.Selection); }
     }
 
     public partial class Presentation
@@ -114,6 +114,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Selection(DocumentWindow w) { this.w = w; }
 
         public PpSelectionType Type =>
+            w.textSel != null && w.selected.Count == 1 ? PpSelectionType.ppSelectionText :
             w.selected.Count > 0 ? PpSelectionType.ppSelectionShapes
             : w.selectedSlides.Count > 0 ? PpSelectionType.ppSelectionSlides
             : PpSelectionType.ppSelectionNone;
@@ -340,6 +341,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             get => IsGroup ? groupItems.items.Max(s => s.Left + s.Width) - Left : width;
             set
             {
+                if (KeepAspect(value, true)) return;
                 if (!IsGroup) { width = value; return; }
                 float l = Left, k = value / Width;
                 foreach (Shape s in groupItems.items) { s.Left = l + (s.Left - l) * k; s.Width *= k; }
@@ -350,6 +352,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             get => IsGroup ? groupItems.items.Max(s => s.Top + s.Height) - Top : height;
             set
             {
+                if (KeepAspect(value, false)) return;
                 if (!IsGroup) { height = value; return; }
                 float t = Top, k = value / Height;
                 foreach (Shape s in groupItems.items) { s.Top = t + (s.Top - t) * k; s.Height *= k; }

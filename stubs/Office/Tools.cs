@@ -40,8 +40,18 @@ namespace Microsoft.Office.Tools
         public UserControl Control { get; }
         public string Title { get; }
         public bool Visible { get; set; }
-        public int Width { get; set; } = 300;
-        public int Height { get; set; } = 300;
+        private int width = 300, height = 300;
+        /// <summary>As in VSTO, the width of a pane docked top or bottom (the height of one docked left or right) can't be set.</summary>
+        public int Width
+        {
+            get => width;
+            set { if (DockPosition == MsoCTPDockPosition.msoCTPDockPositionTop || DockPosition == MsoCTPDockPosition.msoCTPDockPositionBottom) throw new System.Runtime.InteropServices.COMException("The width of a task pane docked top or bottom can't be set."); width = value; }
+        }
+        public int Height
+        {
+            get => height;
+            set { if (DockPosition == MsoCTPDockPosition.msoCTPDockPositionLeft || DockPosition == MsoCTPDockPosition.msoCTPDockPositionRight) throw new System.Runtime.InteropServices.COMException("The height of a task pane docked left or right can't be set."); height = value; }
+        }
         public MsoCTPDockPosition DockPosition { get; set; } = MsoCTPDockPosition.msoCTPDockPositionRight;
     }
 

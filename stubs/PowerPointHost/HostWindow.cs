@@ -15,6 +15,7 @@ using Microsoft.Office.Tools;
 using Microsoft.Office.Tools.Ribbon;
 using OfficeStandIn;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+using Font = System.Drawing.Font;
 
 namespace PowerPointHost
 {
@@ -28,6 +29,7 @@ namespace PowerPointHost
         private readonly Dictionary<RibbonButton, Button> buttons = new Dictionary<RibbonButton, Button>();
         private readonly Dictionary<CustomTaskPane, Panel> panes = new Dictionary<CustomTaskPane, Panel>();
         private readonly List<Shape> listed = new List<Shape>();
+        private readonly SlideShows shows = new SlideShows();
         private readonly Color paneBack;
         private string printed = "";
         private bool dirty = true;
@@ -43,6 +45,13 @@ namespace PowerPointHost
             var unselect = new Button { Text = "取消选择", Dock = DockStyle.Top, Name = "unselect" };
             unselect.Click += (s, e) => app.ActiveWindow.Selection.Unselect();
             Controls.Add(unselect);
+            var selectText = new Button { Text = "选中文字", Dock = DockStyle.Top, Name = "selectText" };
+            selectText.Click += (s, e) =>
+            {
+                Shape shape = Selected().LastOrDefault();
+                if (shape != null && shape.HasTextFrame == MsoTriState.msoTrue) shape.TextFrame2.TextRange.Select();
+            };
+            Controls.Add(selectText);
             Controls.Add(slides);
             Controls.Add(ribbon);
             foreach (RibbonBase r in addIn.RibbonObjects)
@@ -55,6 +64,7 @@ namespace PowerPointHost
                             ribbon.Controls.Add(button);
                             buttons[b] = button;
                         }
+            ribbon.Controls.Add(shows.StartButton(app));
             slides.Click += (s, e) =>
             {
                 if (slides.SelectedIndex >= 0) app.ActivePresentation.Slides[slides.SelectedIndex + 1].Select();
@@ -89,6 +99,7 @@ namespace PowerPointHost
 
         private void Refresh(bool force)
         {
+            shows.Refresh(this, app);
             foreach (var b in buttons) { b.Value.Enabled = b.Key.Enabled; b.Value.Text = b.Key.Label; }
             DockPanes();
             string deck = Deck.Print(app.ActivePresentation);
@@ -143,10 +154,15 @@ namespace PowerPointHost
                 {
                     box = new Panel { BackColor = paneBack, Name = "pane" };
                     box.Controls.Add(pane.Control);
-                    pane.Control.Dock = DockStyle.Fill;
+                    // As a VSTO task pane does, the host sizes the control to the pane when the pane
+                    // changes size; a size the add-in gives the control itself stands until then.
+                    box.SizeChanged += (s, e) => pane.Control.Size = box.ClientSize;
                     Controls.Add(box);
+                    // Docking goes from the back: the ribbon spans the top, then the pane, and the
+                    // shapes list (in front) fills what is left.
                     box.SendToBack();
-                    shapes.SendToBack();
+                    ribbon.SendToBack();
+                    shapes.BringToFront();
                     panes[pane] = box;
                 }
                 box.Visible = pane.Visible;
@@ -167,7 +183,7 @@ namespace PowerPointHost
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: PowerPointHost.exe deck.txt");
+                Console.Error.WriteLine("usage: PowerPointHost.exe deck.txt [--theme colorful|darkgray|black|white]");
                 Environment.Exit(2);
             }
             System.Windows.Forms.Application.EnableVisualStyles();
@@ -175,7 +191,12 @@ namespace PowerPointHost
             app.ActivePresentation = Deck.Read(File.ReadAllText(args[0]));
             var addIn = new OneKeyToolsPlus.ThisAddIn();
             addIn.Load(app);
-            System.Windows.Forms.Application.Run(new HostWindow(app, addIn, Color.FromArgb(230, 230, 230)));
+            // The task-pane background of each Office theme; a pane takes it as its ambient BackColor.
+            string[] themes = { "colorful", "darkgray", "black", "white" };
+            Color[] backs = { Color.FromArgb(230, 230, 230), Color.FromArgb(0x66, 0x66, 0x66), Color.FromArgb(0x26, 0x26, 0x26), Color.White };
+            int t = Array.IndexOf(args, "--theme");
+            int theme = t > 0 && t + 1 < args.Length ? Math.Max(0, Array.IndexOf(themes, args[t + 1])) : 0;
+            System.Windows.Forms.Application.Run(new HostWindow(app, addIn, backs[theme]));
         }
     }
 }
