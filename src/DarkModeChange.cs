@@ -4,8 +4,6 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
-using Excel = Microsoft.Office.Interop.Excel;
-using Application = Microsoft.Office.Interop.Excel.Application;
 
 namespace OneKeyToolsPlus
 {

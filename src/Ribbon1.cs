@@ -10,6 +10,25 @@ namespace OneKeyToolsPlus
     public partial class Ribbon1
     {
         /// <summary>
+        /// Opens the gradient stop editor. It is not modal, so shapes can be picked while it is open.
+        /// </summary>
+        private void ShowGradientAreas(object sender, RibbonControlEventArgs e)
+        {
+            GradientAreas gradientAreas = new GradientAreas();
+            gradientAreas.Show();
+        }
+
+        private void Button3_Click(object sender, RibbonControlEventArgs e)
+        {
+            new Desensitization().Show();
+        }
+
+        private void Button4_Click(object sender, RibbonControlEventArgs e)
+        {
+            new RectangleGroup().Show();
+        }
+
+        /// <summary>
         /// Aligns the selected shapes along one edge chosen by the modifier keys held at click
         /// time. The shapes are split into rows (for top, bottom and middle alignment) or columns
         /// (for left, right and centre alignment), and each group is aligned on its own. A single

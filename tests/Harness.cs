@@ -23,6 +23,18 @@ namespace OneKeyToolsPlus.Tests
             return app;
         }
 
+        /// <summary>Puts every setting back to its default (Settings.Reset does nothing under Mono).</summary>
+        public static void ResetSettings()
+        {
+            foreach (System.Configuration.SettingsProperty p in Properties.Settings.Default.Properties)
+                Properties.Settings.Default[p.Name] = System.ComponentModel.TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString((string)p.DefaultValue);
+        }
+
+        /// <summary>The newest open form of type T.</summary>
+        public static T OpenForm<T>() where T : Form => System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+
+        public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
         public static Shape Shape(Application app, string name) => ((Slide)app.ActiveWindow.View.Slide).Shapes[name];
 
         public static void Select(Application app, params string[] names)
@@ -77,7 +89,9 @@ namespace OneKeyToolsPlus.Tests
                 foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                     if (f.GetType().Name.Contains("MessageBox"))
                     {
-                        text = string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t)).Prepend(f.Text));
+                        // Mono's message box draws its text itself and keeps it in a private field.
+                        text = string.Join(" ", f.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)).Prepend(f.Text));
                         f.Close();
                     }
             };
