@@ -323,11 +323,11 @@ namespace OneKeyToolsPlus
                                 int r = tcolor % 256;
                                 int g = (tcolor / 256) % 256;
                                 int b = (tcolor / 256 / 256) % 256;
-                                // The cached colour is updated only when the packed result is
-                                // neither 0 nor 255. In those two cases the stop is set through
-                                // Brightness (-1 or 1) instead of RGB, and the cached r, g, b keep
-                                // their earlier values.
-                                if (tcolor < 255 && tcolor > 0)
+                                // The cached colour is updated only when the result is neither
+                                // black (0) nor white (0xFFFFFF). In those two cases the stop is
+                                // set through Brightness (-1 or 1) instead of RGB, and the cached
+                                // r, g, b keep their earlier values.
+                                if (tcolor < 0xFFFFFF && tcolor > 0)
                                 {
                                     gShapeA.r = r;
                                     gShapeA.g = g;
@@ -339,7 +339,7 @@ namespace OneKeyToolsPlus
                                 g1.Dispose();
                                 listBoxPlus1.SelectedItems[i].Image = bmp;
                                 textBoxPlus5.Text = val.ToString();
-                                // When the packed result is exactly 0 or exactly 255, the stop is
+                                // When the result is black (0) or white (0xFFFFFF), the stop is
                                 // set through Brightness. Any other value is written as RGB with
                                 // Brightness reset to 0, so an earlier ±1 brightness does not
                                 // linger.
@@ -347,7 +347,7 @@ namespace OneKeyToolsPlus
                                 {
                                     oshp.Fill.GradientStops[tnum].Color.Brightness = -1;
                                 }
-                                else if (tcolor == 255)
+                                else if (tcolor == 0xFFFFFF)
                                 {
                                     oshp.Fill.GradientStops[tnum].Color.Brightness = 1;
                                 }
@@ -432,7 +432,7 @@ namespace OneKeyToolsPlus
                                 int r = tcolor % 256;
                                 int g = (tcolor / 256) % 256;
                                 int b = (tcolor / 256 / 256) % 256;
-                                if (tcolor < 255 && tcolor > 0)
+                                if (tcolor < 0xFFFFFF && tcolor > 0)
                                 {
                                     gShapeA.r = r;
                                     gShapeA.g = g;

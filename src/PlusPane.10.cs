@@ -85,7 +85,7 @@ namespace OneKeyToolsPlus
                         else
                         {
                             itrv = (sltRan[1].GroupItems[1].Left - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Left) / (sltRan[1].GroupItems.Count - 1);
-                            for (int i = sltRan[1].GroupItems.Count - 1; i >= 1; i--)
+                            for (int i = sltRan[1].GroupItems.Count - 1; i > 1; i--)
                             {
                                 sltRan[1].GroupItems[i].Left = sltRan[1].GroupItems[i + 1].Left + itrv;
                             }
@@ -235,22 +235,22 @@ namespace OneKeyToolsPlus
                     }
                     else
                     {
-                        if (intervalTotal <= sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Top + sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Height - sltRan[1].GroupItems[1].Top)
+                        if (intervalTotal <= sltRan[1].GroupItems[1].Top - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Top - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Height)
                         {
                             itrv = (sltRan[1].GroupItems[1].Top - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Top - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Height - intervalTotal) / (sltRan[1].GroupItems.Count - 1);
-                            for (int j = sltRan[1].GroupItems.Count - 1; j >= 1; j--)
+                            for (int j = sltRan[1].GroupItems.Count - 1; j > 1; j--)
                             {
-                                sltRan[1].GroupItems[j].Top = sltRan[1].GroupItems[j - 1].Top + sltRan[1].GroupItems[j - 1].Height + itrv;
+                                sltRan[1].GroupItems[j].Top = sltRan[1].GroupItems[j + 1].Top + sltRan[1].GroupItems[j + 1].Height + itrv;
                             }
                             return;
                         }
                         else
                         {
 
-                            itrv = (sltRan[1].GroupItems[1].Top + sltRan[1].GroupItems[1].Height - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Top - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Height) / (sltRan[1].GroupItems.Count - 1);
+                            itrv = (sltRan[1].GroupItems[1].Top - sltRan[1].GroupItems[sltRan[1].GroupItems.Count].Top) / (sltRan[1].GroupItems.Count - 1);
                             for (int j = sltRan[1].GroupItems.Count - 1; j > 1; j--)
                             {
-                                sltRan[1].GroupItems[j].Top = sltRan[1].GroupItems[j - 1].Top - itrv;
+                                sltRan[1].GroupItems[j].Top = sltRan[1].GroupItems[j + 1].Top + itrv;
                             }
                             return;
                         }
@@ -309,21 +309,21 @@ namespace OneKeyToolsPlus
                 }
                 else
                 {
-                    if (intervalTotal <= sltRan[sltRan.Count].Top + sltRan[sltRan.Count].Height - sltRan[1].Top)
+                    if (intervalTotal <= sltRan[1].Top - sltRan[sltRan.Count].Top - sltRan[sltRan.Count].Height)
                     {
                         itrv = (sltRan[1].Top - sltRan[sltRan.Count].Top - sltRan[sltRan.Count].Height - intervalTotal) / (sltRan.Count - 1);
                         for (int i = sltRan.Count - 1; i > 1; i--)
                         {
-                            sltRan[i].Top = sltRan[i - 1].Top + sltRan[i - 1].Height + itrv;
+                            sltRan[i].Top = sltRan[i + 1].Top + sltRan[i + 1].Height + itrv;
                         }
                         return;
                     }
                     else
                     {
-                        itrv = (sltRan[1].Top + sltRan[1].Height - sltRan[sltRan.Count].Top - sltRan[sltRan.Count].Height) / (sltRan.Count - 1);
+                        itrv = (sltRan[1].Top - sltRan[sltRan.Count].Top) / (sltRan.Count - 1);
                         for (int i = sltRan.Count - 1; i > 1; i--)
                         {
-                            sltRan[i].Top = sltRan[i - 1].Top - itrv;
+                            sltRan[i].Top = sltRan[i + 1].Top + itrv;
                         }
                         return;
                     }

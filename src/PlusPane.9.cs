@@ -7,21 +7,6 @@ namespace OneKeyToolsPlus
 {
     public partial class PlusPane : UserControl
     {
-        /// <summary>
-        /// Menu that AlignClassic opens at the mouse pointer.
-        /// </summary>
-        ContextMenuStripPlus aligncontextMenuStripPlus;
-        /// <summary>
-        /// PowerPoint instance. Every handler reads the selection of its active window.
-        /// </summary>
-        PowerPoint.Application app;
-        /// <summary>
-        /// Colour taken by a Ctrl-click of ThemeColor and used by later clicks. Values of zero or
-        /// more are written straight to ForeColor.RGB, where Office packs red into the low byte
-        /// (pure red is 255, pure blue is 16711680). Negative values go to GetThemeRGB or
-        /// GetThemeRGB2 instead.
-        /// </summary>
-        int tColor;
 		
 		//套用
         void ThemeColor(object sender, EventArgs e)

@@ -334,6 +334,9 @@ namespace OneKeyToolsPlus
             this.buttonLight8.Name = "buttonLight8";
             this.buttonLight8.Size = new System.Drawing.Size(60, 28);
             this.buttonLight8.TabIndex = 0;
+            this.buttonLight8.Text = "插入色块";
+            this.toolTip1.SetToolTip(this.buttonLight8, "单击：在所选形状处插入同样大小、同样旋转的无边框矩形；未选形状时在幻灯片左上角插入100×100的矩形\r\nCtrl+单击：所选形状铺满幻灯片(图片先按幻灯片比例居中裁剪)；未选形状时插入铺满幻灯片的矩形");
+            this.buttonLight8.Click += new System.EventHandler(this.InsertShape);
             // 
             // buttonLight9
             // 
@@ -341,6 +344,9 @@ namespace OneKeyToolsPlus
             this.buttonLight9.Name = "buttonLight9";
             this.buttonLight9.Size = new System.Drawing.Size(60, 28);
             this.buttonLight9.TabIndex = 1;
+            this.buttonLight9.Text = "原位复制";
+            this.toolTip1.SetToolTip(this.buttonLight9, "单击：原位复制所选形状或幻灯片\r\nCtrl+单击：复制到左侧\r\nShift+单击：复制到上方\r\nAlt+单击：复制到右侧\r\nCtrl+Alt+单击：复制到下方");
+            this.buttonLight9.Click += new System.EventHandler(this.DuplicateEx);
             // 
             // buttonLight5
             // 
@@ -348,6 +354,9 @@ namespace OneKeyToolsPlus
             this.buttonLight5.Name = "buttonLight5";
             this.buttonLight5.Size = new System.Drawing.Size(60, 28);
             this.buttonLight5.TabIndex = 2;
+            this.buttonLight5.Text = "原位粘贴";
+            this.toolTip1.SetToolTip(this.buttonLight5, "Ctrl+单击：读取要复制的形状\r\n单击：粘贴到当前幻灯片或所选的各张幻灯片，位置与原形状相同");
+            this.buttonLight5.Click += new System.EventHandler(this.CopyPaste);
             // 
             // buttonLight10
             // 
@@ -355,6 +364,8 @@ namespace OneKeyToolsPlus
             this.buttonLight10.Name = "buttonLight10";
             this.buttonLight10.Size = new System.Drawing.Size(60, 28);
             this.buttonLight10.TabIndex = 3;
+            this.buttonLight10.Text = "裁掉出界";
+            this.buttonLight10.Click += new System.EventHandler(this.OutCut);
             // 
             // buttonLight11
             // 
@@ -362,6 +373,9 @@ namespace OneKeyToolsPlus
             this.buttonLight11.Name = "buttonLight11";
             this.buttonLight11.Size = new System.Drawing.Size(60, 28);
             this.buttonLight11.TabIndex = 4;
+            this.buttonLight11.Text = "转为图片";
+            this.toolTip1.SetToolTip(this.buttonLight11, "单击：所选形状(或所选幻灯片上的全部元素)转为PNG图片\r\nCtrl+单击：转为JPG图片\r\nShift+单击：所选形状转为图片填充的矩形");
+            this.buttonLight11.Click += new System.EventHandler(this.Paste2Pic);
             // 
             // buttonLight12
             // 
@@ -369,6 +383,9 @@ namespace OneKeyToolsPlus
             this.buttonLight12.Name = "buttonLight12";
             this.buttonLight12.Size = new System.Drawing.Size(60, 28);
             this.buttonLight12.TabIndex = 5;
+            this.buttonLight12.Text = "统一大小";
+            this.toolTip1.SetToolTip(this.buttonLight12, "单击：以第一个形状为准统一宽和高，中心不动(图片以裁剪适配)；只选一个组合时以组内第一个为准；选中文字时统一为第一个字的字号\r\nCtrl+单击：只统一宽度\r\nShift+单击：只统一高度\r\nAlt+单击：统一宽和高(先解除纵横比锁定)");
+            this.buttonLight12.Click += new System.EventHandler(this.SameSize);
             // 
             // label1
             // 
@@ -420,6 +437,9 @@ namespace OneKeyToolsPlus
             this.buttonLight4.Name = "buttonLight4";
             this.buttonLight4.Size = new System.Drawing.Size(60, 28);
             this.buttonLight4.TabIndex = 2;
+            this.buttonLight4.Text = "复制尺寸";
+            this.toolTip1.SetToolTip(this.buttonLight4, "Ctrl+单击：读取所选形状的尺寸\r\n单击：所选形状或所选幻灯片上的全部形状改成读取的宽和高，中心不动(图片以裁剪适配)\r\nShift+单击：只改宽度\r\nAlt+单击：只改高度");
+            this.buttonLight4.Click += new System.EventHandler(this.CrossSize);
             // 
             // buttonLight20
             // 
@@ -439,6 +459,9 @@ namespace OneKeyToolsPlus
             this.buttonLight21.Name = "buttonLight21";
             this.buttonLight21.Size = new System.Drawing.Size(60, 28);
             this.buttonLight21.TabIndex = 4;
+            this.buttonLight21.Text = "主题颜色";
+            this.toolTip1.SetToolTip(this.buttonLight21, "Ctrl+单击：读取所选形状的颜色(填充，无填充读轮廓，再无读文字)\r\n单击：把颜色套用到所选形状或所选幻灯片上形状的填充\r\nShift+单击：套用到文字\r\nAlt+单击：套用到轮廓\r\n右键：主题颜色");
+            this.buttonLight21.Click += new System.EventHandler(this.ThemeColor);
             // 
             // label3
             // 
@@ -471,6 +494,9 @@ namespace OneKeyToolsPlus
             this.buttonLight22.Name = "buttonLight22";
             this.buttonLight22.Size = new System.Drawing.Size(60, 28);
             this.buttonLight22.TabIndex = 0;
+            this.buttonLight22.Text = "经典对齐";
+            this.toolTip1.SetToolTip(this.buttonLight22, "单击：左/中/右、顶/中/底对齐(单个形状对齐幻灯片)\r\n右键：分布、水平垂直居中、依次对齐\r\nCtrl+依次对齐：只排一个方向，不对齐另一边");
+            this.buttonLight22.Click += new System.EventHandler(this.AlignClassic);
             // 
             // buttonLight3
             // 
@@ -488,6 +514,9 @@ namespace OneKeyToolsPlus
             this.buttonLight24.Name = "buttonLight24";
             this.buttonLight24.Size = new System.Drawing.Size(60, 28);
             this.buttonLight24.TabIndex = 2;
+            this.buttonLight24.Text = "删参考线";
+            this.toolTip1.SetToolTip(this.buttonLight24, "未选形状：删除全部参考线\r\n选中形状：在形状四边加参考线(已有则删除)\r\nShift+单击：用形状的中线\r\nCtrl：用版式的参考线");
+            this.buttonLight24.Click += new System.EventHandler(this.DelGuides);
             // 
             // textBoxPlus4
             // 
@@ -495,6 +524,7 @@ namespace OneKeyToolsPlus
             this.textBoxPlus4.Name = "textBoxPlus4";
             this.textBoxPlus4.Size = new System.Drawing.Size(60, 25);
             this.textBoxPlus4.TabIndex = 3;
+            this.textBoxPlus4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.SaveGuidesNum);
             // 
             // buttonLight23
             // 
@@ -502,6 +532,9 @@ namespace OneKeyToolsPlus
             this.buttonLight23.Name = "buttonLight23";
             this.buttonLight23.Size = new System.Drawing.Size(60, 28);
             this.buttonLight23.TabIndex = 4;
+            this.buttonLight23.Text = "等分参考";
+            this.toolTip1.SetToolTip(this.buttonLight23, "单击：按左边的数等分幻灯片宽度，加垂直参考线(已有则删除)\r\nShift+单击：等分高度，加水平参考线\r\nCtrl：用版式的参考线\r\n数字框回车：保存等分数");
+            this.buttonLight23.Click += new System.EventHandler(this.GuidesHalve);
             // 
             // label6
             // 
@@ -622,6 +655,7 @@ namespace OneKeyToolsPlus
             this.textBoxPlus1.Name = "textBoxPlus1";
             this.textBoxPlus1.Size = new System.Drawing.Size(60, 25);
             this.textBoxPlus1.TabIndex = 0;
+            this.textBoxPlus1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TextBoxPlus1_KeyPress);
             // 
             // buttonLight6
             // 
@@ -629,6 +663,9 @@ namespace OneKeyToolsPlus
             this.buttonLight6.Name = "buttonLight6";
             this.buttonLight6.Size = new System.Drawing.Size(60, 28);
             this.buttonLight6.TabIndex = 1;
+            this.buttonLight6.Text = "多行行距";
+            this.toolTip1.SetToolTip(this.buttonLight6, "单击：所选形状或所选幻灯片上多于一行的文字，行距设为左侧框中的倍数\r\nCtrl+单击：所有文字都设置");
+            this.buttonLight6.Click += new System.EventHandler(this.MultiSpaceWidth);
             // 
             // buttonLight7
             // 
@@ -636,6 +673,9 @@ namespace OneKeyToolsPlus
             this.buttonLight7.Name = "buttonLight7";
             this.buttonLight7.Size = new System.Drawing.Size(60, 28);
             this.buttonLight7.TabIndex = 2;
+            this.buttonLight7.Text = "单行行距";
+            this.toolTip1.SetToolTip(this.buttonLight7, "单击：只有一行的文字设为单倍行距；未选中时作用于整个演示文稿\r\nCtrl+单击：所有文字设为单倍行距\r\nShift+单击：行距改为按磅值，值为0");
+            this.buttonLight7.Click += new System.EventHandler(this.SpaceWidth);
             // 
             // label2
             // 
@@ -664,6 +704,13 @@ namespace OneKeyToolsPlus
             this.comboBoxPlus2.Name = "comboBoxPlus2";
             this.comboBoxPlus2.Size = new System.Drawing.Size(188, 25);
             this.comboBoxPlus2.TabIndex = 0;
+            this.comboBoxPlus2.Items.AddRange(new object[] {
+            "修改文字",
+            "批量命名",
+            "批量编号",
+            "批量复制",
+            "图片切割"});
+            this.comboBoxPlus2.SelectedIndex = 0;
             // 
             // textBoxPlus2
             // 
@@ -671,6 +718,8 @@ namespace OneKeyToolsPlus
             this.textBoxPlus2.Name = "textBoxPlus2";
             this.textBoxPlus2.Size = new System.Drawing.Size(188, 25);
             this.textBoxPlus2.TabIndex = 1;
+            this.toolTip1.SetToolTip(this.textBoxPlus2, "回车：按上面选的操作处理所选形状\r\n修改文字：替换文字，Ctrl 加在前面，Shift 加在后面\r\n批量命名：名称(多个形状时加序号)\r\n批量编号：起始,步长 或 前缀,起始,步长[,后缀]\r\n批量复制：份数\r\n图片切割：行,列,水平间距,垂直间距,模式(1=缩回原图大小)");
+            this.textBoxPlus2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TextBoxPlus2_KeyPress);
             // 
             // label7
             // 
@@ -727,6 +776,8 @@ namespace OneKeyToolsPlus
             this.trackBarPlus1.Name = "trackBarPlus1";
             this.trackBarPlus1.Size = new System.Drawing.Size(188, 21);
             this.trackBarPlus1.TabIndex = 2;
+            this.toolTip1.SetToolTip(this.trackBarPlus1, "拖动：按上面选的方式调整所选形状\r\nCtrl+拖动：先重新读取所选形状");
+            this.trackBarPlus1.Click += new System.EventHandler(this.TrackScroll);
             // 
             // showcontextMenuStripPlus
             // 
@@ -801,51 +852,61 @@ namespace OneKeyToolsPlus
             // 
             this.bg1ToolStripMenuItem.Name = "bg1ToolStripMenuItem";
             this.bg1ToolStripMenuItem.Text = "背景1";
+            this.bg1ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // txt1ToolStripMenuItem
             // 
             this.txt1ToolStripMenuItem.Name = "txt1ToolStripMenuItem";
             this.txt1ToolStripMenuItem.Text = "文字1";
+            this.txt1ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // bg2ToolStripMenuItem
             // 
             this.bg2ToolStripMenuItem.Name = "bg2ToolStripMenuItem";
             this.bg2ToolStripMenuItem.Text = "背景2";
+            this.bg2ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // txt2ToolStripMenuItem
             // 
             this.txt2ToolStripMenuItem.Name = "txt2ToolStripMenuItem";
             this.txt2ToolStripMenuItem.Text = "文字2";
+            this.txt2ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // accent1ToolStripMenuItem
             // 
             this.accent1ToolStripMenuItem.Name = "accent1ToolStripMenuItem";
             this.accent1ToolStripMenuItem.Text = "个性色1";
+            this.accent1ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // accent2ToolStripMenuItem
             // 
             this.accent2ToolStripMenuItem.Name = "accent2ToolStripMenuItem";
             this.accent2ToolStripMenuItem.Text = "个性色2";
+            this.accent2ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // accent3ToolStripMenuItem
             // 
             this.accent3ToolStripMenuItem.Name = "accent3ToolStripMenuItem";
             this.accent3ToolStripMenuItem.Text = "个性色3";
+            this.accent3ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // accent4ToolStripMenuItem
             // 
             this.accent4ToolStripMenuItem.Name = "accent4ToolStripMenuItem";
             this.accent4ToolStripMenuItem.Text = "个性色4";
+            this.accent4ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // accent5ToolStripMenuItem
             // 
             this.accent5ToolStripMenuItem.Name = "accent5ToolStripMenuItem";
             this.accent5ToolStripMenuItem.Text = "个性色5";
+            this.accent5ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // accent6ToolStripMenuItem
             // 
             this.accent6ToolStripMenuItem.Name = "accent6ToolStripMenuItem";
             this.accent6ToolStripMenuItem.Text = "个性色6";
+            this.accent6ToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // toolStripSeparator5
             // 
@@ -855,6 +916,7 @@ namespace OneKeyToolsPlus
             // 
             this.saveColorToolStripMenuItem.Name = "saveColorToolStripMenuItem";
             this.saveColorToolStripMenuItem.Text = "保存颜色";
+            this.saveColorToolStripMenuItem.Click += new System.EventHandler(this.GetThemeColorType);
             // 
             // themeFontMenuStrip
             // 
@@ -917,16 +979,19 @@ namespace OneKeyToolsPlus
             // 
             this.leftAlignToolStripMenuItem.Name = "leftAlignToolStripMenuItem";
             this.leftAlignToolStripMenuItem.Text = "左对齐";
+            this.leftAlignToolStripMenuItem.Click += new System.EventHandler(this.LeftAlign);
             // 
             // centerAlignToolStripMenuItem
             // 
             this.centerAlignToolStripMenuItem.Name = "centerAlignToolStripMenuItem";
             this.centerAlignToolStripMenuItem.Text = "水平居中";
+            this.centerAlignToolStripMenuItem.Click += new System.EventHandler(this.CenterAlign);
             // 
             // rightAlignToolStripMenuItem
             // 
             this.rightAlignToolStripMenuItem.Name = "rightAlignToolStripMenuItem";
             this.rightAlignToolStripMenuItem.Text = "右对齐";
+            this.rightAlignToolStripMenuItem.Click += new System.EventHandler(this.RightAlign);
             // 
             // toolStripSeparator1
             // 
@@ -936,16 +1001,19 @@ namespace OneKeyToolsPlus
             // 
             this.topAlignToolStripMenuItem.Name = "topAlignToolStripMenuItem";
             this.topAlignToolStripMenuItem.Text = "顶端对齐";
+            this.topAlignToolStripMenuItem.Click += new System.EventHandler(this.TopAlign);
             // 
             // middleAlignToolStripMenuItem
             // 
             this.middleAlignToolStripMenuItem.Name = "middleAlignToolStripMenuItem";
             this.middleAlignToolStripMenuItem.Text = "垂直居中";
+            this.middleAlignToolStripMenuItem.Click += new System.EventHandler(this.MiddleAlign);
             // 
             // bottomAlignToolStripMenuItem
             // 
             this.bottomAlignToolStripMenuItem.Name = "bottomAlignToolStripMenuItem";
             this.bottomAlignToolStripMenuItem.Text = "底端对齐";
+            this.bottomAlignToolStripMenuItem.Click += new System.EventHandler(this.BottomAlign);
             // 
             // alignExcontextMenuStripPlus
             // 
@@ -962,11 +1030,13 @@ namespace OneKeyToolsPlus
             // 
             this.hdistributeToolStripMenuItem.Name = "hdistributeToolStripMenuItem";
             this.hdistributeToolStripMenuItem.Text = "横向分布";
+            this.hdistributeToolStripMenuItem.Click += new System.EventHandler(this.HdistributeAlign);
             // 
             // vdistributeToolStripMenuItem
             // 
             this.vdistributeToolStripMenuItem.Name = "vdistributeToolStripMenuItem";
             this.vdistributeToolStripMenuItem.Text = "纵向分布";
+            this.vdistributeToolStripMenuItem.Click += new System.EventHandler(this.VdistributeAlign);
             // 
             // toolStripSeparator4
             // 
@@ -976,16 +1046,19 @@ namespace OneKeyToolsPlus
             // 
             this.centerMiddletoolStripMenuItem.Name = "centerMiddletoolStripMenuItem";
             this.centerMiddletoolStripMenuItem.Text = "水平垂直居中";
+            this.centerMiddletoolStripMenuItem.Click += new System.EventHandler(this.CenterMiddleAlign);
             // 
             // hfollowtoolStripMenuItem
             // 
             this.hfollowtoolStripMenuItem.Name = "hfollowtoolStripMenuItem";
             this.hfollowtoolStripMenuItem.Text = "横向依次对齐";
+            this.hfollowtoolStripMenuItem.Click += new System.EventHandler(this.HfollowAlign);
             // 
             // vfollowtoolStripMenuItem
             // 
             this.vfollowtoolStripMenuItem.Name = "vfollowtoolStripMenuItem";
             this.vfollowtoolStripMenuItem.Text = "纵向依次对齐";
+            this.vfollowtoolStripMenuItem.Click += new System.EventHandler(this.VfollowAlign);
             // 
             // PlusPane
             // 

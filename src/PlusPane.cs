@@ -93,6 +93,12 @@ namespace OneKeyToolsPlus
         /// Tag value that marks a section's label as folded.
         /// </summary>
         private readonly string titlemark = "title";
+        /// <summary>
+        /// Colour taken by a Ctrl-click of ThemeColor and used by later clicks. Values of zero or
+        /// more are written straight to ForeColor.RGB, where Office packs red into the low byte
+        /// (pure red is 255, pure blue is 16711680). Negative values go to GetThemeRGB or
+        /// GetThemeRGB2 instead.
+        /// </summary>
         private int tColor = -11;
         private ToolTip toolTip1;
         private ContextMenuStripPlus themecolorMenuStrip;
@@ -119,6 +125,9 @@ namespace OneKeyToolsPlus
         private ToolStripMenuItem centerAlignToolStripMenuItem;
         private ToolStripMenuItem rightAlignToolStripMenuItem;
         private ToolStripMenuItem topAlignToolStripMenuItem;
+        /// <summary>
+        /// Menu that AlignClassic opens at the mouse pointer.
+        /// </summary>
         private ContextMenuStripPlus aligncontextMenuStripPlus;
         private ToolStripMenuItem hfollowtoolStripMenuItem;
         private ToolStripMenuItem vfollowtoolStripMenuItem;

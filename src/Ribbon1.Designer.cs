@@ -13,7 +13,11 @@ namespace OneKeyToolsPlus
         {
             this.tab1 = this.Factory.CreateRibbonTab();
             this.group1 = this.Factory.CreateRibbonGroup();
+            this.buttonReNew = this.Factory.CreateRibbonButton();
+            this.buttonBulletRS = this.Factory.CreateRibbonButton();
+            this.buttonPane = this.Factory.CreateRibbonButton();
             this.button2 = this.Factory.CreateRibbonButton();
+            this.button1 = this.Factory.CreateRibbonButton();
             this.buttonGradient = this.Factory.CreateRibbonButton();
             this.button3 = this.Factory.CreateRibbonButton();
             this.button4 = this.Factory.CreateRibbonButton();
@@ -27,9 +31,13 @@ namespace OneKeyToolsPlus
             // group1
             // 
             this.group1.Items.Add(this.button2);
+            this.group1.Items.Add(this.button1);
             this.group1.Items.Add(this.buttonGradient);
             this.group1.Items.Add(this.button3);
             this.group1.Items.Add(this.button4);
+            this.group1.Items.Add(this.buttonPane);
+            this.group1.Items.Add(this.buttonReNew);
+            this.group1.Items.Add(this.buttonBulletRS);
             this.group1.Label = "工具";
             this.group1.Name = "group1";
             // 
@@ -38,6 +46,12 @@ namespace OneKeyToolsPlus
             this.button2.Label = "分组对齐";
             this.button2.Name = "button2";
             this.button2.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AlignGroup);
+            // 
+            // button1
+            // 
+            this.button1.Label = "随机放映";
+            this.button1.Name = "button1";
+            this.button1.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Button1_Click);
             // 
             // buttonGradient
             // 
@@ -57,6 +71,24 @@ namespace OneKeyToolsPlus
             this.button4.Name = "button4";
             this.button4.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Button4_Click);
             // 
+            // buttonPane
+            // 
+            this.buttonPane.Label = "工具窗格";
+            this.buttonPane.Name = "buttonPane";
+            this.buttonPane.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ShowPane);
+            // 
+            // buttonReNew
+            // 
+            this.buttonReNew.Label = "形文规整";
+            this.buttonReNew.Name = "buttonReNew";
+            this.buttonReNew.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ReNewShow);
+            // 
+            // buttonBulletRS
+            // 
+            this.buttonBulletRS.Label = "项目符号";
+            this.buttonBulletRS.Name = "buttonBulletRS";
+            this.buttonBulletRS.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.BulletRSShow);
+            // 
             // Ribbon1
             // 
             this.Tabs.Add(this.tab1);
@@ -64,7 +96,11 @@ namespace OneKeyToolsPlus
 
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonReNew;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonBulletRS;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonPane;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button2;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button1;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonGradient;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button3;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button4;

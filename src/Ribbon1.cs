@@ -9,6 +9,67 @@ namespace OneKeyToolsPlus
 {
     public partial class Ribbon1
     {
+        //形文规整
+        private void ReNewShow(object sender, RibbonControlEventArgs e)
+        {
+            ReNew reNew = new ReNew();
+            reNew.Show();
+        }
+
+        //项目符号
+        private void BulletRSShow(object sender, RibbonControlEventArgs e)
+        {
+            BulletRS bulletRS = new BulletRS();
+            bulletRS.Show();
+        }
+
+        /// <summary>
+        /// The task pane, made by the first click of ShowPane. PlusPane docks and sizes it.
+        /// </summary>
+        internal Microsoft.Office.Tools.CustomTaskPane PPane;
+
+        /// <summary>
+        /// Shows the task pane, or hides it while it is shown. The first click makes it, docked
+        /// where PPanelLocation says (0 left, 1 right, 2 top, 3 bottom) at the saved width or height.
+        /// </summary>
+        private void ShowPane(object sender, RibbonControlEventArgs e)
+        {
+            if (PPane == null)
+            {
+                PPane = Globals.ThisAddIn.CustomTaskPanes.Add(new PlusPane(), "OneKeyTools Plus");
+                switch (Properties.Settings.Default.PPanelLocation)
+                {
+                    case 0:
+                        PPane.DockPosition = MsoCTPDockPosition.msoCTPDockPositionLeft;
+                        PPane.Width = Properties.Settings.Default.ppWidth;
+                        break;
+                    case 2:
+                        PPane.DockPosition = MsoCTPDockPosition.msoCTPDockPositionTop;
+                        PPane.Height = Properties.Settings.Default.ppHeight;
+                        break;
+                    case 3:
+                        PPane.DockPosition = MsoCTPDockPosition.msoCTPDockPositionBottom;
+                        PPane.Height = Properties.Settings.Default.ppHeight;
+                        break;
+                    default:
+                        PPane.DockPosition = MsoCTPDockPosition.msoCTPDockPositionRight;
+                        PPane.Width = Properties.Settings.Default.ppWidth;
+                        break;
+                }
+            }
+            PPane.Visible = !PPane.Visible;
+        }
+
+        /// <summary>
+        /// Opens the random show dialog; button1 stays disabled until the dialog closes.
+        /// </summary>
+        private void Button1_Click(object sender, RibbonControlEventArgs e)
+        {
+            RandShow randShow = new RandShow();
+            randShow.Show();
+            button1.Enabled = false;
+        }
+
         /// <summary>
         /// Opens the gradient stop editor. It is not modal, so shapes can be picked while it is open.
         /// </summary>

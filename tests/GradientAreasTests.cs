@@ -170,7 +170,7 @@ Slides
         }
 
         [Fact]
-        public void LightnessSliderAtZeroDarkensThroughBrightness()
+        public void LightnessSliderSetsBlackAndWhiteThroughBrightness()
         {
             var app = Start(Deck);
             GradientAreas f = Open(app, "G");
@@ -178,8 +178,14 @@ Slides
             Slide(f, "trackBarPlus5", 0);
             Assert.Equal(-1f, Stops(app)[1].Color.Brightness);
             Slide(f, "trackBarPlus5", 255);
-            Assert.Equal(0xFFFFFF, Stops(app)[1].Color.RGB);
+            Assert.Equal(1f, Stops(app)[1].Color.Brightness);
+            Assert.Equal(Blue, Stops(app)[1].Color.RGB);
+            Slide(f, "trackBarPlus5", 191);
+            Near(0xFF8080, Stops(app)[1].Color.RGB);
             Assert.Equal(0f, Stops(app)[1].Color.Brightness);
+            // The row keeps the lighter colour, so 同色 spreads it.
+            Click(f, "buttonLight1");
+            Near(0xFF8080, Stops(app)[0].Color.RGB);
             f.Close();
         }
 
@@ -313,7 +319,7 @@ Slides
             Raise(List(f), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
             WithOk(() => ClickIcon(List(f), 0, 24, pick: false));
             Assert.Equal(new[] { " 01 |  位置： 0%" }, Rows(f));
-            Assert.Equal(Red, Shape(app, "G").Fill.ForeColor.RGB & 0xFF);
+            Near(Red, Shape(app, "G").Fill.ForeColor.RGB);
             Assert.Equal(MsoFillType.msoFillSolid, Shape(app, "G").Fill.Type);
             f.Close();
         }

@@ -10,7 +10,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.PowerPoint
@@ -238,7 +237,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public SoftEdgeFormat SoftEdge => softEdge ?? (softEdge = new SoftEdgeFormat());
         public ThreeDFormat ThreeD => threeD ?? (threeD = new ThreeDFormat());
 
-        /// <summary>The objects the format painter carries: fill, line, effects, and the text's font when there is text.</summary>
+        /// <summary>The objects the format painter carries: fill, line, effects, and the font of a shape with a text frame.</summary>
         private IEnumerable<object> Formats()
         {
             yield return Fill; yield return Line; yield return Shadow; yield return Glow;
@@ -247,17 +246,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (font != null) yield return font;
         }
 
-        // Through dynamic, so that this file does not depend on the text area's members.
-        private object Font()
-        {
-            try
-            {
-                dynamic s = this;
-                if (s.HasTextFrame != MsoTriState.msoTrue) return null;
-                return s.TextFrame2.TextRange.Font;
-            }
-            catch (RuntimeBinderException) { return null; }
-        }
+        private object Font() => HasTextFrame == MsoTriState.msoTrue ? TextFrame2.TextRange.Font : null;
 
         /// <summary>Copies the shape's format into the application's format store.</summary>
         public void PickUp()
@@ -266,22 +255,13 @@ namespace Microsoft.Office.Interop.PowerPoint
             app.pickedUp = Formats().Select(FormatCopy.Take).ToList();
         }
 
-        /// <summary>Gives the shape the format last picked up (the font only when both have text).</summary>
+        /// <summary>Gives the shape the format last picked up (the font only when both have a text frame).</summary>
         public void Apply()
         {
             Application app = Slide?.Parent?.Application;
             if (app?.pickedUp == null) throw new InvalidOperationException("Apply: nothing has been picked up.");
             List<object> targets = Formats().ToList();
             for (int i = 0; i < Math.Min(targets.Count, app.pickedUp.Count); i++) app.pickedUp[i].Put(targets[i]);
-        }
-
-        /// <summary>For Duplicate and the like: the source's format and visibility, not its font.</summary>
-        internal void CopyFormatFrom(Shape source)
-        {
-            Visible = source.Visible;
-            object[] from = { source.Fill, source.Line, source.Shadow, source.Glow, source.Reflection, source.SoftEdge, source.ThreeD };
-            object[] to = { Fill, Line, Shadow, Glow, Reflection, SoftEdge, ThreeD };
-            for (int i = 0; i < from.Length; i++) FormatCopy.Take(from[i]).Put(to[i]);
         }
     }
 

@@ -1,0 +1,200 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Xunit;
+using static OneKeyToolsPlus.Tests.Harness;
+using Application = Microsoft.Office.Interop.PowerPoint.Application;
+
+namespace OneKeyToolsPlus.Tests
+{
+    /// <summary>The 形文规整 (ReNew) and BulletRS dialogs, opened from the ribbon.</summary>
+    public class DialogTextTests
+    {
+        private const string Effects = @"Presentation
+Slides
+  Shapes Name=""A"" Shadow.Visible=msoTrue Glow.Radius=5
+  Shapes Name=""G"" Type=msoGroup
+    GroupItems Name=""g1"" Shadow.Visible=msoTrue
+";
+
+        private const string Texts = @"Presentation
+Slides
+  Shapes Name=""T"" Type=msoTextBox
+    TextFrame2.TextRange Text=""bold italic"" Font.Bold=msoTrue Font.Italic=msoTrue
+  Shapes Name=""P"" Type=msoTextBox
+    TextFrame2.TextRange Text=""one "" Font.Bold=msoTrue
+    TextFrame2.TextRange Text=""word""
+  Shapes Name=""Tab"" Type=msoTable
+    Table.Rows
+      Cells
+        Shape.TextFrame2.TextRange Text=""a"" Font.Bold=msoTrue
+      Cells
+        Shape.TextFrame2.TextRange Text=""b"" Font.Italic=msoTrue
+";
+
+        private const string Bullets = @"Presentation
+Slides
+  Shapes Name=""L"" Type=msoTextBox
+    TextFrame2.TextRange Text=""first\r"" ParagraphFormat.Bullet.Visible=msoTrue
+    TextFrame2.TextRange Text=""plain\r""
+    TextFrame2.TextRange Text=""third"" ParagraphFormat.Bullet.Visible=msoTrue
+  Shapes Name=""H"" Type=msoTextBox
+    TextFrame2.TextRange Text=""hung"" ParagraphFormat.Bullet.Visible=msoTrue ParagraphFormat.FirstLineIndent=-36
+";
+
+        private static T Open<T>(string label) where T : Form
+        {
+            Properties.Settings.Default.Reset();
+            ClickRibbon(label);
+            Pump(100);
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+        }
+
+        private static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
+
+        private static void Tick(Form f, params string[] names)
+        {
+            foreach (string n in names) Find<CheckBox>(f, n).Checked = true;
+        }
+
+        private static void Enter(Control box) =>
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs((char)13) });
+
+        /// <summary>Runs the action and returns the text of the message box it shows (Mono draws it: field msgbox_text).</summary>
+        private static string Message(Action action)
+        {
+            string text = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                    if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? f.Text;
+                        f.Close();
+                    }
+            };
+            timer.Start();
+            try { action(); Pump(200); }
+            finally { timer.Stop(); }
+            return text;
+        }
+
+        private static ParagraphFormat2 Para(Application app, string shape, int i) => Shape(app, shape).TextFrame2.TextRange[i, -1].ParagraphFormat;
+
+        [Fact]
+        public void ShapesClearsTheTickedEffectOnly()
+        {
+            var app = Start(Effects);
+            app.ActivePresentation.Slides[1].Select();
+            using (var form = Open<ReNew>("形文规整"))
+            {
+                Tick(form, "checkBoxPlus1");
+                Find<Button>(form, "buttonDark1").PerformClick();
+            }
+            Assert.Equal(MsoTriState.msoFalse, Shape(app, "A").Shadow.Visible);
+            Assert.Equal(5, Shape(app, "A").Glow.Radius);
+            Assert.Equal(MsoTriState.msoFalse, Shape(app, "G").GroupItems[1].Shadow.Visible);
+        }
+
+        [Fact]
+        public void ShapesWantsSlidesSelected()
+        {
+            var app = Start(Effects);
+            Select(app, "A");
+            using (var form = Open<ReNew>("形文规整"))
+            {
+                Tick(form, "checkBoxPlus1");
+                Assert.Contains("请选中幻灯片", Message(() => Find<Button>(form, "buttonDark1").PerformClick()));
+            }
+            Assert.Equal(MsoTriState.msoTrue, Shape(app, "A").Shadow.Visible);
+        }
+
+        [Fact]
+        public void TextClearsBoldAndItalicInBoxesAndCellsButLeavesPartlyBoldText()
+        {
+            var app = Start(Texts);
+            app.ActivePresentation.Slides[1].Select();
+            using (var form = Open<ReNew>("形文规整"))
+            {
+                Tick(form, "checkBoxPlus6", "checkBoxPlus7");
+                Find<Button>(form, "buttonLight1").PerformClick();
+            }
+            Font2 t = Shape(app, "T").TextFrame2.TextRange.Font;
+            Assert.Equal(MsoTriState.msoFalse, t.Bold);
+            Assert.Equal(MsoTriState.msoFalse, t.Italic);
+            Table tab = Shape(app, "Tab").Table;
+            Assert.Equal(MsoTriState.msoFalse, tab.Rows[1].Cells[1].Shape.TextFrame2.TextRange.Font.Bold);
+            Assert.Equal(MsoTriState.msoFalse, tab.Rows[1].Cells[2].Shape.TextFrame2.TextRange.Font.Italic);
+            Assert.Equal(MsoTriState.msoTriStateMixed, Shape(app, "P").TextFrame2.TextRange.Font.Bold);
+        }
+
+        [Fact]
+        public void ArrowsStepTheSizeOfBulletedParagraphsOnly()
+        {
+            var app = Start(Bullets);
+            app.ActivePresentation.Slides[1].Select();
+            using (var form = Open<BulletRS>("项目符号"))
+            {
+                Assert.Equal("100", Find<TextBox>(form, "textBoxPlus1").Text);
+                Find<Button>(form, "buttonLight4").PerformClick();
+                Assert.Equal(1.01f, Para(app, "L", 1).Bullet.RelativeSize, 3);
+                Assert.Equal(MsoBaselineAlignment.msoBaselineAlignCenter, Para(app, "L", 3).BaselineAlignment);
+                Assert.Equal(1f, Para(app, "L", 2).Bullet.RelativeSize);
+                Find<Button>(form, "buttonLight3").PerformClick();
+                Find<Button>(form, "buttonLight3").PerformClick();
+            }
+            Assert.Equal(0.99f, Para(app, "L", 3).Bullet.RelativeSize, 3);
+            Assert.Equal(MsoBaselineAlignment.msoBaselineAlignAuto, Para(app, "L", 2).BaselineAlignment);
+        }
+
+        [Fact]
+        public void OutOfRangeSizeIsRefused()
+        {
+            var app = Start(Bullets);
+            app.ActivePresentation.Slides[1].Select();
+            using (var form = Open<BulletRS>("项目符号"))
+            {
+                Find<TextBox>(form, "textBoxPlus1").Text = "500";
+                Assert.Contains("参数不能小于45%或大于400%", Message(() => Find<Button>(form, "buttonLight4").PerformClick()));
+                Assert.Equal("500", Find<TextBox>(form, "textBoxPlus1").Text);
+            }
+            Assert.Equal(1f, Para(app, "L", 1).Bullet.RelativeSize);
+        }
+
+        [Fact]
+        public void IndentBoxFollowsTheSelectionAndEnterSetsAHangingIndent()
+        {
+            var app = Start(Bullets);
+            using (var form = Open<BulletRS>("项目符号"))
+            {
+                TextBox box = Find<TextBox>(form, "textBoxPlus2");
+                Find<RadioButton>(form, "radioButtonPlus2").Checked = true;
+                Select(app, "H");
+                Assert.Equal("1.27", box.Text);
+                Select(app, "L");
+                box.Text = "1";
+                Enter(box);
+            }
+            Assert.Equal(-28.35f, Para(app, "L", 1).FirstLineIndent, 2);
+            Assert.Equal(0f, Para(app, "L", 2).FirstLineIndent);
+            Assert.Equal(-36f, Para(app, "H", 1).FirstLineIndent);
+        }
+
+        [Fact]
+        public void SelectedTextStepsOnlyItsParagraphs()
+        {
+            var app = Start(Bullets);
+            using (var form = Open<BulletRS>("项目符号"))
+            {
+                Shape(app, "L").TextFrame2.TextRange[3, -1].Select();
+                Find<Button>(form, "buttonLight4").PerformClick();
+            }
+            Assert.Equal(1f, Para(app, "L", 1).Bullet.RelativeSize);
+            Assert.Equal(1.01f, Para(app, "L", 3).Bullet.RelativeSize, 3);
+        }
+    }
+}
