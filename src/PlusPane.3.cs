@@ -942,7 +942,8 @@ namespace OneKeyToolsPlus
 		/// </summary>
 		private void TextBoxPlus2_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (e.KeyChar != Convert.ToChar(13))
+			// Ctrl+Enter arrives as a line feed (10), so ModifyWord's Ctrl is reached as well.
+			if (e.KeyChar != Convert.ToChar(13) && e.KeyChar != Convert.ToChar(10))
 			{
 				return;
 			}
