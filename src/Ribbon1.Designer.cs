@@ -19,8 +19,8 @@ namespace OneKeyToolsPlus
             this.button2 = this.Factory.CreateRibbonButton();
             this.button1 = this.Factory.CreateRibbonButton();
             this.buttonGradient = this.Factory.CreateRibbonButton();
-            this.button3 = this.Factory.CreateRibbonButton();
-            this.button4 = this.Factory.CreateRibbonButton();
+            this.buttonDesensitization = this.Factory.CreateRibbonButton();
+            this.buttonRectangleGroup = this.Factory.CreateRibbonButton();
             // 
             // tab1
             // 
@@ -33,8 +33,8 @@ namespace OneKeyToolsPlus
             this.group1.Items.Add(this.button2);
             this.group1.Items.Add(this.button1);
             this.group1.Items.Add(this.buttonGradient);
-            this.group1.Items.Add(this.button3);
-            this.group1.Items.Add(this.button4);
+            this.group1.Items.Add(this.buttonDesensitization);
+            this.group1.Items.Add(this.buttonRectangleGroup);
             this.group1.Items.Add(this.buttonPane);
             this.group1.Items.Add(this.buttonReNew);
             this.group1.Items.Add(this.buttonBulletRS);
@@ -57,19 +57,19 @@ namespace OneKeyToolsPlus
             // 
             this.buttonGradient.Label = "渐变区域";
             this.buttonGradient.Name = "buttonGradient";
-            this.buttonGradient.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ShowGradientAreas);
+            this.buttonGradient.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.GradientAreasShow);
             // 
-            // button3
+            // buttonDesensitization
             // 
-            this.button3.Label = "文字脱敏设置";
-            this.button3.Name = "button3";
-            this.button3.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Button3_Click);
+            this.buttonDesensitization.Label = "文字脱敏设置";
+            this.buttonDesensitization.Name = "buttonDesensitization";
+            this.buttonDesensitization.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.DesensitizationShow);
             // 
-            // button4
+            // buttonRectangleGroup
             // 
-            this.button4.Label = "平铺样机设置";
-            this.button4.Name = "button4";
-            this.button4.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Button4_Click);
+            this.buttonRectangleGroup.Label = "平铺样机设置";
+            this.buttonRectangleGroup.Name = "buttonRectangleGroup";
+            this.buttonRectangleGroup.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RectangleGroupShow);
             // 
             // buttonPane
             // 
@@ -102,7 +102,7 @@ namespace OneKeyToolsPlus
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button2;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button1;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonGradient;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton button3;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton button4;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonDesensitization;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonRectangleGroup;
     }
 }

@@ -36,7 +36,7 @@ namespace OneKeyToolsPlus
         {
             if (PPane == null)
             {
-                PPane = Globals.ThisAddIn.CustomTaskPanes.Add(new PlusPane(), "OneKeyTools Plus");
+                PPane = Globals.ThisAddIn.CustomTaskPanes.Add(new PlusPane(), "Plus");
                 switch (Properties.Settings.Default.PPanelLocation)
                 {
                     case 0:
@@ -73,18 +73,18 @@ namespace OneKeyToolsPlus
         /// <summary>
         /// Opens the gradient stop editor. It is not modal, so shapes can be picked while it is open.
         /// </summary>
-        private void ShowGradientAreas(object sender, RibbonControlEventArgs e)
+        private void GradientAreasShow(object sender, RibbonControlEventArgs e)
         {
             GradientAreas gradientAreas = new GradientAreas();
             gradientAreas.Show();
         }
 
-        private void Button3_Click(object sender, RibbonControlEventArgs e)
+        private void DesensitizationShow(object sender, RibbonControlEventArgs e)
         {
             new Desensitization().Show();
         }
 
-        private void Button4_Click(object sender, RibbonControlEventArgs e)
+        private void RectangleGroupShow(object sender, RibbonControlEventArgs e)
         {
             new RectangleGroup().Show();
         }

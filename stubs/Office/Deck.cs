@@ -19,8 +19,8 @@ namespace OfficeStandIn
 {
     public static class Deck
     {
-        // Back references and live views are not part of the document.
-        internal static readonly Type[] Skip = { typeof(Application), typeof(Presentation), typeof(Slide), typeof(Shape), typeof(DocumentWindow), typeof(Selection), typeof(ShapeRange), typeof(SlideRange), typeof(TextFrame) };
+        // Back references and live views (a second view of the text, the crop in frame terms) are not part of the document.
+        internal static readonly Type[] Skip = { typeof(Application), typeof(Presentation), typeof(Slide), typeof(Shape), typeof(DocumentWindow), typeof(Selection), typeof(ShapeRange), typeof(SlideRange), typeof(TextFrame), typeof(Crop) };
 
         public static Presentation Read(string text)
         {

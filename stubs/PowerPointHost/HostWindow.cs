@@ -100,7 +100,11 @@ namespace PowerPointHost
         private void Refresh(bool force)
         {
             shows.Refresh(this, app);
-            foreach (var b in buttons) { b.Value.Enabled = b.Key.Enabled; b.Value.Text = b.Key.Label; }
+            foreach (var b in buttons)
+            {
+                if (b.Value.Enabled != b.Key.Enabled) b.Value.Enabled = b.Key.Enabled;
+                if (b.Value.Text != b.Key.Label) b.Value.Text = b.Key.Label;
+            }
             DockPanes();
             string deck = Deck.Print(app.ActivePresentation);
             if (deck != printed)
@@ -131,7 +135,8 @@ namespace PowerPointHost
                 shapes.Items.AddRange(lines.ToArray());
                 shapes.EndUpdate();
             }
-            Text = "PowerPoint - " + (current == null ? "" : current.Name);
+            string title = "PowerPoint - " + (current == null ? "" : current.Name);
+            if (Text != title) Text = title;
         }
 
         private void AddShapes(PowerPoint.Shapes list, string indent, List<Shape> selected, List<string> lines)
