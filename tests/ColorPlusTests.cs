@@ -1,5 +1,3 @@
-using Xunit;
-
 namespace OneKeyToolsPlus.Tests
 {
     public class ColorPlusTests

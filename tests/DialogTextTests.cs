@@ -1,13 +1,3 @@
-using System;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using Microsoft.Office.Core;
-using Microsoft.Office.Interop.PowerPoint;
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
-
 namespace OneKeyToolsPlus.Tests
 {
     /// <summary>The 形文规整 (ReNew) and BulletRS dialogs, opened from the ribbon.</summary>
@@ -47,40 +37,15 @@ Slides
 
         private static T Open<T>(string label) where T : Form
         {
-            Properties.Settings.Default.Reset();
+            ResetSettings();
             ClickRibbon(label);
             Pump(100);
-            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+            return OpenForm<T>();
         }
-
-        private static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
 
         private static void Tick(Form f, params string[] names)
         {
             foreach (string n in names) Find<CheckBox>(f, n).Checked = true;
-        }
-
-        private static void Enter(Control box) =>
-            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs((char)13) });
-
-        /// <summary>Runs the action and returns the text of the message box it shows (Mono draws it: field msgbox_text).</summary>
-        private static string Message(Action action)
-        {
-            string text = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                    if (f.GetType().Name.Contains("MessageBox"))
-                    {
-                        text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? f.Text;
-                        f.Close();
-                    }
-            };
-            timer.Start();
-            try { action(); Pump(200); }
-            finally { timer.Stop(); }
-            return text;
         }
 
         private static ParagraphFormat2 Para(Application app, string shape, int i) => Shape(app, shape).TextFrame2.TextRange[i, -1].ParagraphFormat;
@@ -93,7 +58,7 @@ Slides
             using (var form = Open<ReNew>("形文规整"))
             {
                 Tick(form, "checkBoxPlus1");
-                Find<Button>(form, "buttonDark1").PerformClick();
+                Click(form, "buttonDark1");
             }
             Assert.Equal(MsoTriState.msoFalse, Shape(app, "A").Shadow.Visible);
             Assert.Equal(5, Shape(app, "A").Glow.Radius);
@@ -108,7 +73,7 @@ Slides
             using (var form = Open<ReNew>("形文规整"))
             {
                 Tick(form, "checkBoxPlus1");
-                Assert.Contains("请选中幻灯片", Message(() => Find<Button>(form, "buttonDark1").PerformClick()));
+                Assert.Contains("请选中幻灯片", MessageOf(() => Click(form, "buttonDark1")));
             }
             Assert.Equal(MsoTriState.msoTrue, Shape(app, "A").Shadow.Visible);
         }
@@ -121,7 +86,7 @@ Slides
             using (var form = Open<ReNew>("形文规整"))
             {
                 Tick(form, "checkBoxPlus6", "checkBoxPlus7");
-                Find<Button>(form, "buttonLight1").PerformClick();
+                Click(form, "buttonLight1");
             }
             Font2 t = Shape(app, "T").TextFrame2.TextRange.Font;
             Assert.Equal(MsoTriState.msoFalse, t.Bold);
@@ -140,12 +105,12 @@ Slides
             using (var form = Open<BulletRS>("项目符号"))
             {
                 Assert.Equal("100", Find<TextBox>(form, "textBoxPlus1").Text);
-                Find<Button>(form, "buttonLight4").PerformClick();
+                Click(form, "buttonLight4");
                 Assert.Equal(1.01f, Para(app, "L", 1).Bullet.RelativeSize, 3);
                 Assert.Equal(MsoBaselineAlignment.msoBaselineAlignCenter, Para(app, "L", 3).BaselineAlignment);
                 Assert.Equal(1f, Para(app, "L", 2).Bullet.RelativeSize);
-                Find<Button>(form, "buttonLight3").PerformClick();
-                Find<Button>(form, "buttonLight3").PerformClick();
+                Click(form, "buttonLight3");
+                Click(form, "buttonLight3");
             }
             Assert.Equal(0.99f, Para(app, "L", 3).Bullet.RelativeSize, 3);
             Assert.Equal(MsoBaselineAlignment.msoBaselineAlignAuto, Para(app, "L", 2).BaselineAlignment);
@@ -159,7 +124,7 @@ Slides
             using (var form = Open<BulletRS>("项目符号"))
             {
                 Find<TextBox>(form, "textBoxPlus1").Text = "500";
-                Assert.Contains("参数不能小于45%或大于400%", Message(() => Find<Button>(form, "buttonLight4").PerformClick()));
+                Assert.Contains("参数不能小于45%或大于400%", MessageOf(() => Click(form, "buttonLight4")));
                 Assert.Equal("500", Find<TextBox>(form, "textBoxPlus1").Text);
             }
             Assert.Equal(1f, Para(app, "L", 1).Bullet.RelativeSize);
@@ -176,8 +141,7 @@ Slides
                 Select(app, "H");
                 Assert.Equal("1.27", box.Text);
                 Select(app, "L");
-                box.Text = "1";
-                Enter(box);
+                Enter(form, "textBoxPlus2", "1");
             }
             Assert.Equal(-28.35f, Para(app, "L", 1).FirstLineIndent, 2);
             Assert.Equal(0f, Para(app, "L", 2).FirstLineIndent);
@@ -191,7 +155,7 @@ Slides
             using (var form = Open<BulletRS>("项目符号"))
             {
                 Shape(app, "L").TextFrame2.TextRange[3, -1].Select();
-                Find<Button>(form, "buttonLight4").PerformClick();
+                Click(form, "buttonLight4");
             }
             Assert.Equal(1f, Para(app, "L", 1).Bullet.RelativeSize);
             Assert.Equal(1.01f, Para(app, "L", 3).Bullet.RelativeSize, 3);

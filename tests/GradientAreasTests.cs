@@ -1,16 +1,6 @@
-using System;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using Microsoft.Office.Core;
-using Microsoft.Office.Interop.PowerPoint;
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
-
 namespace OneKeyToolsPlus.Tests
 {
-    public class GradientAreasTests
+    public class GradientAreasTests : IDisposable
     {
         private const int Red = 255, Green = 65280, Blue = 16711680;
         // G's stops in insertion order: red at 0, blue at 1, green at 0.3; the list shows 01, 03, 02.
@@ -26,38 +16,26 @@ Slides
         // G with a fourth stop, red at 0.3, on the green stop's place.
         private static readonly string Overlap = Deck.Replace("Position=0.3\n", "Position=0.3\n    Fill.GradientStops Color.RGB=255 Position=0.3\n");
 
-        /// <summary>Opens the dialog from the ribbon, with the shape selected, and clicks 读取 unless told not to.</summary>
-        private static GradientAreas Open(Application app, string shape, bool read = true)
+        private GradientAreas form;
+
+        public void Dispose() => form?.Close();
+
+        /// <summary>Opens the dialog from the ribbon, with the shape selected, and clicks 读取 unless told not to; the test's end closes it.</summary>
+        private GradientAreas Open(Application app, string shape, bool read = true)
         {
             Select(app, shape);
             ClickRibbon("渐变区域");
-            GradientAreas f = OpenForm<GradientAreas>();
+            GradientAreas f = form = OpenForm<GradientAreas>();
             Pump(100);
             if (read) Click(f, "buttonDark1");
             return f;
         }
 
-        private static T Get<T>(Form f, string name) where T : Control => Find<T>(f, name);
-        private static void Click(Form f, string name) => Get<System.Windows.Forms.Button>(f, name).PerformClick();
-        private static ListBoxPlus List(Form f) => Get<ListBoxPlus>(f, "listBoxPlus1");
+        private static ListBoxPlus List(Form f) => Find<ListBoxPlus>(f, "listBoxPlus1");
         private static string[] Rows(Form f) => Enumerable.Range(0, List(f).Items.Count).Select(i => List(f).Items[i].Name).ToArray();
         private static GradientStop[] Stops(Application app, string name = "G") => Shape(app, name).Fill.GradientStops.Cast<GradientStop>().ToArray();
         private static float[] Positions(Application app) => Stops(app).Select(s => s.Position).ToArray();
         private static int[] Colours(Application app, string name = "G") => Stops(app, name).Select(s => s.Color.RGB).ToArray();
-
-        private static void Raise(Control c, string method, EventArgs e) =>
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-
-        /// <summary>Moves a slider as the mouse does: a new value, then its Click.</summary>
-        private static void Slide(Form f, string name, int value)
-        {
-            TrackBarPlus tb = Get<TrackBarPlus>(f, name);
-            tb.Value = value;
-            Raise(tb, "OnClick", EventArgs.Empty);
-        }
-
-        private static void ClickMenu(Form f, string name) =>
-            ((ToolStripMenuItem)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
 
         /// <summary>Clicks a row's icon as the user does: pick the row (unless picked), hover the icon (x from the right edge), click it.</summary>
         private static void ClickIcon(ListBoxPlus list, int row, int fromRight, bool pick = true)
@@ -69,21 +47,6 @@ Slides
             var icon = new MouseEventArgs(MouseButtons.Left, 1, r.Width - fromRight + 10, r.Top + 12, 0);
             Raise(list, "OnMouseMove", icon);
             Raise(list, "OnMouseClick", icon);
-        }
-
-        /// <summary>Answers OK to the message box the action shows.</summary>
-        private static void WithOk(Action action)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                    if (f.GetType().Name.Contains("MessageBox"))
-                        f.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "OK").PerformClick();
-            };
-            timer.Start();
-            try { action(); Pump(200); }
-            finally { timer.Stop(); }
         }
 
         /// <summary>Colours go through 8-bit HSL in the list, so each channel may move by one.</summary>
@@ -98,7 +61,6 @@ Slides
         {
             GradientAreas f = Open(Start(Deck), "G");
             Assert.Equal(new[] { " 01 |  位置： 0%", " 03 |  位置： 30%", " 02 |  位置： 100%" }, Rows(f));
-            f.Close();
         }
 
         [Fact]
@@ -106,7 +68,6 @@ Slides
         {
             GradientAreas f = Open(Start(Deck), "S");
             Assert.Equal(new[] { " 01 |  位置： 0%" }, Rows(f));
-            f.Close();
         }
 
         [Fact]
@@ -118,7 +79,6 @@ Slides
             Slide(f, "trackBarPlus1", 70);
             Assert.Equal(new[] { 0f, 1f, 0.7f }, Positions(app));
             Assert.Equal(" 03 |  位置： 70%", Rows(f)[1]);
-            f.Close();
         }
 
         [Fact]
@@ -127,12 +87,11 @@ Slides
             var app = Start(Deck);
             GradientAreas f = Open(app, "G");
             List(f).SetSelected(1, true);
-            TextBoxPlus box = Get<TextBoxPlus>(f, "textBoxPlus1");
+            TextBoxPlus box = Find<TextBoxPlus>(f, "textBoxPlus1");
             Raise(box, "OnEnter", EventArgs.Empty);
             box.Text = "250";
             Assert.Equal(1f, Stops(app)[2].Position);
             Assert.Equal("100", box.Text);
-            f.Close();
         }
 
         [Fact]
@@ -144,7 +103,6 @@ Slides
             List(f).SetSelected(2, true);
             Slide(f, "trackBarPlus2", 40);
             Assert.Equal(new[] { 0.4f, 0.4f, 0f }, Stops(app).Select(s => s.Transparency));
-            f.Close();
         }
 
         [Fact]
@@ -155,7 +113,6 @@ Slides
             List(f).SetSelected(0, true);
             Slide(f, "trackBarPlus3", 85);
             Near(Green, Stops(app)[0].Color.RGB);
-            f.Close();
         }
 
         [Fact]
@@ -166,7 +123,6 @@ Slides
             List(f).SetSelected(0, true);
             Slide(f, "trackBarPlus4", 0);
             Near(0x808080, Stops(app)[0].Color.RGB);
-            f.Close();
         }
 
         [Fact]
@@ -186,7 +142,6 @@ Slides
             // The row keeps the lighter colour, so 同色 spreads it.
             Click(f, "buttonLight1");
             Near(0xFF8080, Stops(app)[0].Color.RGB);
-            f.Close();
         }
 
         [Fact]
@@ -197,7 +152,6 @@ Slides
             List(f).SetSelected(1, true);
             Click(f, "buttonLight1");
             foreach (int c in Colours(app)) Near(Green, c);
-            f.Close();
         }
 
         [Fact]
@@ -209,7 +163,6 @@ Slides
             Assert.Equal(MsoFillType.msoFillGradient, Shape(app, "S").Fill.Type);
             Assert.Equal(new[] { 0x808080, 0x808080 }, Colours(app, "S"));
             Assert.Equal(2, List(f).Items.Count);
-            f.Close();
         }
 
         [Fact]
@@ -219,7 +172,6 @@ Slides
             GradientAreas f = Open(app, "G");
             Click(f, "buttonLight2");
             Assert.Equal(new[] { 0f, 1f, 0.5f }, Positions(app));
-            f.Close();
         }
 
         [Fact]
@@ -229,7 +181,6 @@ Slides
             GradientAreas f = Open(app, "G", read: false);
             Click(f, "buttonLight2");
             Assert.Equal(new[] { 0.2f, 1f, 0.6f }, Positions(app));
-            f.Close();
         }
 
         [Fact]
@@ -237,7 +188,6 @@ Slides
         {
             GradientAreas f = Open(Start(Deck), "S");
             Assert.Contains("请先点同色按钮", MessageOf(() => Click(f, "buttonLight2")));
-            f.Close();
         }
 
         [Fact]
@@ -248,7 +198,6 @@ Slides
             Click(f, "buttonLight3");
             Assert.Equal(new[] { Blue, Red, Green }, Colours(app));
             Assert.Equal(new[] { 0f, 1f, 0.3f }, Positions(app));
-            f.Close();
         }
 
         [Fact]
@@ -260,7 +209,6 @@ Slides
             Assert.Equal(new[] { Red, Blue, Green, Red, Green, Green, Blue }, Colours(app));
             Assert.Equal(new[] { 0f, 1f, 0.3f, 0.15f, 0.15f, 0.65f, 0.65f }, Positions(app));
             Assert.Equal(7, List(f).Items.Count);
-            f.Close();
         }
 
         [Fact]
@@ -268,10 +216,9 @@ Slides
         {
             var app = Start(Deck);
             GradientAreas f = Open(app, "G");
-            Get<TextBoxPlus>(f, "textBoxPlus6").Text = "150";
+            Find<TextBoxPlus>(f, "textBoxPlus6").Text = "150";
             Assert.Contains("0≤ A ≤100", MessageOf(() => Click(f, "buttonLight4")));
             Assert.Equal(3, Stops(app).Length);
-            f.Close();
         }
 
         [Fact]
@@ -284,7 +231,6 @@ Slides
             int[] c = Colours(app, "T");
             Near(Red, c[0]); Near(Green, c[1]); Near(Blue, c[2]);
             Assert.Equal(new[] { 0f, 0.3f, 1f }, Stops(app, "T").Select(s => s.Position));
-            f.Close();
         }
 
         [Fact]
@@ -297,7 +243,6 @@ Slides
             Assert.Equal(" 02 |  位置： 30%", Rows(f)[1]);
             ClickIcon(List(f), 0, 68);
             Assert.Equal(new[] { 0.3f, 0f, 1f }, Positions(app));
-            f.Close();
         }
 
         [Fact]
@@ -305,10 +250,9 @@ Slides
         {
             var app = Start(Deck);
             GradientAreas f = Open(app, "G");
-            WithOk(() => ClickIcon(List(f), 1, 24));
+            MessageOf(() => ClickIcon(List(f), 1, 24), "OK");
             Assert.Equal(new[] { Red, Blue }, Colours(app));
             Assert.Equal(2, List(f).Items.Count);
-            f.Close();
         }
 
         [Fact]
@@ -317,11 +261,10 @@ Slides
             var app = Start(Deck);
             GradientAreas f = Open(app, "G");
             Raise(List(f), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
-            WithOk(() => ClickIcon(List(f), 0, 24, pick: false));
+            MessageOf(() => ClickIcon(List(f), 0, 24, pick: false), "OK");
             Assert.Equal(new[] { " 01 |  位置： 0%" }, Rows(f));
             Near(Red, Shape(app, "G").Fill.ForeColor.RGB);
             Assert.Equal(MsoFillType.msoFillSolid, Shape(app, "G").Fill.Type);
-            f.Close();
         }
 
         [Fact]
@@ -329,10 +272,9 @@ Slides
         {
             var app = Start(Deck);
             GradientAreas f = Open(app, "G");
-            ClickMenu(f, "CopyItemsToolStripMenuItem");
+            Field<ToolStripMenuItem>(f, "CopyItemsToolStripMenuItem").PerformClick();
             Assert.Equal(new[] { Red, Blue, Green, Red, Green, Blue }, Colours(app));
             Assert.Equal(new[] { 0f, 1f, 0.3f, 0.15f, 0.65f, 1f }, Positions(app));
-            f.Close();
         }
 
         [Fact]
@@ -340,10 +282,9 @@ Slides
         {
             var app = Start(Overlap);
             GradientAreas f = Open(app, "G");
-            ClickMenu(f, "DeleteRepeatToolStripMenuItem");
+            Field<ToolStripMenuItem>(f, "DeleteRepeatToolStripMenuItem").PerformClick();
             Assert.Equal(new[] { Red, Blue }, Colours(app));
             Assert.Equal(2, List(f).Items.Count);
-            f.Close();
         }
 
         [Fact]
@@ -351,11 +292,10 @@ Slides
         {
             var app = Start(Deck);
             GradientAreas f = Open(app, "G");
-            ClickMenu(f, "OrderByItemsToolStripMenuItem");
+            Field<ToolStripMenuItem>(f, "OrderByItemsToolStripMenuItem").PerformClick();
             Assert.Equal(new[] { Red, Green, Blue }, Colours(app));
             Assert.Equal(new[] { 0f, 0.3f, 1f }, Positions(app));
             Assert.Equal(" 02 |  位置： 30%", Rows(f)[1]);
-            f.Close();
         }
 
         [Fact]
@@ -363,13 +303,12 @@ Slides
         {
             GradientAreas f = Open(Start(Overlap), "G");
             List(f).SetSelected(1, true);
-            ClickMenu(f, "SelFromPosToolStripMenuItem");
+            Field<ToolStripMenuItem>(f, "SelFromPosToolStripMenuItem").PerformClick();
             Assert.Equal(2, List(f).SelectedItems.Count);
             List(f).SelectedItems.Clear();
             List(f).SetSelected(0, true);
-            ClickMenu(f, "SelFromColToolStripMenuItem");
+            Field<ToolStripMenuItem>(f, "SelFromColToolStripMenuItem").PerformClick();
             Assert.Equal(new[] { 0, 2 }, List(f).SelectedIndices.Cast<int>());
-            f.Close();
         }
     }
 }

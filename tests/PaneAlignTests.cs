@@ -1,18 +1,7 @@
-using System;
-using System.Drawing;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using Microsoft.Office.Core;
-using Microsoft.Office.Interop.PowerPoint;
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
-
 namespace OneKeyToolsPlus.Tests
 {
     /// <summary>The pane's theme colours, align menus, distribute, follow-align and guides.</summary>
-    public class PaneAlignTests : IDisposable
+    public class PaneAlignTests : PaneTestBase
     {
         private const string Deck = @"Presentation ThemeColors.Accent2=255
 Slides
@@ -24,57 +13,24 @@ Slides
   Shapes Name=""T"" Left=700 Top=400 Width=100 Height=50
     TextFrame2.TextRange Text=""Hi"" Font.Fill.Transparency=0.2
 ";
-        private Form host;
-        private PlusPane pane;
 
-        public PaneAlignTests() => ResetSettings();
-
-        public void Dispose() { host?.Close(); ResetSettings(); }
-
-        /// <summary>Opens the pane from the ribbon, docked in a form as the host does.</summary>
-        private Application Open(string deck = Deck)
-        {
-            Application app = Start(deck);
-            ClickRibbon("工具窗格");
-            pane = (PlusPane)Globals.Ribbons.Ribbon1.PPane.Control;
-            host = new Form { Text = "align-" + Guid.NewGuid().ToString("N"), Size = new Size(400, 760) };
-            host.Controls.Add(pane);
-            host.Show();
-            Pump();
-            return app;
-        }
-
-        private void Click(string button, string keys = null)
-        {
-            Button b = Find<Button>(pane, button);
-            if (keys == null) b.PerformClick();
-            else WithKeys(keys, b.PerformClick, host);
-        }
-
-        private ToolStripItem Item(string menu, string name) =>
-            ((ContextMenuStrip)typeof(PlusPane).GetField(menu, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane)).Items[name];
+        public PaneAlignTests() : base(Deck) { }
 
         /// <summary>Clicks AlignClassic, which opens the align menu, then the item.</summary>
         private void Align(string item)
         {
             Click("buttonLight22");
-            var menu = (ContextMenuStrip)Item("aligncontextMenuStripPlus", item).Owner;
+            var menu = Field<ContextMenuStrip>(pane, "aligncontextMenuStripPlus");
             Assert.True(menu.Visible);
             menu.Items[item].PerformClick();
             menu.Close();
         }
 
         /// <summary>An item of AlignClassic's right-click menu.</summary>
-        private void AlignEx(string item) => Find<Button>(pane, "buttonLight22").ContextMenuStrip.Items[item].PerformClick();
+        private void AlignEx(string item) => ClickMenu("buttonLight22", item);
 
         private static float[] Positions(Guides g, PpGuideOrientation o) =>
             g.Cast<Guide>().Where(x => x.Orientation == o).Select(x => x.Position).OrderBy(x => x).ToArray();
-
-        private static void EnterGuidesNum(TextBox box, string text)
-        {
-            box.Text = text;
-            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
-        }
 
         [Fact]
         public void ThemeColorCtrlClickReadsAFillAndAClickPaintsFills()
@@ -96,7 +52,7 @@ Slides
         public void ThemeColourItemThenShiftPaintsTextAltPaintsLinesAndSaveKeepsIt()
         {
             Application app = Open();
-            Find<Button>(pane, "buttonLight21").ContextMenuStrip.Items["accent2ToolStripMenuItem"].PerformClick();
+            ClickMenu("buttonLight21", "accent2ToolStripMenuItem");
             Select(app, "T");
             Click("buttonLight21", "shift");
             Shape t = Shape(app, "T");
@@ -108,7 +64,7 @@ Slides
             Click("buttonLight21", "alt");
             Assert.Equal(MsoThemeColorIndex.msoThemeColorAccent2, t.Line.ForeColor.ObjectThemeColor);
             Assert.Equal(MsoThemeColorIndex.msoNotThemeColor, t.Fill.ForeColor.ObjectThemeColor);
-            Find<Button>(pane, "buttonLight21").ContextMenuStrip.Items["saveColorToolStripMenuItem"].PerformClick();
+            ClickMenu("buttonLight21", "saveColorToolStripMenuItem");
             Assert.Equal(-6, Properties.Settings.Default.ppCustomerColor);
         }
 
@@ -148,7 +104,7 @@ Slides
             Assert.Equal(910, Shape(app, "C").Left);
             app.ActivePresentation.Slides[1].Select();
             Align("bottomAlignToolStripMenuItem");
-            Assert.All(((Slide)app.ActiveWindow.View.Slide).Shapes.Cast<Shape>(), s => Assert.Equal(540, s.Top + s.Height));
+            Assert.All(Page(app).Shapes.Cast<Shape>(), s => Assert.Equal(540, s.Top + s.Height));
         }
 
         [Fact]
@@ -226,10 +182,10 @@ Slides
         public void GuidesHalveSplitsTheSlideAndEnterSavesTheCount()
         {
             Application app = Open();
-            EnterGuidesNum(Find<TextBox>(pane, "textBoxPlus4"), "4");
+            Enter(pane, "textBoxPlus4", "4");
             Assert.Equal(4, Properties.Settings.Default.guidesNum);
             Click("buttonLight23");
-            Guides pres = app.ActivePresentation.Guides, layout = ((Slide)app.ActiveWindow.View.Slide).CustomLayout.Guides;
+            Guides pres = app.ActivePresentation.Guides, layout = Page(app).CustomLayout.Guides;
             Assert.Equal(MsoTriState.msoTrue, app.DisplayGuides);
             Assert.Equal(new[] { 240f, 480, 720 }, Positions(pres, PpGuideOrientation.ppVerticalGuide));
             Click("buttonLight23", "shift");
@@ -253,7 +209,7 @@ Slides
         public void DelGuidesTogglesGuidesAtTheShapeEdgesAndClearsThemWithoutOne()
         {
             Application app = Open(Deck.Replace("Slides\n", "  Guides Orientation=ppVerticalGuide Position=100.5\n  Guides Orientation=ppHorizontalGuide Position=20\nSlides\n    CustomLayout.Guides Position=10\n"));
-            Guides pres = app.ActivePresentation.Guides, layout = ((Slide)app.ActiveWindow.View.Slide).CustomLayout.Guides;
+            Guides pres = app.ActivePresentation.Guides, layout = Page(app).CustomLayout.Guides;
             Select(app, "A");
             Click("buttonLight24");
             Assert.Equal(new[] { 300f }, Positions(pres, PpGuideOrientation.ppVerticalGuide));

@@ -1,18 +1,7 @@
-using System;
-using System.Drawing;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using Microsoft.Office.Core;
-using Microsoft.Office.Interop.PowerPoint;
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
-
 namespace OneKeyToolsPlus.Tests
 {
     /// <summary>The pane's size, copy, spacing, insert, duplicate, cut and picture tools and the batch text box (PlusPane.2/3/4.cs).</summary>
-    public class PaneOpsTests : IDisposable
+    public class PaneOpsTests : PaneTestBase
     {
         private const string Deck = @"Presentation
 Slides Name=""One""
@@ -27,49 +16,17 @@ Slides Name=""One""
     TextFrame2.TextRange Text=""四行的字四行的字"" ParagraphFormat.SpaceWithin=2
 Slides Name=""Two""
 ";
-        private Form host;
-        private PlusPane pane;
 
-        public PaneOpsTests() => ResetSettings();
-
-        public void Dispose() { host?.Close(); ResetSettings(); }
-
-        /// <summary>Opens the pane from the ribbon in a shown form, as the host docks it.</summary>
-        private Application Open()
-        {
-            Application app = Start(Deck);
-            ClickRibbon("工具窗格");
-            pane = (PlusPane)Globals.ThisAddIn.CustomTaskPanes[0].Control;
-            host = new Form { Text = "ops-" + Guid.NewGuid().ToString("N"), Size = new Size(400, 760) };
-            host.Controls.Add(pane);
-            host.Show();
-            Pump();
-            return app;
-        }
-
-        private void Click(string button) => Find<Button>(pane, button).PerformClick();
-
-        private void Keys(string keys, string button) => WithKeys(keys, () => Click(button), host);
-
-        /// <summary>Types the text into the box and presses Enter.</summary>
-        private void Enter(string box, string text)
-        {
-            TextBox b = Find<TextBox>(pane, box);
-            b.Text = text;
-            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { new KeyPressEventArgs('\r') });
-        }
+        public PaneOpsTests() : base(Deck) { }
 
         /// <summary>Picks the batch operation and enters the text.</summary>
         private void Batch(string operation, string text)
         {
             Find<ComboBox>(pane, "comboBoxPlus2").SelectedItem = operation;
-            Enter("textBoxPlus2", text);
+            Enter(pane, "textBoxPlus2", text);
         }
 
-        private static Slide Page(Application app) => (Slide)app.ActiveWindow.View.Slide;
         private static Shape Last(Application app) => Page(app).Shapes[Page(app).Shapes.Count];
-        private static float[] Frame(Shape s) => new[] { s.Left, s.Top, s.Width, s.Height };
-        private static string[] Selected(Application app) => app.ActiveWindow.Selection.ShapeRange.Cast<Shape>().Select(s => s.Name).ToArray();
         private static ParagraphFormat2 Spacing(Application app, string name) => Shape(app, name).TextFrame2.TextRange.ParagraphFormat;
 
         [Fact]
@@ -77,7 +34,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "A");
-            Keys("ctrl", "buttonLight4");
+            Click("buttonLight4", "ctrl");
             Select(app, "B");
             Click("buttonLight4");
             Assert.Equal(new[] { 260f, 90f, 120f, 60f }, Frame(Shape(app, "B")));
@@ -88,7 +45,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "B");
-            Keys("ctrl", "buttonLight4");
+            Click("buttonLight4", "ctrl");
             Select(app, "Pic");
             Click("buttonLight4");
             Shape pic = Shape(app, "Pic");
@@ -103,7 +60,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "A", "B");
-            Keys("ctrl", "buttonLight5");
+            Click("buttonLight5", "ctrl");
             app.ActiveWindow.View.GotoSlide(2);
             Click("buttonLight5");
             Shapes two = app.ActivePresentation.Slides[2].Shapes;
@@ -133,7 +90,7 @@ Slides Name=""Two""
         public void SpacingBoxSavesItsValueOnEnter()
         {
             Open();
-            Enter("textBoxPlus1", "1.3");
+            Enter(pane, "textBoxPlus1", "1.3");
             Assert.Equal(1.3f, Properties.Settings.Default.ppSpacing);
         }
 
@@ -152,7 +109,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "T2");
-            Keys("shift", "buttonLight7");
+            Click("buttonLight7", "shift");
             Assert.Equal(MsoTriState.msoFalse, Spacing(app, "T2").LineRuleWithin);
             Assert.Equal(0f, Spacing(app, "T2").SpaceWithin);
         }
@@ -175,7 +132,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "Pic");
-            Keys("ctrl", "buttonLight8");
+            Click("buttonLight8", "ctrl");
             Shape pic = Shape(app, "Pic");
             Assert.Equal(new[] { 0f, 0f, 960f, 540f }, Frame(pic).Select(v => (float)Math.Round(v, 2)));
             Assert.Equal((600 - 300 * 960 / 540f) / 2, pic.PictureFormat.CropLeft, 3);
@@ -198,7 +155,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "A");
-            Keys("ctrl", "buttonLight9");
+            Click("buttonLight9", "ctrl");
             Assert.Equal(new[] { -20f, 100f }, new[] { Last(app).Left, Last(app).Top });
         }
 
@@ -239,7 +196,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "B");
-            Keys("shift", "buttonLight11");
+            Click("buttonLight11", "shift");
             Shape block = Last(app);
             Assert.Equal(MsoShapeType.msoAutoShape, block.Type);
             Assert.Equal(MsoFillType.msoFillPicture, block.Fill.Type);
@@ -261,7 +218,7 @@ Slides Name=""Two""
         {
             Application app = Open();
             Select(app, "B", "Pic");
-            Keys("alt", "buttonLight12");
+            Click("buttonLight12", "alt");
             Assert.Equal(new[] { 230f, 355f, 40f, 40f }, Frame(Shape(app, "Pic")));
             Assert.Equal(MsoTriState.msoTrue, Shape(app, "Pic").LockAspectRatio);
         }

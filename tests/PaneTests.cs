@@ -1,17 +1,9 @@
-using System;
 using System.Drawing;
-using System.Reflection;
-using System.Windows.Forms;
-using Microsoft.Office.Core;
-using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Tools;
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
 
 namespace OneKeyToolsPlus.Tests
 {
-    public class PaneTests : IDisposable
+    public class PaneTests : PaneTestBase
     {
         private const string Deck = @"Presentation
   Guides Orientation=ppVerticalGuide Position=480
@@ -22,37 +14,10 @@ Slides
   Shapes Name=""A"" Left=300 Width=50 Height=40
   Shapes Name=""B"" AutoShapeType=msoShapeRoundedRectangle Left=470 Top=250 Width=100 Height=80
 ";
-        private Form host;
-        private PlusPane pane;
 
-        public PaneTests() => ResetSettings();
-
-        public void Dispose() { host?.Close(); ResetSettings(); }
-
-        /// <summary>Opens the pane from the ribbon and docks it, as the host does, in a container with the theme's background.</summary>
-        private Application Open(Color back)
-        {
-            Application app = Start(Deck);
-            ClickRibbon("工具窗格");
-            CustomTaskPane tp = Globals.Ribbons.Ribbon1.PPane;
-            host = new Form { Text = "pane-" + Guid.NewGuid().ToString("N"), BackColor = back, Size = new Size(400, 760) };
-            host.Controls.Add(tp.Control);
-            tp.Control.Size = host.ClientSize;
-            host.SizeChanged += (s, e) => tp.Control.Size = host.ClientSize;
-            host.Show();
-            Pump();
-            pane = (PlusPane)tp.Control;
-            return app;
-        }
-
-        private Application Open() => Open(Color.FromArgb(230, 230, 230));
+        public PaneTests() : base(Deck, Color.FromArgb(230, 230, 230)) { }
 
         private Label Label(int n) => Find<Label>(pane, "label" + n);
-
-        private void Click(string button) => Find<Button>(pane, button).PerformClick();
-
-        private static void ClickLabel(Label label) =>
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
 
         [Fact]
         public void RibbonButtonShowsAndHidesThePane()
@@ -74,12 +39,12 @@ Slides
         {
             Open();
             int below = Label(3).Top;
-            ClickLabel(Label(1));
+            Raise(Label(1), "OnClick", EventArgs.Empty);
             Assert.False(Find<Panel>(pane, "panel1").Visible);
             Assert.Equal("title", Label(1).Tag);
             Assert.False(Properties.Settings.Default.ppTitle1);
             Assert.True(Label(3).Top < below);
-            ClickLabel(Label(1));
+            Raise(Label(1), "OnClick", EventArgs.Empty);
             Assert.True(Properties.Settings.Default.ppTitle1);
             Assert.Equal(below, Label(3).Top);
         }
@@ -111,7 +76,7 @@ Slides
             Properties.Settings.Default.PPanelLocation = 3;
             Properties.Settings.Default.ppSpacing = 1.2f;
             Properties.Settings.Default.guidesNum = 4;
-            Open(Color.FromArgb(0x26, 0x26, 0x26));
+            Open(back: Color.FromArgb(0x26, 0x26, 0x26));
             Assert.Equal(MsoCTPDockPosition.msoCTPDockPositionBottom, Globals.Ribbons.Ribbon1.PPane.DockPosition);
             Assert.True(((ToolStripMenuItem)pane.ContextMenuStrip.Items["moveToBottom"]).Checked);
             Assert.False(Find<Panel>(pane, "panel3").Visible);
@@ -125,7 +90,7 @@ Slides
         {
             Application app = Open();
             Select(app, "T");
-            WithKeys("ctrl", () => Click("buttonLight1"), host);
+            Click("buttonLight1", "ctrl");
             Select(app, "A", "B");
             Click("buttonLight1");
             Shape a = Shape(app, "A"), b = Shape(app, "B");
@@ -149,7 +114,7 @@ Slides
         {
             Application app = Open();
             Select(app, "T");
-            WithKeys("ctrl", () => Click("buttonLight2"), host);
+            Click("buttonLight2", "ctrl");
             Select(app, "A");
             Click("buttonLight2");
             Shape a = Shape(app, "A");
@@ -168,7 +133,7 @@ Slides
             Assert.Equal(480f, Shape(app, "B").Left);
             Assert.Equal(250f, Shape(app, "B").Top);
             Select(app, "B");
-            WithKeys("shift", () => Click("buttonLight3"), host);
+            Click("buttonLight3", "shift");
             Assert.Equal(285f, Shape(app, "B").Top + 40);
         }
     }

@@ -1,18 +1,7 @@
-using System;
-using System.Drawing;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using Microsoft.Office.Core;
-using Microsoft.Office.Interop.PowerPoint;
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
-
 namespace OneKeyToolsPlus.Tests
 {
     /// <summary>The pane's cover, near-group, similar-select, switch, slider and theme-font tools (PlusPane.5/6/7.cs).</summary>
-    public class PaneToolsTests : IDisposable
+    public class PaneToolsTests : PaneTestBase
     {
         private const string Deck = @"Presentation
 Slides
@@ -42,30 +31,8 @@ Slides
     GroupItems Name=""G1"" Top=200 Width=40 Height=40
     GroupItems Name=""G2"" Left=50 Top=200 Width=40 Height=40
 ";
-        private Form host;
-        private PlusPane pane;
 
-        public PaneToolsTests() => ResetSettings();
-
-        public void Dispose() { host?.Close(); ResetSettings(); }
-
-        /// <summary>Opens the pane from the ribbon in a shown form, as the host docks it.</summary>
-        private Application Open(string deck = Deck)
-        {
-            Application app = Start(deck);
-            ClickRibbon("工具窗格");
-            pane = (PlusPane)Globals.Ribbons.Ribbon1.PPane.Control;
-            host = new Form { Text = "tools-" + Guid.NewGuid().ToString("N"), Size = new Size(400, 760) };
-            host.Controls.Add(pane);
-            host.Show();
-            Pump();
-            return app;
-        }
-
-        private void Click(string button) => Find<Button>(pane, button).PerformClick();
-
-        private static void Raise(Control c, string method, EventArgs e) =>
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        public PaneToolsTests() : base(Deck) { }
 
         private void Mode(string item)
         {
@@ -73,18 +40,6 @@ Slides
             combo.SelectedItem = item;
             Raise(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
         }
-
-        private void Slide(int value)
-        {
-            TrackBarPlus bar = Find<TrackBarPlus>(pane, "trackBarPlus1");
-            bar.Value = value;
-            Raise(bar, "OnClick", EventArgs.Empty);
-        }
-
-        private static string[] Selected(Application app) =>
-            app.ActiveWindow.Selection.ShapeRange.Cast<Shape>().Select(s => s.Name).ToArray();
-
-        private static Slide Page(Application app) => (Slide)app.ActiveWindow.View.Slide;
 
         [Fact]
         public void MultiCoverGroupsEachShapeWithAClearRectangleOverTheSelection()
@@ -96,7 +51,7 @@ Slides
             Assert.Equal(2, groups.Length);
             Assert.Equal(groups.Select(g => g.Name).OrderBy(n => n), Selected(app).OrderBy(n => n));
             Shape cover = groups.Single(g => g.GroupItems.Cast<Shape>().Any(s => s.Name == "A")).GroupItems["补位_0"];
-            Assert.Equal(new[] { 100f, 100f, 460f, 40f }, new[] { cover.Left, cover.Top, cover.Width, cover.Height });
+            Assert.Equal(new[] { 100f, 100f, 460f, 40f }, Frame(cover));
             Assert.Equal(1f, cover.Fill.Transparency);
             Assert.Equal(MsoTriState.msoFalse, cover.Line.Visible);
         }
@@ -106,7 +61,7 @@ Slides
         {
             Application app = Open();
             Select(app, "A");
-            WithKeys("ctrl+alt", () => Click("buttonLight13"), host);
+            Click("buttonLight13", "ctrl+alt");
             Shape cover = Page(app).Shapes.Cast<Shape>().Single(s => s.Type == MsoShapeType.msoGroup).GroupItems["补位_0"];
             Assert.Equal(new[] { 100f, 140f }, new[] { cover.Left, cover.Top });
         }
@@ -128,7 +83,7 @@ Slides
         {
             Application app = Open(Row);
             Select(app, "G");
-            WithKeys("ctrl", () => Click("buttonLight14"), host);
+            Click("buttonLight14", "ctrl");
             Assert.Equal(new[] { "G1", "G2" }, Selected(app));
             Assert.Null(Shape(app, "G1").ParentGroup);
             Assert.DoesNotContain(Page(app).Shapes.Cast<Shape>(), s => s.Name == "G");
@@ -168,8 +123,8 @@ Slides
             Select(app, "A", "D");
             Click("buttonLight17");
             Shape a = Shape(app, "A"), d = Shape(app, "D");
-            Assert.Equal(new[] { 90f, 90f, 80f, 60f }, new[] { a.Left, a.Top, a.Width, a.Height });
-            Assert.Equal(new[] { 710f, 310f, 60f, 40f }, new[] { d.Left, d.Top, d.Width, d.Height });
+            Assert.Equal(new[] { 90f, 90f, 80f, 60f }, Frame(a));
+            Assert.Equal(new[] { 710f, 310f, 60f, 40f }, Frame(d));
         }
 
         [Fact]
@@ -199,12 +154,10 @@ Slides
             Application app = Open();
             Select(app, "A", "C");
             Mode("页内水平移动");
-            Slide(430);
+            Slide(pane, "trackBarPlus1", 430);
             Assert.Equal(new[] { 200f, 600f }, new[] { Shape(app, "A").Left, Shape(app, "C").Left });
-            Slide(330);
-            TextBox box = Find<TextBox>(pane, "textBoxPlus3");
-            box.Text = "0.5";
-            Raise(box, "OnKeyPress", new KeyPressEventArgs('\r'));
+            Slide(pane, "trackBarPlus1", 330);
+            Enter(pane, "textBoxPlus3", "0.5");
             Assert.Equal(new[] { 250f, 650f }, new[] { Shape(app, "A").Left, Shape(app, "C").Left });
         }
 
@@ -214,8 +167,8 @@ Slides
             Application app = Open();
             Select(app, "G", "A");
             Mode("色调(填充)");
-            Slide(40);
-            Slide(80);
+            Slide(pane, "trackBarPlus1", 40);
+            Slide(pane, "trackBarPlus1", 80);
             Assert.Equal(Hue(255, 80), Shape(app, "A").Fill.ForeColor.RGB);
             Assert.Equal(Hue(255, 80), Shape(app, "G").Fill.GradientStops[1].Color.RGB);
             Assert.Equal(Hue(16711680, 80), Shape(app, "G").Fill.GradientStops[2].Color.RGB);
@@ -233,7 +186,7 @@ Slides
         {
             Application app = Open();
             Select(app, "A");
-            WithKeys("ctrl", () => Click("buttonLight20"), host);
+            Click("buttonLight20", "ctrl");
             Select(app, "B", "Ch");
             Click("buttonLight20");
             Font2 b = Shape(app, "B").TextFrame2.TextRange.Font;
@@ -248,7 +201,7 @@ Slides
         public void ThemeFontMenuPresetAppliesTheThemeToken()
         {
             Application app = Open();
-            Find<Button>(pane, "buttonLight20").ContextMenuStrip.Items["eastFont"].PerformClick();
+            ClickMenu("buttonLight20", "eastFont");
             Select(app, "B");
             Click("buttonLight20");
             Font2 b = Shape(app, "B").TextFrame2.TextRange.Font;

@@ -1,6 +1,3 @@
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
-
 namespace OneKeyToolsPlus.Tests
 {
     public class RibbonTests

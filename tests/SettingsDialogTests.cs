@@ -1,7 +1,4 @@
 using System.Drawing;
-using System.Windows.Forms;
-using Xunit;
-using static OneKeyToolsPlus.Tests.Harness;
 
 namespace OneKeyToolsPlus.Tests
 {
@@ -9,7 +6,7 @@ namespace OneKeyToolsPlus.Tests
     {
         private static string Save(Form f)
         {
-            string text = MessageOf(() => Find<ButtonDark>(f, "buttonDark1").PerformClick());
+            string text = MessageOf(() => Click(f, "buttonDark1"));
             f.Close();
             return text;
         }
