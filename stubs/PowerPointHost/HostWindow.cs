@@ -52,6 +52,9 @@ namespace PowerPointHost
                 if (shape != null && shape.HasTextFrame == MsoTriState.msoTrue) shape.TextFrame2.TextRange.Select();
             };
             Controls.Add(selectText);
+            Button start = shows.StartButton(app);
+            start.Dock = DockStyle.Top;
+            Controls.Add(start);
             Controls.Add(slides);
             Controls.Add(ribbon);
             foreach (RibbonBase r in addIn.RibbonObjects)
@@ -64,7 +67,6 @@ namespace PowerPointHost
                             ribbon.Controls.Add(button);
                             buttons[b] = button;
                         }
-            ribbon.Controls.Add(shows.StartButton(app));
             slides.Click += (s, e) =>
             {
                 if (slides.SelectedIndex >= 0) app.ActivePresentation.Slides[slides.SelectedIndex + 1].Select();
