@@ -20,7 +20,7 @@ namespace OfficeStandIn
     public static class Deck
     {
         // Back references and live views (a second view of the text, the crop in frame terms) are not part of the document.
-        internal static readonly Type[] Skip = { typeof(Application), typeof(Presentation), typeof(Slide), typeof(Shape), typeof(DocumentWindow), typeof(Selection), typeof(ShapeRange), typeof(SlideRange), typeof(TextFrame), typeof(Crop) };
+        private static readonly Type[] Skip = { typeof(Application), typeof(Presentation), typeof(Slide), typeof(Shape), typeof(DocumentWindow), typeof(Selection), typeof(ShapeRange), typeof(SlideRange), typeof(TextFrame), typeof(Crop) };
 
         public static Presentation Read(string text)
         {
@@ -66,32 +66,39 @@ namespace OfficeStandIn
 
         private static void Print(StringBuilder sb, object obj, object template, string keyword, int indent)
         {
-            var values = new List<string>();
-            var lists = new List<Tuple<string, IDeckList, IDeckList>>();
-            Collect(obj, template, "", values, lists);
+            var values = new List<KeyValuePair<List<PropertyInfo>, object>>();
+            var lists = new List<Tuple<List<PropertyInfo>, IDeckList, IDeckList>>();
+            Collect(obj, template, new List<PropertyInfo>(), values, lists);
             sb.Append(' ', indent).Append(keyword);
-            foreach (string v in values) sb.Append(' ').Append(v);
+            foreach (var v in values) sb.Append(' ').Append(Name(v.Key)).Append('=').Append(Format(v.Value));
             sb.Append('\n');
             foreach (var l in lists)
             {
                 object itemTemplate = l.Item3.AddNew();
-                foreach (object item in l.Item2) Print(sb, item, itemTemplate, l.Item1, indent + 2);
+                foreach (object item in l.Item2) Print(sb, item, itemTemplate, Name(l.Item1), indent + 2);
             }
         }
 
-        private static void Collect(object obj, object template, string prefix, List<string> values, List<Tuple<string, IDeckList, IDeckList>> lists)
+        private static string Name(List<PropertyInfo> path) => string.Join(".", path.Select(p => p.Name));
+
+        /// <summary>
+        /// What the deck carries of an object, by property path: the writable values that differ
+        /// from the template's, through nested stand-in objects, and the lists (also used to copy shapes).
+        /// </summary>
+        internal static void Collect(object obj, object template, List<PropertyInfo> path, List<KeyValuePair<List<PropertyInfo>, object>> values, List<Tuple<List<PropertyInfo>, IDeckList, IDeckList>> lists)
         {
             foreach (PropertyInfo p in obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (p.GetIndexParameters().Length > 0 || Skip.Contains(p.PropertyType) || p.PropertyType == typeof(object)) continue;
                 object v = p.GetValue(obj), d = template == null ? null : p.GetValue(template);
                 if (v == null) continue;
-                if (v is IDeckList dl) lists.Add(Tuple.Create(prefix + p.Name, dl, (IDeckList)d));
+                var here = new List<PropertyInfo>(path) { p };
+                if (v is IDeckList dl) lists.Add(Tuple.Create(here, dl, (IDeckList)d));
                 else if (IsValue(p.PropertyType))
                 {
-                    if (p.SetMethod != null && p.SetMethod.IsPublic && !Equals(v, d)) values.Add(prefix + p.Name + "=" + Format(v));
+                    if (p.SetMethod != null && p.SetMethod.IsPublic && !Equals(v, d)) values.Add(new KeyValuePair<List<PropertyInfo>, object>(here, v));
                 }
-                else if (p.PropertyType.Assembly == typeof(Deck).Assembly) Collect(v, d, prefix + p.Name + ".", values, lists);
+                else if (p.PropertyType.Assembly == typeof(Deck).Assembly) Collect(v, d, here, values, lists);
             }
         }
 

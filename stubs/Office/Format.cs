@@ -286,7 +286,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                 if (v is GradientStops stops) c.items.Add(new KeyValuePair<PropertyInfo, object>(p, stops.Cast<GradientStop>().Select(Take).ToList()));
                 else if (Nested.Contains(t)) c.items.Add(new KeyValuePair<PropertyInfo, object>(p, Take(v)));
                 else if ((t.IsPrimitive || t.IsEnum || t == typeof(string)) && p.SetMethod != null && p.SetMethod.IsPublic
-                    && !(v is Enum && v.ToString().EndsWith("Mixed")))
+                    && !TextFrame2.IsMixed(v))
                     c.items.Add(new KeyValuePair<PropertyInfo, object>(p, v));
             }
             return c;

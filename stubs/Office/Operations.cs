@@ -375,7 +375,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             {
                 var values = new List<KeyValuePair<List<PropertyInfo>, object>>();
                 var lists = new List<Tuple<List<PropertyInfo>, IDeckList, IDeckList>>();
-                Collect(from, template, new List<PropertyInfo>(), values, lists);
+                OfficeStandIn.Deck.Collect(from, template, new List<PropertyInfo>(), values, lists);
                 foreach (var v in values)
                 {
                     object owner = to;
@@ -391,24 +391,6 @@ namespace Microsoft.Office.Interop.PowerPoint
                 }
             }
             finally { storeOnly--; }
-        }
-
-        private static void Collect(object obj, object template, List<PropertyInfo> path, List<KeyValuePair<List<PropertyInfo>, object>> values, List<Tuple<List<PropertyInfo>, IDeckList, IDeckList>> lists)
-        {
-            foreach (PropertyInfo p in obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-            {
-                if (p.GetIndexParameters().Length > 0 || OfficeStandIn.Deck.Skip.Contains(p.PropertyType) || p.PropertyType == typeof(object)) continue;
-                object v = p.GetValue(obj), d = template == null ? null : p.GetValue(template);
-                if (v == null) continue;
-                var here = new List<PropertyInfo>(path) { p };
-                Type t = p.PropertyType;
-                if (v is IDeckList dl) lists.Add(Tuple.Create(here, dl, (IDeckList)d));
-                else if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal))
-                {
-                    if (p.SetMethod != null && p.SetMethod.IsPublic && !Equals(v, d)) values.Add(new KeyValuePair<List<PropertyInfo>, object>(here, v));
-                }
-                else if (t.Assembly == typeof(Shape).Assembly) Collect(v, d, here, values, lists);
-            }
         }
     }
 
