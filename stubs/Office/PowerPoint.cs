@@ -163,6 +163,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         public int Count => items.Count;
         public Slide this[int Index] => items[Index - 1];
         public IEnumerator GetEnumerator() => items.GetEnumerator();
+        /// <summary>The slides at these 1-based indexes (an int or an array of them), in that order.</summary>
+        public SlideRange Range(object Index) =>
+            new SlideRange((Index as IEnumerable)?.Cast<object>().Select(i => this[Convert.ToInt32(i)]) ?? new[] { this[Convert.ToInt32(Index)] });
         internal Slide Insert(int index)
         {
             var s = new Slide(pres, nextId++);
@@ -181,6 +184,8 @@ namespace Microsoft.Office.Interop.PowerPoint
         public IEnumerator GetEnumerator() => items.GetEnumerator();
         public int SlideIndex => items[0].SlideIndex;
         public int SlideID => items[0].SlideID;
+        /// <summary>Selects these slides, in this order, as a Ctrl+click in the slides list does.</summary>
+        public void Select() => items[0].Parent.Application?.ActiveWindow.SelectSlides(items);
         public Shapes Shapes => items[0].Shapes;
     }
 
