@@ -299,6 +299,7 @@ namespace OneKeyToolsPlus
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
+            bool picked = false;
             if(e.Button== MouseButtons.Left)
             {
                 if (this.clickItem != null && this.clickItem.IsFocus)
@@ -566,11 +567,10 @@ namespace OneKeyToolsPlus
                                     }
                                     // The flag is cleared so this SetSelected raises the base
                                     // event and OnSelectedIndexChanged copies SelectedItems into
-                                    // mitems. Setting it again afterwards suppresses the next
-                                    // notification.
+                                    // mitems.
                                     this._isMouseClick = false;
                                     this.SetSelected(this.Items.IndexOf(this.clickItem), true);
-                                    this._isMouseClick = true;
+                                    picked = true;
                                 }
                                 this.DelUpDown = 0;
                                 this.Cursor = Cursors.Arrow;
@@ -610,6 +610,7 @@ namespace OneKeyToolsPlus
                                 // mitems is then reset to hold only the clicked entry.
                                 this._isMouseClick = false;
                                 this.SetSelected(i, true);
+                                picked = true;
                                 this.mitems.Clear();
                                 this.mitems.Add(this.clickItem);
                             }
@@ -629,9 +630,12 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
-            // The flag is left set after every click, so the next selection notification is
-            // handled as control-made unless something clears it first.
-            _isMouseClick = true;
+            // The flag is left set after a Ctrl, Shift or icon click, so the next selection
+            // notification is handled as control-made unless something clears it first. After a
+            // plain pick of a row it stays clear: SetSelected raises no event for a row the mouse
+            // has already selected, and under Mono the list's own notification comes after the
+            // click, so that one fills the handlers.
+            _isMouseClick = !picked;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

@@ -156,7 +156,7 @@ namespace OneKeyToolsPlus
 												}
 												else
 												{
-													bool flag19 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1;
+													bool flag19 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
 													if (flag19)
 													{
 														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
@@ -957,12 +957,24 @@ namespace OneKeyToolsPlus
 				case 3: this.DuplicateEx(text); break;
 				case 4:
 					string[] array = text.Split(Convert.ToChar(","), Convert.ToChar("，"));
+					int rows, columns, mode;
+					float gapX, gapY;
+					try
+					{
+						rows = int.Parse(array[0]); columns = int.Parse(array[1]); gapX = float.Parse(array[2]); gapY = float.Parse(array[3]); mode = int.Parse(array[4]);
+					}
+					catch
+					{
+						// Too few values or one that is no number: nothing is split.
+						MessageBox.Show("发生错误，可能是数值有误");
+						break;
+					}
 					Selection selection = this.app.ActiveWindow.Selection;
 					if (selection.Type == PpSelectionType.ppSelectionShapes)
 					{
 						foreach (Microsoft.Office.Interop.PowerPoint.Shape pic in selection.ShapeRange.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Where(s => s.Type == MsoShapeType.msoPicture).ToList())
 						{
-							this.PicSplit(pic, int.Parse(array[0]), int.Parse(array[1]), float.Parse(array[2]), float.Parse(array[3]), int.Parse(array[4]));
+							this.PicSplit(pic, rows, columns, gapX, gapY, mode);
 						}
 					}
 					break;

@@ -82,6 +82,23 @@ Slides
         }
 
         [Fact]
+        public void AMouseClickOnARowFillsTheSliders()
+        {
+            GradientAreas f = Open(Start(Deck), "G");
+            ListBoxPlus list = List(f);
+            foreach (int row in new[] { 1, 2 })
+            {
+                System.Drawing.Rectangle r = list.RectangleToScreen(list.GetItemRectangle(row));
+                Xdotool($"mousemove {r.X + 30} {r.Y + 8}");
+                Pump(200);
+                Xdotool("click 1");
+                Pump();
+            }
+            Assert.Equal(100, Find<TrackBarPlus>(f, "trackBarPlus1").Value);
+            Assert.Equal("100", Find<TextBoxPlus>(f, "textBoxPlus1").Text);
+        }
+
+        [Fact]
         public void TypingAPositionMovesTheSelectedStop()
         {
             var app = Start(Deck);

@@ -93,7 +93,7 @@ namespace OneKeyToolsPlus.Tests
             while (w.ElapsedMilliseconds < ms) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
-        private static void Xdotool(string args)
+        public static void Xdotool(string args)
         {
             using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false })) p.WaitForExit();
         }

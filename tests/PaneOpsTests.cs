@@ -115,6 +115,27 @@ Slides Name=""Two""
         }
 
         [Fact]
+        public void SpaceWidthOnSelectedSlidesMakesOneLineCellsSingleSpaced()
+        {
+            const string table = @"
+  Shapes Name=""Tab"" Type=msoTable
+    Table.Rows
+      Cells
+        Shape.TextFrame2.TextRange Text=""一行"" ParagraphFormat.SpaceWithin=2
+      Cells
+        Shape.TextFrame2.TextRange Text=""两行的字两行的字"" ParagraphFormat.SpaceWithin=2";
+            Application app = Open("Presentation\nSlides" + table + "\nSlides" + table + "\n");
+            app.ActivePresentation.Slides.Range(new[] { 2, 1 }).Select();
+            Click("buttonLight7");
+            foreach (Slide slide in app.ActivePresentation.Slides)
+            {
+                Row row = slide.Shapes["Tab"].Table.Rows[1];
+                Assert.Equal(1f, row.Cells[1].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin);
+                Assert.Equal(2f, row.Cells[2].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin);
+            }
+        }
+
+        [Fact]
         public void InsertShapePutsASquareCorneredBorderlessBlockOverTheShape()
         {
             Application app = Open();
@@ -273,6 +294,16 @@ Slides Name=""Two""
             Assert.Equal(new[] { 300f, 375f, 100f, 75f }, Frame(tiles[5]));
             Assert.All(tiles, t => Assert.Equal(300f, t.PictureFormat.Crop.PictureWidth, 3));
             Assert.Equal(-100f, tiles[5].PictureFormat.Crop.PictureOffsetX, 3);
+        }
+
+        [Fact]
+        public void BatchPicSplitWithTooFewValuesSaysSoAndSplitsNothing()
+        {
+            Application app = Open();
+            Select(app, "Pic");
+            string before = OfficeStandIn.Deck.Print(app.ActivePresentation);
+            Assert.Contains("数值有误", MessageOf(() => Batch("图片切割", "2,3")));
+            Assert.Equal(before, OfficeStandIn.Deck.Print(app.ActivePresentation));
         }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for PowerPoint's window. It opens a deck file into the stand-in Application, starts
-// the add-in as the VSTO runtime would, shows the ribbon's buttons, the slides, the shapes of the
-// current slide (a click adds a shape to the selection, in click order, or takes it out), and the
-// task panes the add-in makes visible, docked as they say. After every change it prints the
-// whole deck to standard output, in the format it reads.
+// the add-in as the VSTO runtime would, shows the ribbon's buttons, the slides (a click selects
+// one, Ctrl+click adds one to the selection or takes it out), the shapes of the current slide (a
+// click adds a shape to the selection, in click order, or takes it out), and the task panes the
+// add-in makes visible, docked as they say. After every change it prints the whole deck to
+// standard output, in the format it reads. An error the add-in throws is shown, as PowerPoint
+// shows it, and the window goes on.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -67,9 +69,16 @@ namespace PowerPointHost
                             ribbon.Controls.Add(button);
                             buttons[b] = button;
                         }
-            slides.Click += (s, e) =>
+            slides.MouseClick += (s, e) =>
             {
-                if (slides.SelectedIndex >= 0) app.ActivePresentation.Slides[slides.SelectedIndex + 1].Select();
+                int index = slides.IndexFromPoint(e.Location) + 1;
+                if (index < 1) return;
+                Selection sel = app.ActiveWindow.Selection;
+                if ((ModifierKeys & Keys.Control) == 0) { app.ActivePresentation.Slides[index].Select(); return; }
+                var picked = sel.Type == PpSelectionType.ppSelectionSlides ? sel.SlideRange.Cast<Slide>().Select(x => x.SlideIndex).ToList() : new List<int>();
+                if (!picked.Remove(index)) picked.Add(index);
+                if (picked.Count == 0) sel.Unselect();
+                else app.ActivePresentation.Slides.Range(picked.ToArray()).Select();
             };
             shapes.Click += (s, e) =>
             {
@@ -119,7 +128,10 @@ namespace PowerPointHost
             }
             if (!dirty && !force) return;
             dirty = false;
-            var slideNames = app.ActivePresentation.Slides.Cast<Slide>().Select(x => x.SlideIndex + " " + x.Name).ToArray();
+            Selection selection = app.ActiveWindow.Selection;
+            var picked = selection.Type == PpSelectionType.ppSelectionSlides ? selection.SlideRange.Cast<Slide>().ToList() : new List<Slide>();
+            var slideNames = app.ActivePresentation.Slides.Cast<Slide>()
+                .Select(x => string.Format("{0,-4}{1} {2}", picked.Contains(x) ? "[" + (picked.IndexOf(x) + 1) + "]" : "", x.SlideIndex, x.Name)).ToArray();
             if (!slideNames.SequenceEqual(slides.Items.Cast<string>()))
             {
                 slides.Items.Clear();
@@ -194,6 +206,8 @@ namespace PowerPointHost
                 Environment.Exit(2);
             }
             System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            System.Windows.Forms.Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, "PowerPoint", MessageBoxButtons.OK, MessageBoxIcon.Error);
             var app = new PowerPoint.Application();
             app.ActivePresentation = Deck.Read(File.ReadAllText(args[0]));
             var addIn = new OneKeyToolsPlus.ThisAddIn();
