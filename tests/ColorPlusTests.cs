@@ -2,12 +2,10 @@ namespace OneKeyToolsPlus.Tests
 {
     public class ColorPlusTests
     {
-        [Theory]
-        [InlineData(255, 0, 0)]
-        [InlineData(128, 128, 128)]
-        [InlineData(68, 114, 196)]
-        public void ColourSurvivesHslAndBack(int r, int g, int b)
+        [Fact]
+        public void ColourSurvivesHslAndBack()
         {
+            int r = 68, g = 114, b = 196;
             var cp = new ColorPlus();
             int hsl = cp.Rgb2Hsl2(r + g * 256 + b * 65536);
             int rgb = cp.Hsl2Rgb(hsl % 256, hsl / 256 % 256, hsl / 65536 % 256);

@@ -131,6 +131,63 @@ Slides
         }
 
         [Fact]
+        public void EnterInTheSizeBoxSetsTheTypedSizeOnTheSelectedShape()
+        {
+            var app = Start(Bullets);
+            Select(app, "H");
+            using (var form = Open<BulletRS>("项目符号"))
+                Enter(form, "textBoxPlus1", "150");
+            Assert.Equal(1.5f, Para(app, "H", 1).Bullet.RelativeSize, 3);
+            Assert.Equal(MsoBaselineAlignment.msoBaselineAlignCenter, Para(app, "H", 1).BaselineAlignment);
+            Assert.Equal(1f, Para(app, "L", 1).Bullet.RelativeSize);
+        }
+
+        [Fact]
+        public void IndentArrowsStepTheBoxByAMillimetreAndSetTheChosenIndent()
+        {
+            var app = Start(Bullets);
+            using (var form = Open<BulletRS>("项目符号"))
+            {
+                Select(app, "L");
+                TextBox box = Find<TextBox>(form, "textBoxPlus2");
+                Find<RadioButton>(form, "radioButtonPlus1").Checked = true;
+                box.Text = "1";
+                Click(form, "buttonLight2");
+                Assert.Equal("1.1", box.Text);
+                Find<RadioButton>(form, "radioButtonPlus3").Checked = true;
+                Click(form, "buttonLight1");
+                Click(form, "buttonLight1");
+                Assert.Equal("0.9", box.Text);
+            }
+            Assert.Equal(31.18f, Para(app, "L", 1).FirstLineIndent, 2);
+            Assert.Equal(25.51f, Para(app, "L", 3).LeftIndent, 2);
+            Assert.Equal(new[] { 0f, 0f }, new[] { Para(app, "L", 2).FirstLineIndent, Para(app, "L", 2).LeftIndent });
+        }
+
+        [Fact]
+        public void SaveButtonsKeepTheSizeAndIndentForTheNextOpening()
+        {
+            Start(Bullets);
+            using (var form = Open<BulletRS>("项目符号"))
+            {
+                Find<TextBox>(form, "textBoxPlus1").Text = "120";
+                Click(form, "buttonDark1");
+                Find<RadioButton>(form, "radioButtonPlus3").Checked = true;
+                Find<TextBox>(form, "textBoxPlus2").Text = "0.5";
+                Click(form, "buttonDark2");
+            }
+            ClickRibbon("项目符号");
+            Pump(100);
+            using (var form = OpenForm<BulletRS>())
+            {
+                Assert.Equal("120", Find<TextBox>(form, "textBoxPlus1").Text);
+                Assert.Equal("0.5", Find<TextBox>(form, "textBoxPlus2").Text);
+                Assert.True(Find<RadioButton>(form, "radioButtonPlus3").Checked);
+            }
+            ResetSettings();
+        }
+
+        [Fact]
         public void IndentBoxFollowsTheSelectionAndEnterSetsAHangingIndent()
         {
             var app = Start(Bullets);

@@ -199,8 +199,10 @@ Slides Name=""Two""
             Click("buttonLight11", "shift");
             Shape block = Last(app);
             Assert.Equal(MsoShapeType.msoAutoShape, block.Type);
+            Assert.Equal(MsoAutoShapeType.msoShapeRectangle, block.AutoShapeType);
             Assert.Equal(MsoFillType.msoFillPicture, block.Fill.Type);
             Assert.Equal(new[] { 300f, 100f, 40f, 40f }, Frame(block));
+            Assert.DoesNotContain(Page(app).Shapes.Cast<Shape>(), s => s.Name == "B");
             Assert.False(System.IO.File.Exists(System.IO.Path.Combine(app.ActivePresentation.Path, "xshape.png")));
         }
 

@@ -50,6 +50,21 @@ Slides
         }
 
         [Fact]
+        public void MenuFoldsAndUnfoldsEverySection()
+        {
+            Open();
+            int below = Label(7).Top;
+            ((ToolStripMenuItem)pane.ContextMenuStrip.Items["AllFold"]).PerformClick();
+            Assert.All(Enumerable.Range(1, 7), n => Assert.False(Find<Panel>(pane, "panel" + n).Visible));
+            Assert.All(Enumerable.Range(1, 7), n => Assert.Equal("title", Label(n).Tag));
+            Assert.True(Label(7).Top < below);
+            ((ToolStripMenuItem)pane.ContextMenuStrip.Items["AllUnfold"]).PerformClick();
+            Assert.All(Enumerable.Range(1, 7), n => Assert.True(Find<Panel>(pane, "panel" + n).Visible));
+            Assert.All(Enumerable.Range(1, 7), n => Assert.Equal("", Label(n).Tag));
+            Assert.Equal(below, Label(7).Top);
+        }
+
+        [Fact]
         public void DockMenuMovesThePaneAndSavesWhere()
         {
             Open();

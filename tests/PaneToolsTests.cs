@@ -31,6 +31,14 @@ Slides
     GroupItems Name=""G1"" Top=200 Width=40 Height=40
     GroupItems Name=""G2"" Left=50 Top=200 Width=40 Height=40
 ";
+        private const string Stairs = @"Presentation
+Slides
+  Shapes Name=""R1"" Left=100 Top=100 Width=50 Height=50 Fill.ForeColor.RGB=3302600
+  Shapes Name=""R2"" Left=200 Top=200 Width=50 Height=50 Fill.ForeColor.RGB=3302600
+  Shapes Name=""R3"" Left=300 Top=300 Width=50 Height=50 Fill.Type=msoFillGradient
+    Fill.GradientStops Color.RGB=255 Position=0
+    Fill.GradientStops Color.RGB=3302600 Position=1
+";
 
         public PaneToolsTests() : base(Deck) { }
 
@@ -169,16 +177,63 @@ Slides
             Mode("色调(填充)");
             Slide(pane, "trackBarPlus1", 40);
             Slide(pane, "trackBarPlus1", 80);
-            Assert.Equal(Hue(255, 80), Shape(app, "A").Fill.ForeColor.RGB);
-            Assert.Equal(Hue(255, 80), Shape(app, "G").Fill.GradientStops[1].Color.RGB);
-            Assert.Equal(Hue(16711680, 80), Shape(app, "G").Fill.GradientStops[2].Color.RGB);
+            Assert.Equal(Hsl(255, dh: 80), Shape(app, "A").Fill.ForeColor.RGB);
+            Assert.Equal(Hsl(255, dh: 80), Shape(app, "G").Fill.GradientStops[1].Color.RGB);
+            Assert.Equal(Hsl(16711680, dh: 80), Shape(app, "G").Fill.GradientStops[2].Color.RGB);
         }
 
-        private static int Hue(int rgb, int dh)
+        /// <summary>The colour shifted in hue (wrapping) or saturation and lightness (kept within 0..255).</summary>
+        private static int Hsl(int rgb, int dh = 0, int ds = 0, int dl = 0)
         {
             var cp = new ColorPlus();
             int hsl = cp.Rgb2Hsl2(rgb);
-            return cp.Hsl2Rgb((hsl % 256 + dh) % 256, hsl / 256 % 256, hsl / 65536 % 256);
+            return cp.Hsl2Rgb((hsl % 256 + dh) % 256, Math.Max(0, Math.Min(255, hsl / 256 % 256 + ds)), Math.Max(0, Math.Min(255, hsl / 65536 % 256 + dl)));
+        }
+
+        [Theory]
+        [InlineData("页内垂直移动", 245)]
+        [InlineData("饱和度(填充)", -40)]
+        [InlineData("亮度(填充)", 40)]
+        [InlineData("透明度(填充)", 30)]
+        [InlineData("水平间距", 20)]
+        [InlineData("垂直间距", 20)]
+        [InlineData("弧形分布", 180)]
+        [InlineData("渐变角度", 45)]
+        public void EachOtherSliderModeChangesTheCapturedShapesItsWay(string mode, int value)
+        {
+            Application app = Open(Stairs);
+            Select(app, "R1", "R2", "R3");
+            Mode(mode);
+            Slide(pane, "trackBarPlus1", value);
+            Shape[] r = { Shape(app, "R1"), Shape(app, "R2"), Shape(app, "R3") };
+            GradientStop stop = r[2].Fill.GradientStops[2];
+            switch (mode)
+            {
+                case "页内垂直移动": // by the change from the middle of the block, 225
+                    Assert.Equal(new[] { 120f, 220f, 320f }, r.Select(s => s.Top));
+                    break;
+                case "饱和度(填充)":
+                    Assert.Equal(new[] { Hsl(3302600, ds: -40), Hsl(3302600, ds: -40) }, new[] { r[0].Fill.ForeColor.RGB, stop.Color.RGB });
+                    break;
+                case "亮度(填充)":
+                    Assert.Equal(new[] { Hsl(3302600, dl: 40), Hsl(3302600, dl: 40) }, new[] { r[0].Fill.ForeColor.RGB, stop.Color.RGB });
+                    break;
+                case "透明度(填充)":
+                    Assert.Equal(new[] { 0.3f, 0.3f }, new[] { r[0].Fill.Transparency, stop.Transparency });
+                    break;
+                case "水平间距":
+                    Assert.Equal(new[] { 100f, 170f, 240f, 100f, 200f, 300f }, r.Select(s => s.Left).Concat(r.Select(s => s.Top)));
+                    break;
+                case "垂直间距":
+                    Assert.Equal(new[] { 100f, 170f, 240f, 100f, 200f, 300f }, r.Select(s => s.Top).Concat(r.Select(s => s.Left)));
+                    break;
+                case "弧形分布": // a half circle through the outer centres, each shape turned to its angle
+                    Assert.Equal(new[] { 100f, 100f, 0f, 200f, 0f, 90f, 300f, 100f, 180f }, r.SelectMany(s => new[] { s.Left, s.Top, s.Rotation }).Select(x => (float)Math.Round(x, 3)));
+                    break;
+                case "渐变角度":
+                    Assert.Equal(45f, r[2].Fill.GradientAngle);
+                    break;
+            }
         }
 
         [Fact]

@@ -41,14 +41,22 @@ namespace OneKeyToolsPlus.Tests
         [Fact]
         public void AShowStartedElsewhereIsShuffledAndThePowerPointWindowMinimized()
         {
-            var app = Start(FourSlides);
+            var app = Start(FourSlides + "Slides Name=\"E\"\nSlides Name=\"F\"\n");
             Open();
-            SlideShowWindow w = app.ActivePresentation.SlideShowSettings.Run();
-            Assert.Equal("OKPlus", w.View.SlideShowName);
-            Assert.Equal(4, w.View.ShowSlides.Count);
-            Assert.Equal(PpWindowState.ppWindowMinimized, app.WindowState);
-            w.View.Exit();
-            Assert.Equal(PpWindowState.ppWindowMaximized, app.WindowState);
+            string[] deck = { "A", "B", "C", "D", "E", "F" };
+            bool shuffled = false;
+            for (int start = 0; start < 10; start++)
+            {
+                SlideShowWindow w = app.ActivePresentation.SlideShowSettings.Run();
+                Assert.Equal("OKPlus", w.View.SlideShowName);
+                string[] played = w.View.ShowSlides.Select(s => s.Name).ToArray();
+                Assert.Equal(deck, played.OrderBy(n => n));
+                shuffled |= !played.SequenceEqual(deck);
+                Assert.Equal(PpWindowState.ppWindowMinimized, app.WindowState);
+                w.View.Exit();
+                Assert.Equal(PpWindowState.ppWindowMaximized, app.WindowState);
+            }
+            Assert.True(shuffled);
         }
 
         [Fact]
