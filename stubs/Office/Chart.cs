@@ -29,12 +29,10 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public partial class Chart
     {
-        private ChartTitle title = new ChartTitle();
         private Legend legend = new Legend();
-        public bool HasTitle { get => title != null; set => title = value ? title ?? new ChartTitle() : null; }
         public bool HasLegend { get => legend != null; set => legend = value ? legend ?? new Legend() : null; }
-        // Null where PowerPoint throws (no title, no legend), so the deck printer skips them.
-        public ChartTitle ChartTitle => title;
+        public ChartTitle ChartTitle { get; } = new ChartTitle();
+        // Null where PowerPoint throws (no legend), so the deck printer skips it.
         public Legend Legend => legend;
         public Axes AxisList { get; } = new Axes();
         public SeriesCollection SeriesList { get; } = new SeriesCollection();

@@ -1,6 +1,6 @@
-// The deck file of the stand-in: a line-based text that the host window reads into a
-// Presentation and prints back after every change. It goes by property path over the stand-in's
-// public properties, so the format grows with the stand-in:
+// Part of the stand-in: reads and prints the deck file, the line-based text format of the stand-in
+// presentation that the host window opens and prints back after every change. It goes by property
+// path over the stand-in's public properties, so the format grows with the stand-in:
 //   Presentation PageSetup.SlideWidth=960          properties of the presentation
 //   Slides Name="Title"                            a new item of a list (IDeckList) of the object
 //     Shapes Name="A" Left=10 Fill.ForeColor.RGB=255   above it: indent two spaces per level

@@ -2,7 +2,7 @@
 // (RGB, theme colours resolved through the presentation's ThemeColors, brightness), lines,
 // effects (shadow, glow, reflection, soft edge, 3-D) and the format painter (PickUp/Apply).
 // Plain stand-ins where PowerPoint would need its renderer: OneColorGradient's second stop is the
-// colour blended toward black (Degree 0) or white (Degree 1); a picture fill keeps the file name.
+// colour blended toward black (Degree 0) or white (Degree 1); a picture fill keeps only its type.
 // The gradient stops keep their insertion order (Insert with Index -1 appends); setting a stop's
 // Position does not reorder them. A gradient keeps at least two stops, as in PowerPoint.
 using System;
@@ -100,7 +100,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             this.presentation = presentation;
             foreColor = new ColorFormat(presentation, rgb);
-            BackColor = new ColorFormat(presentation, 0xFFFFFF);
             GradientStops = new GradientStops(presentation);
         }
         internal FillFormat(Shape shape) : this(() => shape.Slide?.Parent) { }
@@ -123,13 +122,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public GradientStops GradientStops { get; }
         /// <summary>The fill colour; for a gradient, the first stop's colour, as PowerPoint reports it.</summary>
         public ColorFormat ForeColor => Type == MsoFillType.msoFillGradient && GradientStops.Count > 0 ? GradientStops[1].Color : foreColor;
-        public ColorFormat BackColor { get; }
-
-        /// <summary>Set by OneColorGradient (read-only in PowerPoint; writable here for the deck).</summary>
-        public MsoGradientStyle GradientStyle { get; set; } = MsoGradientStyle.msoGradientMixed;
         public float GradientAngle { get; set; }
-        /// <summary>The picture file of a picture fill (UserPicture); PowerPoint embeds the picture, the stand-in keeps its name.</summary>
-        public string TextureName { get; set; }
 
         /// <summary>A solid fill; a gradient leaves its first stop's colour and transparency.</summary>
         public void Solid()
@@ -142,8 +135,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             }
             GradientStops.items.Clear();
             Type = MsoFillType.msoFillSolid;
-            GradientStyle = MsoGradientStyle.msoGradientMixed;
-            TextureName = null;
             Visible = MsoTriState.msoTrue;
         }
 
@@ -163,9 +154,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             a.Color.Brightness = brightness;
             GradientStops.Insert(Blend(rgb, Degree), 1, alpha);
             Type = MsoFillType.msoFillGradient;
-            GradientStyle = Style;
             GradientAngle = Style == MsoGradientStyle.msoGradientVertical ? 0 : 90;
-            TextureName = null;
             Visible = MsoTriState.msoTrue;
         }
 
@@ -174,7 +163,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (!System.IO.File.Exists(PictureFile)) throw new System.IO.FileNotFoundException("The specified file wasn't found.", PictureFile);
             GradientStops.items.Clear();
             Type = MsoFillType.msoFillPicture;
-            TextureName = PictureFile;
             Visible = MsoTriState.msoTrue;
         }
 

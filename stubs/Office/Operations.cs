@@ -289,8 +289,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             List<Shape> list = owner.items;
             int i = list.IndexOf(this), n = list.Count;
-            int to = ZOrderCmd == MsoZOrderCmd.msoBringToFront ? n - 1 : ZOrderCmd == MsoZOrderCmd.msoSendToBack ? 0
-                : ZOrderCmd == MsoZOrderCmd.msoBringForward ? Math.Min(i + 1, n - 1) : Math.Max(i - 1, 0);
+            int to = ZOrderCmd == MsoZOrderCmd.msoBringToFront ? n - 1 : ZOrderCmd == MsoZOrderCmd.msoSendToBack ? 0 : Math.Min(i + 1, n - 1);
             list.RemoveAt(i);
             list.Insert(to, this);
         }
@@ -347,7 +346,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                 owner.items.Insert(owner.items.IndexOf(first), result);
                 result.Type = MsoShapeType.msoFreeform;
                 result.AutoShapeType = MsoAutoShapeType.msoShapeNotPrimitive;
-                result.Name = "Freeform " + (result.Id - 1);
+                result.Name = "Freeform " + (result.id - 1);
                 result.Rotation = 0;
                 result.SetFrame(l, t, r - l, b - t);
             }

@@ -182,11 +182,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         public int Count => items.Count;
         public Slide this[object Index] => items[Convert.ToInt32(Index) - 1];
         public IEnumerator GetEnumerator() => items.GetEnumerator();
-        public int SlideIndex => items[0].SlideIndex;
         public int SlideID => items[0].SlideID;
         /// <summary>Selects these slides, in this order, as a Ctrl+click in the slides list does.</summary>
         public void Select() => items[0].Parent.Application?.ActiveWindow.SelectSlides(items);
-        public Shapes Shapes => items[0].Shapes;
     }
 
     public partial class Slide
@@ -253,9 +251,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Shape Add(Shape s)
         {
             Shapes root = slide.Shapes;
-            s.Id = root.nextId++;
+            s.id = root.nextId++;
             s.owner = this;
-            if (s.Name == null) s.Name = s.DefaultName() + " " + (s.Id - 1);
+            if (s.Name == null) s.Name = s.DefaultName() + " " + (s.id - 1);
             items.Add(s);
             return s;
         }
@@ -308,7 +306,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         private float left, top, width = 100, height = 100;
         private Shapes groupItems;
 
-        public int Id { get; internal set; }
+        internal int id;
         public string Name { get; set; }
         public MsoShapeType Type { get; set; } = MsoShapeType.msoAutoShape;
         public MsoAutoShapeType AutoShapeType { get; set; } = MsoAutoShapeType.msoShapeRectangle;

@@ -38,8 +38,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public PpSlideShowRangeType RangeType { get; set; } = PpSlideShowRangeType.ppShowAll;
         public string SlideShowName { get; set; } = "";
 
-        /// <summary>Starts the show: the named show's slides in its order, or else all slides
-        /// (a slide range plays all slides here: the add-in sets no range).</summary>
+        /// <summary>Starts the show: the named show's slides in its order, or else all slides.</summary>
         public SlideShowWindow Run()
         {
             List<Slide> order = RangeType == PpSlideShowRangeType.ppShowNamedSlideShow
@@ -83,7 +82,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public string Name { get; set; }
         /// <summary>PowerPoint gives an array of ids; here they are one space-separated string, as the deck prints them.</summary>
         public string SlideIDs { get; set; } = "";
-        public int Count => Played().Count;
         public void Delete() => owner.items.Remove(this);
         /// <summary>The show's slides in its order; slides deleted since are left out.</summary>
         internal List<Slide> Played() =>

@@ -90,7 +90,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public TextRange TextRange => new TextRange(frame.TextRange);
     }
 
-    public partial class TextRange : IEnumerable
+    public partial class TextRange
     {
         internal readonly TextRange2 r;
         internal TextRange(TextRange2 r) { this.r = r; }
@@ -98,14 +98,8 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Font Font => new Font(r.Font);
         public ParagraphFormat ParagraphFormat => new ParagraphFormat(r.ParagraphFormat);
         public int Count => r.Count;
-        public int Start => r.Start;
-        public int Length => r.Length;
-        public TextRange Paragraphs(int Start = -1, int Length = -1) => new TextRange(r.get_Paragraphs(Start, Length));
         public TextRange Lines(int Start = -1, int Length = -1) => new TextRange(r.get_Lines(Start, Length));
         public TextRange Characters(int Start = -1, int Length = -1) => new TextRange(r.get_Characters(Start, Length));
-        public TextRange Runs(int Start = -1, int Length = -1) => new TextRange(r.get_Runs(Start, Length));
-        public void Select() => r.Select();
-        public IEnumerator GetEnumerator() => r.Cast<TextRange2>().Select(x => new TextRange(x)).GetEnumerator();
     }
 
     public partial class Font
@@ -115,8 +109,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public string Name { get => f.Name; set => f.Name = value; }
         public string NameFarEast { get => f.NameFarEast; set => f.NameFarEast = value; }
         public float Size { get => f.Size; set => f.Size = value; }
-        public MsoTriState Bold { get => f.Bold; set => f.Bold = value; }
-        public MsoTriState Italic { get => f.Italic; set => f.Italic = value; }
     }
 
     public partial class ParagraphFormat
@@ -136,7 +128,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Table(Shape shape) { this.shape = shape; Rows = new Rows(this); Columns = new Columns(this); }
         public Rows Rows { get; }
         public Columns Columns { get; }
-        public Cell Cell(int Row, int Column) => Rows[Row].Cells[Column];
 
         internal Row AddRow()
         {
@@ -391,8 +382,6 @@ namespace Microsoft.Office.Core
         public Font2 Font => new Font2(this);
         public ParagraphFormat2 ParagraphFormat => new ParagraphFormat2(this);
         public int Count => unit == TextUnit.Whole || unit == TextUnit.Plain ? 1 : Units(unit).Count;
-        public int Start => S + 1;
-        public int Length => L;
 
         public TextRange2 this[int Start, int Length] => get_Paragraphs(Start, Length);
         public TextRange2 get_Paragraphs(int Start = -1, int Length = -1) => Pick(TextUnit.Paragraph, Start, Length);

@@ -10,8 +10,6 @@ namespace Microsoft.Office.Tools
 {
     public abstract class AddInBase
     {
-        public event EventHandler Startup;
-        public event EventHandler Shutdown;
         /// <summary>The host's application object, handed in when the add-in is loaded.</summary>
         protected object HostApplication { get; private set; }
         /// <summary>The ribbons the add-in made, in order.</summary>
@@ -27,18 +25,14 @@ namespace Microsoft.Office.Tools
         {
             HostApplication = application;
             Initialize();
-            Startup?.Invoke(this, EventArgs.Empty);
             RibbonObjects = CreateRibbonObjects();
         }
-
-        public void Unload() => Shutdown?.Invoke(this, EventArgs.Empty);
     }
 
     public class CustomTaskPane
     {
-        internal CustomTaskPane(UserControl control, string title) { Control = control; Title = title; }
+        internal CustomTaskPane(UserControl control) { Control = control; }
         public UserControl Control { get; }
-        public string Title { get; }
         public bool Visible { get; set; }
         private int width = 300, height = 300;
         /// <summary>As in VSTO, the width of a pane docked top or bottom (the height of one docked left or right) can't be set.</summary>
@@ -59,7 +53,7 @@ namespace Microsoft.Office.Tools
     {
         public CustomTaskPane Add(UserControl control, string title)
         {
-            var pane = new CustomTaskPane(control, title);
+            var pane = new CustomTaskPane(control);
             base.Add(pane);
             return pane;
         }
@@ -70,11 +64,7 @@ namespace Microsoft.Office.Tools.Ribbon
 {
     public delegate void RibbonControlEventHandler(object sender, RibbonControlEventArgs e);
 
-    public class RibbonControlEventArgs : EventArgs
-    {
-        public RibbonControlEventArgs(RibbonControl control) { Control = control; }
-        public RibbonControl Control { get; }
-    }
+    public class RibbonControlEventArgs : EventArgs { }
 
     public class RibbonFactory
     {
@@ -94,7 +84,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public string Name { get; set; }
         public string Label { get; set; }
         public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
     }
 
     public class RibbonTab : RibbonControl
@@ -113,7 +102,7 @@ namespace Microsoft.Office.Tools.Ribbon
         /// <summary>What PowerPoint does when the user clicks the button: nothing while it is disabled.</summary>
         public void PerformClick()
         {
-            if (Enabled) Click?.Invoke(this, new RibbonControlEventArgs(this));
+            if (Enabled) Click?.Invoke(this, new RibbonControlEventArgs());
         }
     }
 }

@@ -1,6 +1,7 @@
-// The slide shows of the host window: each running show (Application.SlideShowWindows) gets a
-// window of its own that lists its slides in the order being played, marks the current one and
-// lets the user step (Next/Previous, arrow keys) or end it (End show, Esc, closing the window).
+// Part of the stand-in: the host window's slide-show windows, standing in for PowerPoint's slide
+// show. Each running show (Application.SlideShowWindows) gets a window of its own that lists its
+// slides in the order being played, marks the current one and lets the user step (Next/Previous,
+// arrow keys) or end it (End show, Esc, closing the window).
 // The host window follows Application.WindowState, and its 放映 button starts a show as F5 does.
 using System;
 using System.Collections.Generic;
