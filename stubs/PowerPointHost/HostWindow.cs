@@ -73,12 +73,12 @@ namespace PowerPointHost
             {
                 int index = slides.IndexFromPoint(e.Location) + 1;
                 if (index < 1) return;
-                Selection sel = app.ActiveWindow.Selection;
-                if ((ModifierKeys & Keys.Control) == 0) { app.ActivePresentation.Slides[index].Select(); return; }
-                var picked = sel.Type == PpSelectionType.ppSelectionSlides ? sel.SlideRange.Cast<Slide>().Select(x => x.SlideIndex).ToList() : new List<int>();
-                if (!picked.Remove(index)) picked.Add(index);
-                if (picked.Count == 0) sel.Unselect();
-                else app.ActivePresentation.Slides.Range(picked.ToArray()).Select();
+                Slide slide = app.ActivePresentation.Slides[index];
+                if ((ModifierKeys & Keys.Control) == 0) { slide.Select(); return; }
+                var picked = SelectedSlides();
+                if (!picked.Remove(slide)) picked.Add(slide);
+                if (picked.Count == 0) app.ActiveWindow.Selection.Unselect();
+                else app.ActivePresentation.Slides.Range(picked.Select(x => x.SlideIndex).ToArray()).Select();
             };
             shapes.Click += (s, e) =>
             {
@@ -108,6 +108,14 @@ namespace PowerPointHost
             return (sel.HasChildShapeRange ? sel.ChildShapeRange : sel.ShapeRange).Cast<Shape>().ToList();
         }
 
+        /// <summary>The selected slides in selection order (none when shapes or text are selected).</summary>
+        private List<Slide> SelectedSlides()
+        {
+            Selection sel = app.ActiveWindow.Selection;
+            if (sel.Type != PpSelectionType.ppSelectionSlides) return new List<Slide>();
+            return sel.SlideRange.Cast<Slide>().ToList();
+        }
+
         private void Refresh(bool force)
         {
             shows.Refresh(this, app);
@@ -128,8 +136,7 @@ namespace PowerPointHost
             }
             if (!dirty && !force) return;
             dirty = false;
-            Selection selection = app.ActiveWindow.Selection;
-            var picked = selection.Type == PpSelectionType.ppSelectionSlides ? selection.SlideRange.Cast<Slide>().ToList() : new List<Slide>();
+            var picked = SelectedSlides();
             var slideNames = app.ActivePresentation.Slides.Cast<Slide>()
                 .Select(x => string.Format("{0,-4}{1} {2}", picked.Contains(x) ? "[" + (picked.IndexOf(x) + 1) + "]" : "", x.SlideIndex, x.Name)).ToArray();
             if (!slideNames.SequenceEqual(slides.Items.Cast<string>()))
