@@ -5,7 +5,7 @@
 //   Slides Name="Title"                            a new item of a list (IDeckList) of the object
 //     Shapes Name="A" Left=10 Fill.ForeColor.RGB=255   above it: indent two spaces per level
 // A value is a number, an enum member's name, True/False or a "quoted string" (\" and \n inside).
-// Printing writes only the writable values that differ from a new object's.
+// Printing writes only the writable values that differ from a new object's, and every shape's Name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -75,6 +75,8 @@ namespace OfficeStandIn
             foreach (var l in lists)
             {
                 object itemTemplate = l.Item3.AddNew();
+                // A shape's Name is always written: the template's default name could equal it.
+                if (itemTemplate is Shape t) t.Name = null;
                 foreach (object item in l.Item2) Print(sb, item, itemTemplate, Name(l.Item1), indent + 2);
             }
         }

@@ -243,11 +243,12 @@ namespace Microsoft.Office.Interop.PowerPoint
             app.pickedUp = Formats().Select(FormatCopy.Take).ToList();
         }
 
-        /// <summary>Gives the shape the format last picked up (the font only when both have a text frame).</summary>
+        /// <summary>Gives the shape, and each shape of a group, the format last picked up (the font only when both have a text frame).</summary>
         public void Apply()
         {
             Application app = Slide?.Parent?.Application;
             if (app?.pickedUp == null) throw new InvalidOperationException("Apply: nothing has been picked up.");
+            if (IsGroup) foreach (Shape s in groupItems.items) s.Apply();
             List<object> targets = Formats().ToList();
             for (int i = 0; i < Math.Min(targets.Count, app.pickedUp.Count); i++) app.pickedUp[i].Put(targets[i]);
         }
