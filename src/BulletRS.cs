@@ -256,7 +256,7 @@ namespace OneKeyToolsPlus
                             }
                         }
                     }
-                    else if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.ParagraphFormat.Bullet.Visible == MsoTriState.msoTrue)
+                    else if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.ParagraphFormat.Bullet.Visible != MsoTriState.msoFalse)
                     {
                         for (int i = 1; i <= shape.TextFrame2.TextRange[-1, -1].Count; i++)
                         {
@@ -653,13 +653,13 @@ namespace OneKeyToolsPlus
                         MessageBox.Show("缩进值有误，请重新输入");
                         return;
                     }
-                    // A negative entry becomes 0, so the Abs call after it never changes anything.
-                    // The value is rounded to two decimals before it is converted to points.
+                    // As with the arrow buttons, the sign is dropped: the indent type decides the
+                    // direction. The value is rounded to two decimals before it is converted to points.
+                    num = Math.Abs(num);
                     if (num < 0)
                     {
                         num = 0;
                     }
-                    num = Math.Abs(num);
                     num = (float)Math.Round(num, 2);
                     num = CMtoP(num);
                     JJNumBat(num);

@@ -203,7 +203,10 @@ namespace OneKeyToolsPlus
             // The whole client area is filled with BackColor. Rows and base painting happen only
             // when there are entries.
             Rectangle rectangle = new Rectangle(0, 0, Width - 1, Height - 1);
-            g.FillRectangle(new SolidBrush(this.BackColor), rectangle);
+            using (SolidBrush back = new SolidBrush(this.BackColor))
+            {
+                g.FillRectangle(back, rectangle);
+            }
             if (this.Items.Count > 0)
             {
                 Font font = new Font("微软雅黑", 9);
@@ -283,6 +286,7 @@ namespace OneKeyToolsPlus
                 font.Dispose();
                 solidBrush2.Dispose();
                 solidBrush3.Dispose();
+                solidBrush4.Dispose();
                 base.OnPaint(e);
             }
         }
@@ -350,16 +354,18 @@ namespace OneKeyToolsPlus
                                 else if (this.Items[i] != this.clickItem)
                                 {
                                     this.mouseItem = this.Items[i];
-                                    // An entry above the focused one is inserted just before it in
-                                    // mitems, and others are appended. OnPaint reads the first and
-                                    // last entries of mitems as the ends of the selection.
+                                    // An entry is inserted in mitems before the first entry below
+                                    // it, or appended when there is none, so mitems stays in row
+                                    // order. OnPaint and OnMouseMove read the first and last
+                                    // entries of mitems as the ends of the selection.
                                     if (i< this.Items.IndexOf(clickItem))
                                     {
-                                        this.mitems.Insert(this.mitems.IndexOf(this.clickItem), this.mouseItem);
+                                        this.mitems.Insert(this.mitems.FindIndex(m => this.Items.IndexOf(m) > i), this.mouseItem);
                                     }
                                     else
                                     {
-                                        this.mitems.Add(this.Items[i]);
+                                        int below = this.mitems.FindIndex(m => this.Items.IndexOf(m) > i);
+                                        this.mitems.Insert(below < 0 ? this.mitems.Count : below, this.Items[i]);
                                     }
                                     _isMouseClick = true;
                                     this.SetSelected(i, true);
@@ -470,7 +476,7 @@ namespace OneKeyToolsPlus
                                                 this._isMouseClick = true;
                                                 this.SetSelected(this.Items.IndexOf(this.mitems[i]), true);
                                             }
-                                            this.BtnDelete(this, new EventArgs());
+                                            this.BtnDelete_Click(this, new EventArgs());
                                             // Each removed entry's image is disposed here, so
                                             // nothing may draw or reuse it after the delete
                                             // handler returns.
@@ -595,11 +601,12 @@ namespace OneKeyToolsPlus
                     for (int i = 0; i < this.Items.Count; i++)
                     {
                         this.bounds = GetItemRectangle(i);
-                        // These are the hit areas for the inline icons: delete at Width-24, down
-                        // at Width-68 and up at Width-46, each 20 by 20 at Top+2.
+                        // These are the hit areas for the inline icons, where OnPaint draws them:
+                        // delete at Width-24, down at Width-64 and up at Width-44, each 20 by 20
+                        // at Top+2.
                         this.deleteBounds = new Rectangle(this.bounds.Width - 24, this.bounds.Top + 2, 20, 20);
-                        this.DownBounds = new Rectangle(this.bounds.Width - 68, this.bounds.Top + 2, 20, 20);
-                        this.UpBounds = new Rectangle(this.bounds.Width - 46, this.bounds.Top + 2, 20, 20);
+                        this.DownBounds = new Rectangle(this.bounds.Width - 64, this.bounds.Top + 2, 20, 20);
+                        this.UpBounds = new Rectangle(this.bounds.Width - 44, this.bounds.Top + 2, 20, 20);
                         if (this.bounds.Contains(e.X, e.Y))
                         {
                             if (this.Items[i] != this.clickItem)
@@ -645,8 +652,8 @@ namespace OneKeyToolsPlus
             {
                 this.bounds = GetItemRectangle(i);
                 this.deleteBounds = new Rectangle(this.bounds.Width - 24, this.bounds.Top + 2, 20, 20);
-                this.DownBounds = new Rectangle(this.bounds.Width - 68, this.bounds.Top + 2, 20, 20);
-                this.UpBounds = new Rectangle(this.bounds.Width - 46, this.bounds.Top + 2, 20, 20);
+                this.DownBounds = new Rectangle(this.bounds.Width - 64, this.bounds.Top + 2, 20, 20);
+                this.UpBounds = new Rectangle(this.bounds.Width - 44, this.bounds.Top + 2, 20, 20);
 
                 if (this.bounds.Contains(e.X, e.Y))
                 {
@@ -661,12 +668,15 @@ namespace OneKeyToolsPlus
                             this.DelUpDown = 1;                            
                             this.Cursor = Cursors.Hand;
                         }
-                        else if (this.DownBounds.Contains(e.X, e.Y) && i < this.Items.Count - 1)
+                        // A move icon is armed only where OnPaint draws it: not with every entry
+                        // selected, nor when the selection's last (first) entry is the last (first)
+                        // row.
+                        else if (this.DownBounds.Contains(e.X, e.Y) && this.mitems.Count > 0 && this.mitems.Count != this.Items.Count && this.Items.IndexOf(this.mitems[this.mitems.Count - 1]) < this.Items.Count - 1)
                         {
                             this.DelUpDown = 2;
                             this.Cursor = Cursors.Hand;
                         }
-                        else if (this.UpBounds.Contains(e.X, e.Y) && i > 0)
+                        else if (this.UpBounds.Contains(e.X, e.Y) && this.mitems.Count > 0 && this.mitems.Count != this.Items.Count && this.Items.IndexOf(this.mitems[0]) > 0)
                         {
                             this.DelUpDown = 3;
                             this.Cursor = Cursors.Hand;

@@ -225,9 +225,9 @@ namespace OneKeyToolsPlus
                             if (oShape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
                             {
                                 // Font values are read across the whole range. Text that is only
-                                // partly bold reads as mixed rather than true, so the test below
-                                // leaves it unchanged. For example, a box with one bold word keeps
-                                // that bold.
+                                // partly bold reads as mixed rather than true, so bold and italic
+                                // are cleared unless they read false. For example, a box with one
+                                // bold word loses that bold.
                                 if (oShape.TextFrame2.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
                                 {
                                     //清除柔边
@@ -261,12 +261,12 @@ namespace OneKeyToolsPlus
                                     }
 
                                     //清除粗体
-                                    if (checkBoxPlus6.Checked && oShape.TextFrame2.TextRange.Font.Bold == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                    if (checkBoxPlus6.Checked && oShape.TextFrame2.TextRange.Font.Bold != Microsoft.Office.Core.MsoTriState.msoFalse)
                                     {
                                         oShape.TextFrame2.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoFalse;
                                     }
                                     //清除斜体
-                                    if (checkBoxPlus7.Checked && oShape.TextFrame2.TextRange.Font.Italic == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                    if (checkBoxPlus7.Checked && oShape.TextFrame2.TextRange.Font.Italic != Microsoft.Office.Core.MsoTriState.msoFalse)
                                     {
                                         oShape.TextFrame2.TextRange.Font.Italic = Microsoft.Office.Core.MsoTriState.msoFalse;
                                     }
@@ -289,10 +289,9 @@ namespace OneKeyToolsPlus
                                     for (int b = 1; b <= j; b++)
                                     {
                                         // Each cell is tested on its own, so a table where only
-                                        // some cells are bold still has those cells cleared. A
-                                        // mixed result for the table as a whole would not arise
-                                        // here.
-                                        if (oShape.Table.Rows[a].Cells[b].Shape.TextFrame2.TextRange.Font.Bold == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                        // some cells are bold still has those cells cleared, and
+                                        // so does a cell where only some words are bold.
+                                        if (oShape.Table.Rows[a].Cells[b].Shape.TextFrame2.TextRange.Font.Bold != Microsoft.Office.Core.MsoTriState.msoFalse)
                                         {
                                             oShape.Table.Rows[a].Cells[b].Shape.TextFrame2.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoFalse;
                                         }
@@ -306,7 +305,7 @@ namespace OneKeyToolsPlus
                                 {
                                     for (int b = 1; b <= j; b++)
                                     {
-                                        if (oShape.Table.Rows[a].Cells[b].Shape.TextFrame2.TextRange.Font.Italic == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                        if (oShape.Table.Rows[a].Cells[b].Shape.TextFrame2.TextRange.Font.Italic != Microsoft.Office.Core.MsoTriState.msoFalse)
                                         {
                                             oShape.Table.Rows[a].Cells[b].Shape.TextFrame2.TextRange.Font.Italic = Microsoft.Office.Core.MsoTriState.msoFalse;
                                         }
@@ -358,10 +357,9 @@ namespace OneKeyToolsPlus
                                             //清除粗体
                                             if (checkBoxPlus6.Checked)
                                             {
-                                                // Unlike the top-level path, bold is set to false
-                                                // here without reading it first. Partly bold text
-                                                // inside a group member is therefore cleared
-                                                // entirely.
+                                                // Bold is set to false here without reading it
+                                                // first, so partly bold text inside a group member
+                                                // is cleared entirely, as at the top level.
                                                 ogShape.TextFrame2.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoFalse;
                                             }
                                             //清除斜体

@@ -16,11 +16,12 @@ Slides
     TextFrame2.TextRange Text=""bold italic"" Font.Bold=msoTrue Font.Italic=msoTrue
   Shapes Name=""P"" Type=msoTextBox
     TextFrame2.TextRange Text=""one "" Font.Bold=msoTrue
-    TextFrame2.TextRange Text=""word""
+    TextFrame2.TextRange Text=""word"" Font.Italic=msoTrue
   Shapes Name=""Tab"" Type=msoTable
     Table.Rows
       Cells
         Shape.TextFrame2.TextRange Text=""a"" Font.Bold=msoTrue
+        Shape.TextFrame2.TextRange Text=""z""
       Cells
         Shape.TextFrame2.TextRange Text=""b"" Font.Italic=msoTrue
 ";
@@ -79,7 +80,7 @@ Slides
         }
 
         [Fact]
-        public void TextClearsBoldAndItalicInBoxesAndCellsButLeavesPartlyBoldText()
+        public void TextClearsBoldAndItalicInBoxesAndCellsAlsoWherePartlySet()
         {
             var app = Start(Texts);
             app.ActivePresentation.Slides[1].Select();
@@ -94,7 +95,8 @@ Slides
             Table tab = Shape(app, "Tab").Table;
             Assert.Equal(MsoTriState.msoFalse, tab.Rows[1].Cells[1].Shape.TextFrame2.TextRange.Font.Bold);
             Assert.Equal(MsoTriState.msoFalse, tab.Rows[1].Cells[2].Shape.TextFrame2.TextRange.Font.Italic);
-            Assert.Equal(MsoTriState.msoTriStateMixed, Shape(app, "P").TextFrame2.TextRange.Font.Bold);
+            Font2 p = Shape(app, "P").TextFrame2.TextRange.Font;
+            Assert.Equal(new[] { MsoTriState.msoFalse, MsoTriState.msoFalse }, new[] { p.Bold, p.Italic });
         }
 
         [Fact]
@@ -131,15 +133,17 @@ Slides
         }
 
         [Fact]
-        public void EnterInTheSizeBoxSetsTheTypedSizeOnTheSelectedShape()
+        public void EnterInTheSizeBoxSetsTheTypedSizeOnTheSelectedShapes()
         {
             var app = Start(Bullets);
-            Select(app, "H");
+            Select(app, "H", "L");
             using (var form = Open<BulletRS>("项目符号"))
                 Enter(form, "textBoxPlus1", "150");
             Assert.Equal(1.5f, Para(app, "H", 1).Bullet.RelativeSize, 3);
             Assert.Equal(MsoBaselineAlignment.msoBaselineAlignCenter, Para(app, "H", 1).BaselineAlignment);
-            Assert.Equal(1f, Para(app, "L", 1).Bullet.RelativeSize);
+            // L's bullets are mixed: its bulleted paragraphs change, its plain one does not.
+            Assert.Equal(1.5f, Para(app, "L", 3).Bullet.RelativeSize, 3);
+            Assert.Equal(1f, Para(app, "L", 2).Bullet.RelativeSize);
         }
 
         [Fact]

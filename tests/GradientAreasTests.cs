@@ -263,6 +263,34 @@ Slides
         }
 
         [Fact]
+        public void MoveIconsActWhereTheyAreDrawnAndOnlyWhereTheSelectionCanMove()
+        {
+            var app = Start(Overlap);
+            GradientAreas f = Open(app, "G");
+            ListBoxPlus list = List(f);
+            // The right part of row 01's down icon (drawn from Width-64 to Width-44).
+            ClickIcon(list, 0, 56);
+            Assert.Equal(new[] { 0.3f, 1f, 0f, 0.3f }, Positions(app));
+            // Row 2 picked, then Ctrl+click on rows 4 and 3: the selection reaches the last row,
+            // so its down icon is neither drawn nor armed.
+            void Row(int row)
+            {
+                System.Drawing.Rectangle r = list.GetItemRectangle(row);
+                var at = new MouseEventArgs(MouseButtons.Left, 1, r.X + 30, r.Y + 5, 0);
+                Raise(list, "OnMouseMove", at);
+                Raise(list, "OnMouseClick", at);
+            }
+            Row(1);
+            Raise(list, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
+            Row(3);
+            Row(2);
+            Raise(list, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
+            ClickIcon(list, 1, 64, pick: false);
+            Assert.Equal(new[] { 0.3f, 1f, 0f, 0.3f }, Positions(app));
+            Assert.Equal(new[] { 1, 2, 3 }, list.SelectedIndices.Cast<int>());
+        }
+
+        [Fact]
         public void DeleteIconRemovesTheStop()
         {
             var app = Start(Deck);
