@@ -18,7 +18,7 @@ namespace OneKeyToolsPlus
             // Spaces shapes horizontally. The first and last shape in selection order stay fixed,
             // and the ones between move in selection order, not in left-to-right order.
             Selection slt = app.ActiveWindow.Selection;
-            if (slt.Type == PpSelectionType.ppSelectionNone)
+            if (slt.Type != PpSelectionType.ppSelectionShapes)
             {
                 MessageBox.Show("请至少选择三个形状");
                 return;
@@ -186,7 +186,7 @@ namespace OneKeyToolsPlus
             // Vertical counterpart of HdistributeAlign, using Top and Height. The first and last
             // shape in selection order stay fixed.
             Selection slt = app.ActiveWindow.Selection;
-            if (slt.Type == PpSelectionType.ppSelectionNone)
+            if (slt.Type != PpSelectionType.ppSelectionShapes)
             {
                 MessageBox.Show("请至少选择三个形状");
                 return;

@@ -443,6 +443,7 @@ namespace OneKeyToolsPlus
                     }
                     catch
                     {
+                        MessageBox.Show("粘贴失败");
                     }
 
                 }
@@ -465,6 +466,7 @@ namespace OneKeyToolsPlus
 
                         catch
                         {
+                            MessageBox.Show("粘贴失败");
                         }
 
 

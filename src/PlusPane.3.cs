@@ -469,8 +469,8 @@ namespace OneKeyToolsPlus
 		}
 		/// <summary>
 		/// Sets the text of the selected shapes. Ctrl puts the text in front of the existing text,
-		/// Shift adds it at the end, and with neither key it replaces the text. Any error is
-		/// swallowed by the empty catch.
+		/// Shift adds it at the end, and with neither key it replaces the text. An error stops
+		/// the rest and shows a message.
 		/// </summary>
 		private void ModifyWord(string text)
 		{
@@ -548,6 +548,7 @@ namespace OneKeyToolsPlus
 			}
 			catch
 			{
+				MessageBox.Show("发生错误，可能是所选对象的文字无法修改");
 			}
 		}
 		/// <summary>
@@ -782,6 +783,7 @@ namespace OneKeyToolsPlus
 			}
 			catch
 			{
+				MessageBox.Show("发生错误，可能是所选对象的名称无法修改");
 			}
 		}
 		/// <summary>
@@ -814,14 +816,14 @@ namespace OneKeyToolsPlus
 					if (flag2)
 					{
 						// Convert.ToSingle parses with the current culture. A bad number throws
-						// into the empty catch, so nothing is written.
+						// into the catch, so nothing is written and a message is shown.
 						float single = Convert.ToSingle(array[0]);
 						float single2 = Convert.ToSingle(array[1]);
 						int count = shapeRange.Count;
 						for (int i = 1; i <= count; i++)
 						{
 							// Shape i gets start + step * (i - 1). A shape without a text frame
-							// throws here and stops the rest of the sequence without any message.
+							// throws here and stops the rest of the sequence with a message.
 							shapeRange[i].TextFrame2.TextRange[-1, -1].Text = Convert.ToString(single + single2 * (float)(i - 1));
 						}
 					}
@@ -857,6 +859,7 @@ namespace OneKeyToolsPlus
 			}
 			catch
 			{
+				MessageBox.Show("发生错误，可能是数值有误或所选对象不含文字");
 			}
 		}
 		/// <summary>

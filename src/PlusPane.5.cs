@@ -295,7 +295,7 @@ namespace OneKeyToolsPlus
             {
                 if ((ModifierKeys & Keys.Shift) == Keys.Shift)//选中单一对象
                 {
-                    if (search.Type == PpSelectionType.ppSelectionShapes)
+                    if (search.Type == PpSelectionType.ppSelectionShapes && (search.HasChildShapeRange || search.ShapeRange[1].Type == MsoShapeType.msoGroup))
                     {
                         if (search.HasChildShapeRange)
                         {

@@ -330,9 +330,7 @@ namespace OneKeyToolsPlus
                                 }
                                 if (oshps78[i + 1].shape.Top + 1f >= oshps78[i].x + oshps78[i].shape.Height)
                                 {
-                                    // The second half of this condition uses the pair i-1 and i,
-                                    // not the pair i and i+1 that the first half uses.
-                                    if (Math.Abs(oshps78[i + 1].shape.Left + oshps78[i + 1].shape.Width / 2f - oshps78[i].shape.Left - oshps78[i].shape.Width / 2f) <= gap1 || Math.Abs(oshps78[i].shape.Left + oshps78[i].shape.Width / 2f - oshps78[i - 1].shape.Left - oshps78[i - 1].shape.Width / 2f) >= gap2)
+                                    if (Math.Abs(oshps78[i + 1].shape.Left + oshps78[i + 1].shape.Width / 2f - oshps78[i].shape.Left - oshps78[i].shape.Width / 2f) <= gap1 || Math.Abs(oshps78[i + 1].shape.Left + oshps78[i + 1].shape.Width / 2f - oshps78[i].shape.Left - oshps78[i].shape.Width / 2f) >= gap2)
                                     {
                                         if (!tmpid78.Contains(i + 1))
                                         {

@@ -604,9 +604,9 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
-            else
+            else if (oSelection.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
             {
-                // Any selection that is not shapes is handled as a slide selection.
+                // Only a slide selection reaches here; text or nothing selected leaves the shapes alone.
                 foreach (PowerPoint.Slide tSlide in oSelection.SlideRange)
                 {
                     // Moving shapes does not change the count or order of Shapes, so indexing from
@@ -646,7 +646,7 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
-            else
+            else if (oSelection.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
             {
                 PowerPoint.SlideRange oSlideRange = oSelection.SlideRange;
                 // Slide size belongs to the presentation, so it is read once for all selected
@@ -689,7 +689,7 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
-            else
+            else if (oSelection.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
             {
                 PowerPoint.SlideRange oSlideRange = oSelection.SlideRange;
                 float tSlideWidth = app.ActivePresentation.PageSetup.SlideWidth;
@@ -732,7 +732,7 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
-            else
+            else if (oSelection.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
             {
                 foreach (PowerPoint.Slide tSlide in oSelection.SlideRange)
                 {
@@ -773,7 +773,7 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
-            else
+            else if (oSelection.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
             {
                 PowerPoint.SlideRange oSlideRange = oSelection.SlideRange;
                 float oSlideHeight = app.ActivePresentation.PageSetup.SlideHeight;
@@ -816,7 +816,7 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
-            else
+            else if (oSelection.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
             {
                 PowerPoint.SlideRange oSlideRange = oSelection.SlideRange;
                 float oSlideHeight = app.ActivePresentation.PageSetup.SlideHeight;

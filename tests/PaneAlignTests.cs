@@ -108,6 +108,17 @@ Slides
         }
 
         [Fact]
+        public void AlignWithTextOrNothingSelectedMovesNoShape()
+        {
+            Application app = Open();
+            Shape(app, "T").TextFrame2.TextRange.Select();
+            Align("leftAlignToolStripMenuItem");
+            app.ActiveWindow.Selection.Unselect();
+            Align("bottomAlignToolStripMenuItem");
+            Assert.Equal(new[] { 100f, 400, 600, 700, 50, 300, 200, 400 }, Page(app).Shapes.Cast<Shape>().Select(s => s.Left).Concat(Page(app).Shapes.Cast<Shape>().Select(s => s.Top)));
+        }
+
+        [Fact]
         public void CenterMiddleCentresShapesOnEachOther()
         {
             Application app = Open();
@@ -127,6 +138,19 @@ Slides
     GroupItems Name=""g2"" Top=0 Height=30
     GroupItems Name=""g3"" Top=10 Height=30
     GroupItems Name=""g4"" Top=0 Height=40
+";
+        // Tall shapes, last above first, that do not fit between the two ends.
+        private const string Tall = @"Presentation
+Slides
+  Shapes Name=""E1"" Top=300 Height=50
+  Shapes Name=""E2"" Top=0 Height=150
+  Shapes Name=""E3"" Top=50 Height=150
+  Shapes Name=""E4"" Top=0 Height=100
+  Shapes Name=""H"" Type=msoGroup
+    GroupItems Name=""h1"" Top=300 Height=50
+    GroupItems Name=""h2"" Top=0 Height=150
+    GroupItems Name=""h3"" Top=50 Height=150
+    GroupItems Name=""h4"" Top=0 Height=100
 ";
 
         [Fact]
@@ -154,6 +178,28 @@ Slides
             Select(app, "G");
             AlignEx("vdistributeToolStripMenuItem");
             Assert.Equal(new[] { 400f, 270, 140, 0 }, Shape(app, "G").GroupItems.Cast<Shape>().Select(s => s.Top));
+        }
+
+        [Fact]
+        public void VdistributeStepsTheTopsUpwardWhenTheShapesOrItemsDoNotFit()
+        {
+            Application app = Open(Tall);
+            Select(app, "E1", "E2", "E3", "E4");
+            AlignEx("vdistributeToolStripMenuItem");
+            Assert.Equal(new[] { 300f, 200, 100, 0 }, new[] { "E1", "E2", "E3", "E4" }.Select(n => Shape(app, n).Top));
+            Select(app, "H");
+            AlignEx("vdistributeToolStripMenuItem");
+            Assert.Equal(new[] { 300f, 200, 100, 0 }, Shape(app, "H").GroupItems.Cast<Shape>().Select(s => s.Top));
+        }
+
+        [Fact]
+        public void DistributeWithSlidesSelectedSaysSo()
+        {
+            Application app = Open(Row);
+            app.ActivePresentation.Slides[1].Select();
+            Assert.Contains("请至少选择三个形状", MessageOf(() => AlignEx("hdistributeToolStripMenuItem")));
+            Assert.Contains("请至少选择三个形状", MessageOf(() => AlignEx("vdistributeToolStripMenuItem")));
+            Assert.Equal(50, Shape(app, "D2").Left);
         }
 
         [Fact]

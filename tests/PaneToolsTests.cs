@@ -98,6 +98,15 @@ Slides
         }
 
         [Fact]
+        public void NearGroupWithShiftOnAPlainShapeAsksForAGroupAndKeepsTheSelection()
+        {
+            Application app = Open(Row);
+            Select(app, "N1");
+            Assert.Contains("请选中一个组合", MessageOf(() => Click("buttonLight14", "shift")));
+            Assert.Equal(new[] { "N1" }, Selected(app));
+        }
+
+        [Fact]
         public void SimSelSelectsTheShapesAlikeAndNotTheOthers()
         {
             Application app = Open();
