@@ -656,10 +656,6 @@ namespace OneKeyToolsPlus
                     // As with the arrow buttons, the sign is dropped: the indent type decides the
                     // direction. The value is rounded to two decimals before it is converted to points.
                     num = Math.Abs(num);
-                    if (num < 0)
-                    {
-                        num = 0;
-                    }
                     num = (float)Math.Round(num, 2);
                     num = CMtoP(num);
                     JJNumBat(num);

@@ -358,15 +358,8 @@ namespace OneKeyToolsPlus
                                     // it, or appended when there is none, so mitems stays in row
                                     // order. OnPaint and OnMouseMove read the first and last
                                     // entries of mitems as the ends of the selection.
-                                    if (i< this.Items.IndexOf(clickItem))
-                                    {
-                                        this.mitems.Insert(this.mitems.FindIndex(m => this.Items.IndexOf(m) > i), this.mouseItem);
-                                    }
-                                    else
-                                    {
-                                        int below = this.mitems.FindIndex(m => this.Items.IndexOf(m) > i);
-                                        this.mitems.Insert(below < 0 ? this.mitems.Count : below, this.Items[i]);
-                                    }
+                                    int below = this.mitems.FindIndex(m => this.Items.IndexOf(m) > i);
+                                    this.mitems.Insert(below < 0 ? this.mitems.Count : below, this.mouseItem);
                                     _isMouseClick = true;
                                     this.SetSelected(i, true);
                                 }

@@ -37,13 +37,20 @@ Slides
         private static float[] Positions(Application app) => Stops(app).Select(s => s.Position).ToArray();
         private static int[] Colours(Application app, string name = "G") => Stops(app, name).Select(s => s.Color.RGB).ToArray();
 
-        /// <summary>Clicks a row's icon as the user does: pick the row (unless picked), hover the icon (x from the right edge), click it.</summary>
-        private static void ClickIcon(ListBoxPlus list, int row, int fromRight, bool pick = true)
+        /// <summary>Moves the mouse onto a row's text and, unless told not to, clicks it.</summary>
+        private static void ClickRow(ListBoxPlus list, int row, bool click = true)
         {
             System.Drawing.Rectangle r = list.GetItemRectangle(row);
             var text = new MouseEventArgs(MouseButtons.Left, 1, r.X + 30, r.Y + 5, 0);
             Raise(list, "OnMouseMove", text);
-            if (pick) Raise(list, "OnMouseClick", text);
+            if (click) Raise(list, "OnMouseClick", text);
+        }
+
+        /// <summary>Clicks a row's icon as the user does: pick the row (unless picked), hover the icon (x from the right edge), click it.</summary>
+        private static void ClickIcon(ListBoxPlus list, int row, int fromRight, bool pick = true)
+        {
+            ClickRow(list, row, pick);
+            System.Drawing.Rectangle r = list.GetItemRectangle(row);
             var icon = new MouseEventArgs(MouseButtons.Left, 1, r.Width - fromRight + 10, r.Top + 12, 0);
             Raise(list, "OnMouseMove", icon);
             Raise(list, "OnMouseClick", icon);
@@ -273,17 +280,10 @@ Slides
             Assert.Equal(new[] { 0.3f, 1f, 0f, 0.3f }, Positions(app));
             // Row 2 picked, then Ctrl+click on rows 4 and 3: the selection reaches the last row,
             // so its down icon is neither drawn nor armed.
-            void Row(int row)
-            {
-                System.Drawing.Rectangle r = list.GetItemRectangle(row);
-                var at = new MouseEventArgs(MouseButtons.Left, 1, r.X + 30, r.Y + 5, 0);
-                Raise(list, "OnMouseMove", at);
-                Raise(list, "OnMouseClick", at);
-            }
-            Row(1);
+            ClickRow(list, 1);
             Raise(list, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
-            Row(3);
-            Row(2);
+            ClickRow(list, 3);
+            ClickRow(list, 2);
             Raise(list, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
             ClickIcon(list, 1, 64, pick: false);
             Assert.Equal(new[] { 0.3f, 1f, 0f, 0.3f }, Positions(app));
