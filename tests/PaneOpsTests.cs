@@ -1,6 +1,6 @@
 namespace OneKeyToolsPlus.Tests
 {
-    /// <summary>The pane's size, copy, spacing, insert, duplicate, cut and picture tools and the batch text box (PlusPane.2/3/4.cs).</summary>
+    /// <summary>The pane's size, copy, spacing, insert, duplicate, cut and picture tools and the batch text box (PlusPane.SizePasteSpacing, LineSpacingBatch and InsertCopyCut files).</summary>
     public class PaneOpsTests : PaneTestBase
     {
         private const string Deck = @"Presentation

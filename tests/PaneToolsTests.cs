@@ -1,6 +1,6 @@
 namespace OneKeyToolsPlus.Tests
 {
-    /// <summary>The pane's cover, near-group, similar-select, switch, slider and theme-font tools (PlusPane.5/6/7.cs).</summary>
+    /// <summary>The pane's cover, near-group, similar-select, switch, slider and theme-font tools (PlusPane.GroupSelectSwitch, SliderApply and SliderCapture files).</summary>
     public class PaneToolsTests : PaneTestBase
     {
         private const string Deck = @"Presentation
