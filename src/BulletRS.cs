@@ -97,25 +97,25 @@ namespace OneKeyToolsPlus
                 }
                 // Only the first shape of the selection (or of the selected group members) is
                 // read; the box shows its indent, not a value common to the whole selection.
-                Microsoft.Office.Interop.PowerPoint.Shape shape2 = shapeRange[1];
-                if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue)
+                Microsoft.Office.Interop.PowerPoint.Shape shape = shapeRange[1];
+                if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue)
                 {
                     if (radioButtonPlus1.Checked)
                     {
                         // The box always shows a non-negative centimetre value. A hanging indent
                         // is stored as a negative first-line indent, so -18 pt reads as 0.64 and
                         // JJNumBat negates it again when writing.
-                        this.textBoxPlus2.Text = Math.Abs(Math.Round(this.PtoCM(shape2.TextFrame2.TextRange.ParagraphFormat.FirstLineIndent), 2)).ToString();
+                        this.textBoxPlus2.Text = Math.Abs(Math.Round(this.PtoCM(shape.TextFrame2.TextRange.ParagraphFormat.FirstLineIndent), 2)).ToString();
                     }
                     else if (radioButtonPlus2.Checked)
                     {
                         // Hanging mode reads the same property as first-line mode; only the sign
                         // applied on write differs (see NumBat).
-                        this.textBoxPlus2.Text = Math.Abs(Math.Round(this.PtoCM(shape2.TextFrame2.TextRange.ParagraphFormat.FirstLineIndent), 2)).ToString();
+                        this.textBoxPlus2.Text = Math.Abs(Math.Round(this.PtoCM(shape.TextFrame2.TextRange.ParagraphFormat.FirstLineIndent), 2)).ToString();
                     }
                     else if (radioButtonPlus3.Checked)
                     {
-                        this.textBoxPlus2.Text = Math.Abs(Math.Round(this.PtoCM(shape2.TextFrame2.TextRange.ParagraphFormat.LeftIndent), 2)).ToString();
+                        this.textBoxPlus2.Text = Math.Abs(Math.Round(this.PtoCM(shape.TextFrame2.TextRange.ParagraphFormat.LeftIndent), 2)).ToString();
                     }
                 }
             }
@@ -203,7 +203,7 @@ namespace OneKeyToolsPlus
             if (pf.Bullet.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
             {
                 pf.Bullet.RelativeSize = rs;
-                if (rs != (float)1)
+                if (rs != 1)
                 {
                     pf.BaselineAlignment = Microsoft.Office.Core.MsoBaselineAlignment.msoBaselineAlignCenter;
                 }
@@ -267,10 +267,9 @@ namespace OneKeyToolsPlus
             }
             else if (selection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionSlides)
             {
-                foreach (var item00 in selection.SlideRange)
+                foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in selection.SlideRange)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Slide slide3 = (Microsoft.Office.Interop.PowerPoint.Slide)item00;
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide3.Shapes)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
                     {
                         if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                         {
@@ -325,7 +324,7 @@ namespace OneKeyToolsPlus
                 else if (textRange.ParagraphFormat.Bullet.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
                     textRange.ParagraphFormat.Bullet.RelativeSize = rs;
-                    if (rs != (float)1)
+                    if (rs != 1)
                     {
                         textRange.ParagraphFormat.BaselineAlignment = Microsoft.Office.Core.MsoBaselineAlignment.msoBaselineAlignCenter;
                     }
@@ -497,10 +496,9 @@ namespace OneKeyToolsPlus
             }
             else if (selection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionSlides)
             {
-                foreach (var item00 in selection.SlideRange)
+                foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in selection.SlideRange)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Slide slide3 = (Microsoft.Office.Interop.PowerPoint.Slide)item00;
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide3.Shapes)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
                     {
                         if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                         {
