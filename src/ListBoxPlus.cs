@@ -210,9 +210,9 @@ namespace OneKeyToolsPlus
             if (this.Items.Count > 0)
             {
                 Font font = new Font("微软雅黑", 9);
-                SolidBrush solidBrush2 = new SolidBrush(HotItemBgColor);
-                SolidBrush solidBrush3 = new SolidBrush(ForeColor);
-                SolidBrush solidBrush4 = new SolidBrush(HotFontColor);
+                SolidBrush hotItemBgBrush = new SolidBrush(HotItemBgColor);
+                SolidBrush foreBrush = new SolidBrush(ForeColor);
+                SolidBrush hotFontBrush = new SolidBrush(HotFontColor);
                 Rectangle itemRectangle;
                 for (int i = 0; i < this.Items.Count; i++)
                 {
@@ -220,12 +220,12 @@ namespace OneKeyToolsPlus
                     // The highlight follows mitems, not the base selection.
                     if (mitems.Contains(Items[i]))
                     {
-                        g.FillRectangle(solidBrush2, new Rectangle(itemRectangle.X + 1, itemRectangle.Y + 1, itemRectangle.Width - 2, itemRectangle.Height - 2));
-                        g.DrawString(Items[i].Name, font, solidBrush4, itemRectangle.Left + 24, itemRectangle.Top + 4);
+                        g.FillRectangle(hotItemBgBrush, new Rectangle(itemRectangle.X + 1, itemRectangle.Y + 1, itemRectangle.Width - 2, itemRectangle.Height - 2));
+                        g.DrawString(Items[i].Name, font, hotFontBrush, itemRectangle.Left + 24, itemRectangle.Top + 4);
                     }
                     else
                     {
-                        g.DrawString(Items[i].Name, font, solidBrush3, itemRectangle.Left + 24, itemRectangle.Top + 4);
+                        g.DrawString(Items[i].Name, font, foreBrush, itemRectangle.Left + 24, itemRectangle.Top + 4);
 
                     }
                     //添加第一列图标
@@ -284,9 +284,9 @@ namespace OneKeyToolsPlus
                     }
                 }
                 font.Dispose();
-                solidBrush2.Dispose();
-                solidBrush3.Dispose();
-                solidBrush4.Dispose();
+                hotItemBgBrush.Dispose();
+                foreBrush.Dispose();
+                hotFontBrush.Dispose();
                 base.OnPaint(e);
             }
         }
