@@ -391,38 +391,38 @@ namespace OneKeyToolsPlus
         }
         void ChBoxForeHover(object sender, EventArgs e)
         {
-            CheckBoxPlus lb = (CheckBoxPlus)sender;
-            lb.ForeColor = titleHot;
+            CheckBoxPlus cbp = (CheckBoxPlus)sender;
+            cbp.ForeColor = titleHot;
         }
         void ChBoxForeLeave(object sender, EventArgs e)
         {
-            CheckBoxPlus lb = (CheckBoxPlus)sender;
-            lb.ForeColor = normalLabel;
+            CheckBoxPlus cbp = (CheckBoxPlus)sender;
+            cbp.ForeColor = normalLabel;
         }
         void RdBtnHover(object sender, EventArgs e)
         {
-            RadioButtonPlus lb = (RadioButtonPlus)sender;
-            lb.ForeColor = titleHot;
+            RadioButtonPlus rbp = (RadioButtonPlus)sender;
+            rbp.ForeColor = titleHot;
         }
         void RdBtnLeave(object sender, EventArgs e)
         {
-            RadioButtonPlus lb = (RadioButtonPlus)sender;
-            lb.ForeColor = normalLabel;
+            RadioButtonPlus rbp = (RadioButtonPlus)sender;
+            rbp.ForeColor = normalLabel;
         }
         /// <summary>
         /// Fill and thumb switch to the hover colour together, and leaving restores titleNormal.
         /// </summary>
         void TkBarHover(object sender, EventArgs e)
         {
-            TrackBarPlus lb = (TrackBarPlus)sender;
-            lb.BordFillStartColor = titleHot;
-            lb.HotBorderThumbColor = titleHot;
+            TrackBarPlus tbr = (TrackBarPlus)sender;
+            tbr.BordFillStartColor = titleHot;
+            tbr.HotBorderThumbColor = titleHot;
         }
         void TkBarLeave(object sender, EventArgs e)
         {
-            TrackBarPlus lb = (TrackBarPlus)sender;
-            lb.BordFillStartColor = titleNormal;
-            lb.HotBorderThumbColor = titleNormal;
+            TrackBarPlus tbr = (TrackBarPlus)sender;
+            tbr.BordFillStartColor = titleNormal;
+            tbr.HotBorderThumbColor = titleNormal;
         }
         #endregion
     }
