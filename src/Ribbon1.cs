@@ -112,13 +112,13 @@ namespace OneKeyToolsPlus
                     shapeRange = selection.ChildShapeRange;
                     flag = true;
                 }
-                // list holds the shapes sorted by their sort key. list2 holds the indices in list
+                // list holds the shapes sorted by their sort key. breaks holds the indices in list
                 // where a new row or column starts.
                 List<Shapex> list = new List<Shapex>();
-                List<int> list2 = new List<int>();
+                List<int> breaks = new List<int>();
                 // Ctrl+Alt must be tested before Ctrl alone and Alt alone, or those branches would
                 // catch it. Ctrl+Alt+Shift also lands here, as bottom alignment.
-                if ((((((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control) && ((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Alt) == System.Windows.Forms.Keys.Alt)))))
+                if ((Control.ModifierKeys & Keys.Control) == Keys.Control && (Control.ModifierKeys & Keys.Alt) == Keys.Alt)
                 {
                     if (shapeRange.Count == 1)
                     {
@@ -129,14 +129,14 @@ namespace OneKeyToolsPlus
                     else
                     {
                         int i;
-                        // The COM shape range is 1-based, while list and list2 below are 0-based.
+                        // The COM shape range is 1-based, while list and breaks below are 0-based.
                         for (i = 1; i <= shapeRange.Count; i++)
                         {
                             Shapex shapex = new Shapex();
                             shapex.shape = shapeRange[i];
                             // Top is the sort key, so shapes are ordered top to bottom and grouped
                             // into rows.
-                            shapex.x = (float)shapeRange[i].Top;
+                            shapex.x = shapeRange[i].Top;
                             list.Add(shapex);
                         }
                         // Shapes with equal Top keep their selection order, because orderby is a
@@ -146,7 +146,7 @@ namespace OneKeyToolsPlus
                         // below aligns them together anyway.
                         if (list.Count == 2)
                         {
-                            list2.Add(1);
+                            breaks.Add(1);
                         }
                         else
                         {
@@ -157,48 +157,48 @@ namespace OneKeyToolsPlus
                                 // marks index 0, and adds breaks in ascending order.
                                 for (i = 1; i < list.Count - 1; i++)
                                 {
-                                    float num = Math.Max((list[i].x+ (float)list[i].shape.Height) - list[i-1].x - (float)list[i-1].shape.Height, list[i + 1].x - (float)list[i + 1].shape.Height - list[i].x - (float)list[i].shape.Height);
-                                    float num2 = Math.Min((list[i].x + (float)list[i].shape.Height) - list[i - 1].x - (float)list[i - 1].shape.Height, list[i + 1].x - (float)list[i + 1].shape.Height - list[i].x - (float)list[i].shape.Height);
+                                    float larger = Math.Max(list[i].x + list[i].shape.Height - list[i - 1].x - list[i - 1].shape.Height, list[i + 1].x - list[i + 1].shape.Height - list[i].x - list[i].shape.Height);
+                                    float smaller = Math.Min(list[i].x + list[i].shape.Height - list[i - 1].x - list[i - 1].shape.Height, list[i + 1].x - list[i + 1].shape.Height - list[i].x - list[i].shape.Height);
                                     // Shape i starts a new row when its top is no more than 1
                                     // point above the previous shape's bottom. For example, a
                                     // previous shape at Top 100 with Height 50 has its bottom at
                                     // 150, so a shape at Top 149.5 (149.5 + 1 >= 150) starts a
                                     // row, while one at Top 148 stays in it.
-                                    if (list[i].shape.Top + 1 >= list[i - 1].x + (float)list[i - 1].shape.Height)
+                                    if (list[i].shape.Top + 1 >= list[i - 1].x + list[i - 1].shape.Height)
                                     {
-                                        if (Math.Abs(list[i].shape.Left + (list[i].shape.Width) / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) <= num || Math.Abs((double)(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2)) >= num2)
+                                        if (Math.Abs(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) <= larger || Math.Abs(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) >= smaller)
                                         {
                                             // The same pair is tested as (i, i+1) in one pass and
-                                            // as (i-1, i) in the next, so this check keeps list2
+                                            // as (i-1, i) in the next, so this check keeps breaks
                                             // free of duplicates.
-                                            if (!list2.Contains(i))
+                                            if (!breaks.Contains(i))
                                             {
-                                                list2.Add(i);
+                                                breaks.Add(i);
                                             }
                                         }
                                     }
-                                    if (list[(i + 1)].shape.Top + 1 >= list[i].x + (float)list[i].shape.Height)
+                                    if (list[i + 1].shape.Top + 1 >= list[i].x + list[i].shape.Height)
                                     {
-                                        if ((float)Math.Abs((list[(i + 1)].shape.Left + list[(i + 1)].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2)) <= num || Math.Abs((double)(list[(i + 1)].shape.Left + list[(i + 1)].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2)) >= num2)
+                                        if (Math.Abs(list[i + 1].shape.Left + list[i + 1].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2) <= larger || Math.Abs(list[i + 1].shape.Left + list[i + 1].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i + 1))
+                                            if (!breaks.Contains(i + 1))
                                             {
-                                                list2.Add(i + 1);
+                                                breaks.Add(i + 1);
                                             }
                                         }
                                     }
                                 }
                             }
                         }
-                        // num3 is the position in list2 of the break that starts the group being
-                        // built.
-                        int num3 = 0;
+                        // breakIndex is the position in breaks of the break that starts the group
+                        // being built.
+                        int breakIndex = 0;
                         // The selection is cleared so each group can be built up with additive
                         // Select calls. The shapes stay reachable through list.
                         selection.Unselect();
                         // With no breaks, all shapes form one row. Each shape is added to the
                         // selection, and the alignment runs once after the last one.
-                        if (list2.Count == 0)
+                        if (breaks.Count == 0)
                         {
                             for (i = 0; i < list.Count; i++)
                             {
@@ -229,7 +229,7 @@ namespace OneKeyToolsPlus
                                 }
                             }
                         }
-                        else if (list2.Count == 1 && list.Count == 2)
+                        else if (breaks.Count == 1 && list.Count == 2)
                         {
                             // Two shapes are always treated as one group, whatever their spacing.
                             list[0].shape.Select(MsoTriState.msoFalse);
@@ -246,20 +246,20 @@ namespace OneKeyToolsPlus
                         }
                         else
                         {
-                            // This walks the groups in order. For example, with 6 shapes and list2
+                            // This walks the groups in order. For example, with 6 shapes and breaks
                             // = {2, 4}, the groups are {0,1}, {2,3} and {4,5}. Each group is
                             // aligned when the next group's first shape is reached, and the last
                             // group is aligned at the final index.
                             for (i = 0; i < list.Count; i++)
                             {
-                                // An index below list2[num3] can only occur while num3 is still 0.
-                                // Those shapes form the first group.
-                                if (i >= list2[num3])
+                                // An index below breaks[breakIndex] can only occur while breakIndex
+                                // is still 0. Those shapes form the first group.
+                                if (i >= breaks[breakIndex])
                                 {
                                     // This is the first shape of a new group. The shapes selected
                                     // so far are aligned first, then the selection is replaced
                                     // with this shape alone.
-                                    if (i == list2[num3])
+                                    if (i == breaks[breakIndex])
                                     {
                                         if (flag)
                                         {
@@ -270,7 +270,7 @@ namespace OneKeyToolsPlus
                                             shapeRange = selection.ShapeRange;
                                         }
                                         // The first group can be a single shape, for example when
-                                        // list2 starts with 1. The guard leaves such a shape
+                                        // breaks starts with 1. The guard leaves such a shape
                                         // unmoved.
                                         if (shapeRange.Count > 1)
                                         {
@@ -299,12 +299,12 @@ namespace OneKeyToolsPlus
                                             shapeRange.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
                                         }
                                     }
-                                    // num3 advances only when the next index reaches the next
-                                    // break, and it never passes the last entry of list2. This
-                                    // keeps list2[num3 + 1] in range.
-                                    if (i != list.Count - 1 && num3 != list2.Count - 1 && i + 1 >= list2[num3 + 1])
+                                    // breakIndex advances only when the next index reaches the
+                                    // next break, and it never passes the last entry of breaks.
+                                    // This keeps breaks[breakIndex + 1] in range.
+                                    if (i != list.Count - 1 && breakIndex != breaks.Count - 1 && i + 1 >= breaks[breakIndex + 1])
                                     {
-                                        num3++;
+                                        breakIndex++;
                                     }
                                 }
                                 else
@@ -317,7 +317,7 @@ namespace OneKeyToolsPlus
                         }
                     }
                 }
-                else if ((((((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control) && ((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift)))))
+                else if ((Control.ModifierKeys & Keys.Control) == Keys.Control && (Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                 {
                     if (shapeRange.Count == 1)
                     {
@@ -333,13 +333,13 @@ namespace OneKeyToolsPlus
                             shapex.shape = shapeRange[i];
                             // The rows are formed by Top, exactly as in the bottom-alignment
                             // branch.
-                            shapex.x = (float)shapeRange[i].Top;
+                            shapex.x = shapeRange[i].Top;
                             list.Add(shapex);
                         }
                         list = (from a in list orderby a.x select a).ToList();
                         if (list.Count == 2)
                         {
-                            list2.Add(1);
+                            breaks.Add(1);
                         }
                         else
                         {
@@ -347,36 +347,36 @@ namespace OneKeyToolsPlus
                             {
                                 for (i = 1; i < list.Count - 1; i++)
                                 {
-                                    float num = Math.Max((list[i].x + (float)list[i].shape.Height) - list[i - 1].x - (float)list[i - 1].shape.Height, list[i + 1].x - (float)list[i + 1].shape.Height - list[i].x - (float)list[i].shape.Height);
-                                    float num2 = Math.Min((list[i].x + (float)list[i].shape.Height) - list[i - 1].x - (float)list[i - 1].shape.Height, list[i + 1].x - (float)list[i + 1].shape.Height - list[i].x - (float)list[i].shape.Height);
+                                    float larger = Math.Max(list[i].x + list[i].shape.Height - list[i - 1].x - list[i - 1].shape.Height, list[i + 1].x - list[i + 1].shape.Height - list[i].x - list[i].shape.Height);
+                                    float smaller = Math.Min(list[i].x + list[i].shape.Height - list[i - 1].x - list[i - 1].shape.Height, list[i + 1].x - list[i + 1].shape.Height - list[i].x - list[i].shape.Height);
                                     // This uses the same 1-point tolerance for starting a new row.
-                                    if (list[i].shape.Top + 1 >= list[i - 1].x + (float)list[i - 1].shape.Height)
+                                    if (list[i].shape.Top + 1 >= list[i - 1].x + list[i - 1].shape.Height)
                                     {
-                                        if (Math.Abs(list[i].shape.Left + (list[i].shape.Width) / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) <= num || Math.Abs((double)(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2)) >= num2)
+                                        if (Math.Abs(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) <= larger || Math.Abs(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i))
+                                            if (!breaks.Contains(i))
                                             {
-                                                list2.Add(i);
+                                                breaks.Add(i);
                                             }
                                         }
                                     }
-                                    if (list[(i + 1)].shape.Top + 1 >= list[i].x + (float)list[i].shape.Height)
+                                    if (list[i + 1].shape.Top + 1 >= list[i].x + list[i].shape.Height)
                                     {
-                                        if ((float)Math.Abs((list[(i + 1)].shape.Left + list[(i + 1)].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2)) <= num || Math.Abs((double)(list[(i + 1)].shape.Left + list[(i + 1)].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2)) >= num2)
+                                        if (Math.Abs(list[i + 1].shape.Left + list[i + 1].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2) <= larger || Math.Abs(list[i + 1].shape.Left + list[i + 1].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i + 1))
+                                            if (!breaks.Contains(i + 1))
                                             {
-                                                list2.Add(i + 1);
+                                                breaks.Add(i + 1);
                                             }
                                         }
                                     }
                                 }
                             }
                         }
-                        int num3 = 0;
+                        int breakIndex = 0;
                         // The groups are rebuilt from an empty selection, as above.
                         selection.Unselect();
-                        if (list2.Count == 0)
+                        if (breaks.Count == 0)
                         {
                             for (i = 0; i < list.Count; i++)
                             {
@@ -402,7 +402,7 @@ namespace OneKeyToolsPlus
                                 }
                             }
                         }
-                        else if (list2.Count == 1 && list.Count == 2)
+                        else if (breaks.Count == 1 && list.Count == 2)
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
@@ -421,9 +421,9 @@ namespace OneKeyToolsPlus
                         {
                             for (i = 0; i < list.Count; i++)
                             {
-                                if (i >= list2[num3])
+                                if (i >= breaks[breakIndex])
                                 {
-                                    if (i == list2[num3])
+                                    if (i == breaks[breakIndex])
                                     {
                                         if (flag)
                                         {
@@ -459,9 +459,9 @@ namespace OneKeyToolsPlus
                                             shapeRange.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
                                         }
                                     }
-                                    if (i != list.Count - 1 && num3 != list2.Count - 1 && i + 1 >= list2[num3 + 1])
+                                    if (i != list.Count - 1 && breakIndex != breaks.Count - 1 && i + 1 >= breaks[breakIndex + 1])
                                     {
-                                        num3++;
+                                        breakIndex++;
                                     }
                                 }
                                 else
@@ -472,7 +472,7 @@ namespace OneKeyToolsPlus
                         }
                     }
                 }
-                else if ((((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control)))
+                else if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                 {
                     if (shapeRange.Count == 1)
                     {
@@ -488,13 +488,13 @@ namespace OneKeyToolsPlus
                             shapex.shape = shapeRange[i];
                             // Left is the sort key, so shapes are ordered left to right and
                             // grouped into columns.
-                            shapex.x = (float)shapeRange[i].Left;
+                            shapex.x = shapeRange[i].Left;
                             list.Add(shapex);
                         }
-                        list = new List<Shapex>((from a in list orderby a.x select a).ToList());
+                        list = (from a in list orderby a.x select a).ToList();
                         if (list.Count == 2)
                         {
-                            list2.Add(1);
+                            breaks.Add(1);
                         }
                         else
                         {
@@ -502,42 +502,39 @@ namespace OneKeyToolsPlus
                             {
                                 for (i = 1; i < list.Count - 1; i++)
                                 {
-                                    // In this branch num is the smaller value and num2 the larger,
-                                    // the reverse of the row branches. The test below swaps them
-                                    // to match.
-                                    float num = Math.Min((list[i].x + (float)list[i].shape.Width) - list[i - 1].x - (float)list[i - 1].shape.Width, list[i + 1].x - (float)list[i + 1].shape.Width - list[i].x - (float)list[i].shape.Width);
-                                    float num2 = Math.Max((list[i].x + (float)list[i].shape.Width) - list[i - 1].x - (float)list[i - 1].shape.Width, list[i + 1].x - (float)list[i + 1].shape.Width - list[i].x - (float)list[i].shape.Width);
+                                    float smaller = Math.Min(list[i].x + list[i].shape.Width - list[i - 1].x - list[i - 1].shape.Width, list[i + 1].x - list[i + 1].shape.Width - list[i].x - list[i].shape.Width);
+                                    float larger = Math.Max(list[i].x + list[i].shape.Width - list[i - 1].x - list[i - 1].shape.Width, list[i + 1].x - list[i + 1].shape.Width - list[i].x - list[i].shape.Width);
                                     // Shape i starts a new column when its left is no more than 1
                                     // point left of the previous shape's right edge. For example,
                                     // a previous shape at Left 200 with Width 80 has its right
                                     // edge at 280, so a shape at Left 279.5 starts a column.
-                                    if (list[i].shape.Left + 1 >= list[i - 1].x + (float)list[i - 1].shape.Width)
+                                    if (list[i].shape.Left + 1 >= list[i - 1].x + list[i - 1].shape.Width)
                                     {
-                                        if (Math.Abs(list[i].shape.Top + (list[i].shape.Height) / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) <= num2 || Math.Abs((double)(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2)) >= num)
+                                        if (Math.Abs(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) <= larger || Math.Abs(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i))
+                                            if (!breaks.Contains(i))
                                             {
-                                                list2.Add(i);
+                                                breaks.Add(i);
                                             }
                                         }
                                     }
-                                    if (list[(i + 1)].shape.Left + 1 >= list[i].x + (float)list[i].shape.Width)
+                                    if (list[i + 1].shape.Left + 1 >= list[i].x + list[i].shape.Width)
                                     {
-                                        if ((float)Math.Abs((list[(i + 1)].shape.Top + list[(i + 1)].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2)) <= num2 || Math.Abs((double)(list[(i + 1)].shape.Top + list[(i + 1)].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2)) >= num)
+                                        if (Math.Abs(list[i + 1].shape.Top + list[i + 1].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2) <= larger || Math.Abs(list[i + 1].shape.Top + list[i + 1].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i + 1))
+                                            if (!breaks.Contains(i + 1))
                                             {
-                                                list2.Add(i + 1);
+                                                breaks.Add(i + 1);
                                             }
                                         }
                                     }
                                 }
                             }
                         }
-                        int num3 = 0;
+                        int breakIndex = 0;
                         // The groups are rebuilt from an empty selection.
                         selection.Unselect();
-                        if (list2.Count == 0)
+                        if (breaks.Count == 0)
                         {
                             for (i = 0; i < list.Count; i++)
                             {
@@ -565,7 +562,7 @@ namespace OneKeyToolsPlus
                                 }
                             }
                         }
-                        else if (list2.Count == 1 && list.Count == 2)
+                        else if (breaks.Count == 1 && list.Count == 2)
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
@@ -584,9 +581,9 @@ namespace OneKeyToolsPlus
                         {
                             for (i = 0; i < list.Count; i++)
                             {
-                                if (i >= list2[num3])
+                                if (i >= breaks[breakIndex])
                                 {
-                                    if (i == list2[num3])
+                                    if (i == breaks[breakIndex])
                                     {
                                         if (flag)
                                         {
@@ -622,9 +619,9 @@ namespace OneKeyToolsPlus
                                             shapeRange.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
                                         }
                                     }
-                                    if (i != list.Count - 1 && num3 != list2.Count - 1 && i + 1 >= list2[num3 + 1])
+                                    if (i != list.Count - 1 && breakIndex != breaks.Count - 1 && i + 1 >= breaks[breakIndex + 1])
                                     {
-                                        num3++;
+                                        breakIndex++;
                                     }
                                 }
                                 else
@@ -635,7 +632,7 @@ namespace OneKeyToolsPlus
                         }
                     }
                 }
-                else if ((((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Alt) == System.Windows.Forms.Keys.Alt)))
+                else if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
                 {
                     if (shapeRange.Count == 1)
                     {
@@ -651,13 +648,13 @@ namespace OneKeyToolsPlus
                             Shapex shapex = new Shapex();
                             shapex.shape = shapeRange[i];
                             // The columns are formed by Left, as in the left-alignment branch.
-                            shapex.x = (float)shapeRange[i].Left;
+                            shapex.x = shapeRange[i].Left;
                             list.Add(shapex);
                         }
                         list = (from a in list orderby a.x select a).ToList();
                         if (list.Count == 2)
                         {
-                            list2.Add(1);
+                            breaks.Add(1);
                         }
                         else
                         {
@@ -665,37 +662,37 @@ namespace OneKeyToolsPlus
                             {
                                 for (i = 1; i < list.Count - 1; i++)
                                 {
-                                    float num = Math.Min((list[i].x + (float)list[i].shape.Width) - list[i - 1].x - (float)list[i - 1].shape.Width, list[i + 1].x - (float)list[i + 1].shape.Width - list[i].x - (float)list[i].shape.Width);
-                                    float num2 = Math.Max((list[i].x + (float)list[i].shape.Width) - list[i - 1].x - (float)list[i - 1].shape.Width, list[i + 1].x - (float)list[i + 1].shape.Width - list[i].x - (float)list[i].shape.Width);
+                                    float smaller = Math.Min(list[i].x + list[i].shape.Width - list[i - 1].x - list[i - 1].shape.Width, list[i + 1].x - list[i + 1].shape.Width - list[i].x - list[i].shape.Width);
+                                    float larger = Math.Max(list[i].x + list[i].shape.Width - list[i - 1].x - list[i - 1].shape.Width, list[i + 1].x - list[i + 1].shape.Width - list[i].x - list[i].shape.Width);
                                     // This uses the same 1-point tolerance for starting a new
                                     // column.
-                                    if (list[i].shape.Left + 1 >= list[i - 1].x + (float)list[i - 1].shape.Width)
+                                    if (list[i].shape.Left + 1 >= list[i - 1].x + list[i - 1].shape.Width)
                                     {
-                                        if (Math.Abs(list[i].shape.Top + (list[i].shape.Height) / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) <= num2 || Math.Abs((double)(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2)) >= num)
+                                        if (Math.Abs(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) <= larger || Math.Abs(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i))
+                                            if (!breaks.Contains(i))
                                             {
-                                                list2.Add(i);
+                                                breaks.Add(i);
                                             }
                                         }
                                     }
-                                    if (list[(i + 1)].shape.Left + 1 >= list[i].x + (float)list[i].shape.Width)
+                                    if (list[i + 1].shape.Left + 1 >= list[i].x + list[i].shape.Width)
                                     {
-                                        if ((float)Math.Abs((list[(i + 1)].shape.Top + list[(i + 1)].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2)) <= num2 || Math.Abs((double)(list[(i + 1)].shape.Top + list[(i + 1)].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2)) >= num)
+                                        if (Math.Abs(list[i + 1].shape.Top + list[i + 1].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2) <= larger || Math.Abs(list[i + 1].shape.Top + list[i + 1].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i + 1))
+                                            if (!breaks.Contains(i + 1))
                                             {
-                                                list2.Add(i + 1);
+                                                breaks.Add(i + 1);
                                             }
                                         }
                                     }
                                 }
                             }
                         }
-                        int num3 = 0;
+                        int breakIndex = 0;
                         // The groups are rebuilt from an empty selection.
                         selection.Unselect();
-                        if (list2.Count == 0)
+                        if (breaks.Count == 0)
                         {
                             for (i = 0; i < list.Count; i++)
                             {
@@ -721,7 +718,7 @@ namespace OneKeyToolsPlus
                                 }
                             }
                         }
-                        else if (list2.Count == 1 && list.Count == 2)
+                        else if (breaks.Count == 1 && list.Count == 2)
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
@@ -740,9 +737,9 @@ namespace OneKeyToolsPlus
                         {
                             for (i = 0; i < list.Count; i++)
                             {
-                                if (i >= list2[num3])
+                                if (i >= breaks[breakIndex])
                                 {
-                                    if (i == list2[num3])
+                                    if (i == breaks[breakIndex])
                                     {
                                         if (flag)
                                         {
@@ -778,9 +775,9 @@ namespace OneKeyToolsPlus
                                             shapeRange.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
                                         }
                                     }
-                                    if (i != list.Count - 1 && num3 != list2.Count - 1 && i + 1 >= list2[num3 + 1])
+                                    if (i != list.Count - 1 && breakIndex != breaks.Count - 1 && i + 1 >= breaks[breakIndex + 1])
                                     {
-                                        num3++;
+                                        breakIndex++;
                                     }
                                 }
                                 else
@@ -791,7 +788,7 @@ namespace OneKeyToolsPlus
                         }
                     }
                 }
-                else if ((((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift)))
+                else if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                 {
                     if (shapeRange.Count == 1)
                     {
@@ -808,13 +805,13 @@ namespace OneKeyToolsPlus
                             shapex.shape = shapeRange[i];
                             // The rows are formed by Top, because middles are aligned within a
                             // row.
-                            shapex.x = (float)shapeRange[i].Top;
+                            shapex.x = shapeRange[i].Top;
                             list.Add(shapex);
                         }
                         list = (from a in list orderby a.x select a).ToList();
                         if (list.Count == 2)
                         {
-                            list2.Add(1);
+                            breaks.Add(1);
                         }
                         else
                         {
@@ -822,36 +819,36 @@ namespace OneKeyToolsPlus
                             {
                                 for (i = 1; i < list.Count - 1; i++)
                                 {
-                                    float num = Math.Max((list[i].x + (float)list[i].shape.Height) - list[i - 1].x - (float)list[i - 1].shape.Height, list[i + 1].x - (float)list[i + 1].shape.Height - list[i].x - (float)list[i].shape.Height);
-                                    float num2 = Math.Min((list[i].x + (float)list[i].shape.Height) - list[i - 1].x - (float)list[i - 1].shape.Height, list[i + 1].x - (float)list[i + 1].shape.Height - list[i].x - (float)list[i].shape.Height);
+                                    float larger = Math.Max(list[i].x + list[i].shape.Height - list[i - 1].x - list[i - 1].shape.Height, list[i + 1].x - list[i + 1].shape.Height - list[i].x - list[i].shape.Height);
+                                    float smaller = Math.Min(list[i].x + list[i].shape.Height - list[i - 1].x - list[i - 1].shape.Height, list[i + 1].x - list[i + 1].shape.Height - list[i].x - list[i].shape.Height);
                                     // This uses the same 1-point tolerance for starting a new row.
-                                    if (list[i].shape.Top + 1 >= list[i - 1].x + (float)list[i - 1].shape.Height)
+                                    if (list[i].shape.Top + 1 >= list[i - 1].x + list[i - 1].shape.Height)
                                     {
-                                        if (Math.Abs(list[i].shape.Left + (list[i].shape.Width) / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) <= num || Math.Abs((double)(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2)) >= num2)
+                                        if (Math.Abs(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) <= larger || Math.Abs(list[i].shape.Left + list[i].shape.Width / 2 - list[i - 1].shape.Left - list[i - 1].shape.Width / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i))
+                                            if (!breaks.Contains(i))
                                             {
-                                                list2.Add(i);
+                                                breaks.Add(i);
                                             }
                                         }
                                     }
-                                    if (list[(i + 1)].shape.Top + 1 >= list[i].x + (float)list[i].shape.Height)
+                                    if (list[i + 1].shape.Top + 1 >= list[i].x + list[i].shape.Height)
                                     {
-                                        if ((float)Math.Abs((list[(i + 1)].shape.Left + list[(i + 1)].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2)) <= num || Math.Abs((double)(list[(i + 1)].shape.Left + list[(i + 1)].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2)) >= num2)
+                                        if (Math.Abs(list[i + 1].shape.Left + list[i + 1].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2) <= larger || Math.Abs(list[i + 1].shape.Left + list[i + 1].shape.Width / 2 - list[i].shape.Left - list[i].shape.Width / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i + 1))
+                                            if (!breaks.Contains(i + 1))
                                             {
-                                                list2.Add(i + 1);
+                                                breaks.Add(i + 1);
                                             }
                                         }
                                     }
                                 }
                             }
                         }
-                        int num3 = 0;
+                        int breakIndex = 0;
                         // The groups are rebuilt from an empty selection.
                         selection.Unselect();
-                        if (list2.Count == 0)
+                        if (breaks.Count == 0)
                         {
                             for (i = 0; i < list.Count; i++)
                             {
@@ -877,7 +874,7 @@ namespace OneKeyToolsPlus
                                 }
                             }
                         }
-                        else if (list2.Count == 1 && list.Count == 2)
+                        else if (breaks.Count == 1 && list.Count == 2)
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
@@ -896,9 +893,9 @@ namespace OneKeyToolsPlus
                         {
                             for (i = 0; i < list.Count; i++)
                             {
-                                if (i >= list2[num3])
+                                if (i >= breaks[breakIndex])
                                 {
-                                    if (i == list2[num3])
+                                    if (i == breaks[breakIndex])
                                     {
                                         if (flag)
                                         {
@@ -934,9 +931,9 @@ namespace OneKeyToolsPlus
                                             shapeRange.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
                                         }
                                     }
-                                    if (i != list.Count - 1 && num3 != list2.Count - 1 && i + 1 >= list2[num3 + 1])
+                                    if (i != list.Count - 1 && breakIndex != breaks.Count - 1 && i + 1 >= breaks[breakIndex + 1])
                                     {
-                                        num3++;
+                                        breakIndex++;
                                     }
                                 }
                                 else
@@ -965,13 +962,13 @@ namespace OneKeyToolsPlus
                             shapex.shape = shapeRange[i];
                             // The columns are formed by Left, because centres are aligned within a
                             // column.
-                            shapex.x = (float)shapeRange[i].Left;
+                            shapex.x = shapeRange[i].Left;
                             list.Add(shapex);
                         }
                         list = (from a in list orderby a.x select a).ToList();
                         if (list.Count == 2)
                         {
-                            list2.Add(1);
+                            breaks.Add(1);
                         }
                         else
                         {
@@ -979,37 +976,37 @@ namespace OneKeyToolsPlus
                             {
                                 for (i = 1; i < list.Count - 1; i++)
                                 {
-                                    float num = Math.Min((list[i].x + (float)list[i].shape.Width) - list[i - 1].x - (float)list[i - 1].shape.Width, list[i + 1].x - (float)list[i + 1].shape.Width - list[i].x - (float)list[i].shape.Width);
-                                    float num2 = Math.Max((list[i].x + (float)list[i].shape.Width) - list[i - 1].x - (float)list[i - 1].shape.Width, list[i + 1].x - (float)list[i + 1].shape.Width - list[i].x - (float)list[i].shape.Width);
+                                    float smaller = Math.Min(list[i].x + list[i].shape.Width - list[i - 1].x - list[i - 1].shape.Width, list[i + 1].x - list[i + 1].shape.Width - list[i].x - list[i].shape.Width);
+                                    float larger = Math.Max(list[i].x + list[i].shape.Width - list[i - 1].x - list[i - 1].shape.Width, list[i + 1].x - list[i + 1].shape.Width - list[i].x - list[i].shape.Width);
                                     // This uses the same 1-point tolerance for starting a new
                                     // column.
-                                    if (list[i].shape.Left + 1 >= list[i - 1].x + (float)list[i - 1].shape.Width)
+                                    if (list[i].shape.Left + 1 >= list[i - 1].x + list[i - 1].shape.Width)
                                     {
-                                        if (Math.Abs(list[i].shape.Top + (list[i].shape.Height) / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) <= num2 || Math.Abs((double)(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2)) >= num)
+                                        if (Math.Abs(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) <= larger || Math.Abs(list[i].shape.Top + list[i].shape.Height / 2 - list[i - 1].shape.Top - list[i - 1].shape.Height / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i))
+                                            if (!breaks.Contains(i))
                                             {
-                                                list2.Add(i);
+                                                breaks.Add(i);
                                             }
                                         }
                                     }
-                                    if (list[(i + 1)].shape.Left + 1 >= list[i].x + (float)list[i].shape.Width)
+                                    if (list[i + 1].shape.Left + 1 >= list[i].x + list[i].shape.Width)
                                     {
-                                        if ((float)Math.Abs((list[(i + 1)].shape.Top + list[(i + 1)].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2)) <= num2 || Math.Abs((double)(list[(i + 1)].shape.Top + list[(i + 1)].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2)) >= num)
+                                        if (Math.Abs(list[i + 1].shape.Top + list[i + 1].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2) <= larger || Math.Abs(list[i + 1].shape.Top + list[i + 1].shape.Height / 2 - list[i].shape.Top - list[i].shape.Height / 2) >= smaller)
                                         {
-                                            if (!list2.Contains(i + 1))
+                                            if (!breaks.Contains(i + 1))
                                             {
-                                                list2.Add(i + 1);
+                                                breaks.Add(i + 1);
                                             }
                                         }
                                     }
                                 }
                             }
                         }
-                        int num3 = 0;
+                        int breakIndex = 0;
                         // The groups are rebuilt from an empty selection.
                         selection.Unselect();
-                        if (list2.Count == 0)
+                        if (breaks.Count == 0)
                         {
                             for (i = 0; i < list.Count; i++)
                             {
@@ -1035,7 +1032,7 @@ namespace OneKeyToolsPlus
                                 }
                             }
                         }
-                        else if (list2.Count == 1 && list.Count == 2)
+                        else if (breaks.Count == 1 && list.Count == 2)
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
@@ -1054,9 +1051,9 @@ namespace OneKeyToolsPlus
                         {
                             for (i = 0; i < list.Count; i++)
                             {
-                                if (i >= list2[num3])
+                                if (i >= breaks[breakIndex])
                                 {
-                                    if (i == list2[num3])
+                                    if (i == breaks[breakIndex])
                                     {
                                         if (flag)
                                         {
@@ -1092,9 +1089,9 @@ namespace OneKeyToolsPlus
                                             shapeRange.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
                                         }
                                     }
-                                    if (i != list.Count - 1 && num3 != list2.Count - 1 && i + 1 >= list2[num3 + 1])
+                                    if (i != list.Count - 1 && breakIndex != breaks.Count - 1 && i + 1 >= breaks[breakIndex + 1])
                                     {
-                                        num3++;
+                                        breakIndex++;
                                     }
                                 }
                                 else
