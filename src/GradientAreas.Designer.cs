@@ -104,7 +104,7 @@ namespace OneKeyToolsPlus
             this.textBoxPlus1.TextMargin = new System.Windows.Forms.Padding(2);
             this.textBoxPlus1.WordWrap = false;
             this.textBoxPlus1.TextChanged += new System.EventHandler(this.TextBoxPlus1_TextChanged);
-            this.textBoxPlus1.Enter += new System.EventHandler(this.TextBox_Hover);
+            this.textBoxPlus1.Enter += new System.EventHandler(this.TextBox_Enter);
             this.textBoxPlus1.Leave += new System.EventHandler(this.TextBox_Leave);
             // 
             // labelN0
@@ -153,7 +153,7 @@ namespace OneKeyToolsPlus
             this.textBoxPlus2.TextMargin = new System.Windows.Forms.Padding(2);
             this.textBoxPlus2.WordWrap = false;
             this.textBoxPlus2.TextChanged += new System.EventHandler(this.TextBoxPlus2_TextChanged);
-            this.textBoxPlus2.Enter += new System.EventHandler(this.TextBox_Hover);
+            this.textBoxPlus2.Enter += new System.EventHandler(this.TextBox_Enter);
             this.textBoxPlus2.Leave += new System.EventHandler(this.TextBox_Leave);
             // 
             // labelN1
@@ -202,7 +202,7 @@ namespace OneKeyToolsPlus
             this.textBoxPlus3.TextMargin = new System.Windows.Forms.Padding(2);
             this.textBoxPlus3.WordWrap = false;
             this.textBoxPlus3.TextChanged += new System.EventHandler(this.TextBoxPlus3_TextChanged);
-            this.textBoxPlus3.Enter += new System.EventHandler(this.TextBox_Hover);
+            this.textBoxPlus3.Enter += new System.EventHandler(this.TextBox_Enter);
             this.textBoxPlus3.Leave += new System.EventHandler(this.TextBox_Leave);
             // 
             // labelN2
@@ -251,7 +251,7 @@ namespace OneKeyToolsPlus
             this.textBoxPlus4.TextMargin = new System.Windows.Forms.Padding(2);
             this.textBoxPlus4.WordWrap = false;
             this.textBoxPlus4.TextChanged += new System.EventHandler(this.TextBoxPlus4_TextChanged);
-            this.textBoxPlus4.Enter += new System.EventHandler(this.TextBox_Hover);
+            this.textBoxPlus4.Enter += new System.EventHandler(this.TextBox_Enter);
             this.textBoxPlus4.Leave += new System.EventHandler(this.TextBox_Leave);
             // 
             // labelN3
@@ -300,7 +300,7 @@ namespace OneKeyToolsPlus
             this.textBoxPlus5.TextMargin = new System.Windows.Forms.Padding(2);
             this.textBoxPlus5.WordWrap = false;
             this.textBoxPlus5.TextChanged += new System.EventHandler(this.TextBoxPlus5_TextChanged);
-            this.textBoxPlus5.Enter += new System.EventHandler(this.TextBox_Hover);
+            this.textBoxPlus5.Enter += new System.EventHandler(this.TextBox_Enter);
             this.textBoxPlus5.Leave += new System.EventHandler(this.TextBox_Leave);
             // 
             // labelN4

@@ -381,10 +381,10 @@ namespace OneKeyToolsPlus
                             }
                             else if (type == 3)
                             {
-                                int hsl1 = cp.Rgb2Hsl(gShapeA.r, gShapeA.g, gShapeA.b);
+                                int hsl = cp.Rgb2Hsl(gShapeA.r, gShapeA.g, gShapeA.b);
                                 int h = val;
-                                int l = (hsl1 / 256) % 256;
-                                int s = (hsl1 / 256 / 256) % 256;
+                                int l = (hsl / 256) % 256;
+                                int s = (hsl / 256 / 256) % 256;
                                 int tcolor = cp.Hsl2Rgb(h, l, s);
                                 int r = tcolor % 256;
                                 int g = (tcolor / 256) % 256;
@@ -1718,12 +1718,11 @@ namespace OneKeyToolsPlus
                 {
                     ls1.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
                 }
-                List<int> ls2 = ls1.ToList();
                 // Rows are processed top to bottom, so a block of adjacent selected rows moves up
                 // together. This needs a row above each selected row.
-                for (int i = 0; i < ls2.Count; i++)
+                for (int i = 0; i < ls1.Count; i++)
                 {
-                    int n = ls2[i];
+                    int n = ls1[i];
                     string s = gshps[n].i;
                     int r = gshps[n].r;
                     int g = gshps[n].g;
@@ -1770,12 +1769,11 @@ namespace OneKeyToolsPlus
                 {
                     ls1.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
                 }
-                List<int> ls2 = ls1.ToList();
                 // Rows are processed bottom to top, so a block of adjacent selected rows moves
                 // down together without one swap undoing another.
-                for (int i = ls2.Count - 1; i >= 0; i--)
+                for (int i = ls1.Count - 1; i >= 0; i--)
                 {
-                    int n = ls2[i];
+                    int n = ls1[i];
                     string s = gshps[n].i;
                     int r = gshps[n].r;
                     int g = gshps[n].g;
@@ -1850,17 +1848,17 @@ namespace OneKeyToolsPlus
                     }
                     else
                     {
-                        List<GShape> gShapes1 = new List<GShape>();
+                        List<GShape> gShapes = new List<GShape>();
                         for (int i = 0; i < numA; i++)
                         {
-                            gShapes1.Add(gshps[listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i])]);
+                            gShapes.Add(gshps[listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i])]);
                         }
                         // Stops are deleted from the highest stop number down. Deleting a lower
                         // number first would shift the numbers of the stops still to be deleted.
-                        gShapes1 = gShapes1.OrderBy(a => int.Parse(a.i)).ToList();
-                        for (int i = gShapes1.Count - 1; i >= 0; i--)
+                        gShapes = gShapes.OrderBy(a => int.Parse(a.i)).ToList();
+                        for (int i = gShapes.Count - 1; i >= 0; i--)
                         {
-                            oshp.Fill.GradientStops.Delete(int.Parse(gShapes1[i].i));
+                            oshp.Fill.GradientStops.Delete(int.Parse(gShapes[i].i));
                         }
                     }
                     // The list is rebuilt because stop numbers and the fill type may have changed.
@@ -2277,7 +2275,7 @@ namespace OneKeyToolsPlus
         /// <summary>
         /// Entering a value box turns typing-to-apply on, and leaving it turns that off.
         /// </summary>
-        private void TextBox_Hover(object sender, EventArgs e)
+        private void TextBox_Enter(object sender, EventArgs e)
         {
             isClick = true;
         }
