@@ -117,26 +117,26 @@ namespace OneKeyToolsPlus
                     else//矩形补位
                     {
                         // With no modifier, every rectangle covers the bounding box of the whole
-                        // selection; max_left and max_top hold the right and bottom edges.
+                        // selection, from min_left, min_top to max_right, max_bottom.
                         // Example: shapes at Left 10, Width 20 and Left 50, Width 30 give a box
                         // from 10 to 80, width 70.
-                        float max_left = shape_list[0].Left + shape_list[0].Width;
+                        float max_right = shape_list[0].Left + shape_list[0].Width;
                         float min_left = shape_list[0].Left;
-                        float max_top = shape_list[0].Top + shape_list[0].Height;
+                        float max_bottom = shape_list[0].Top + shape_list[0].Height;
                         float min_top = shape_list[0].Top;
 
                         for (int i = 1; i < shape_list.Count(); i++)
                         {
                             min_left = Math.Min(shape_list[i].Left, min_left);
                             min_top = Math.Min(shape_list[i].Top, min_top);
-                            max_left = Math.Max(shape_list[i].Left + shape_list[i].Width, max_left);
-                            max_top = Math.Max(shape_list[i].Top + shape_list[i].Height, max_top);
+                            max_right = Math.Max(shape_list[i].Left + shape_list[i].Width, max_right);
+                            max_bottom = Math.Max(shape_list[i].Top + shape_list[i].Height, max_bottom);
                         }
 
                         for (int i = 0; i < shape_list.Count; i++)
                         {
                             Microsoft.Office.Interop.PowerPoint.Shape s = shape_list[i];
-                            Microsoft.Office.Interop.PowerPoint.Shape rec = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, min_left, min_top, max_left - min_left, max_top - min_top);
+                            Microsoft.Office.Interop.PowerPoint.Shape rec = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, min_left, min_top, max_right - min_left, max_bottom - min_top);
                             rec.Fill.Transparency = 1;
                             rec.Line.Visible = MsoTriState.msoFalse;
                             rec.Name = "补位_"+i.ToString();
