@@ -310,9 +310,9 @@ namespace OneKeyToolsPlus
                             {
                                 // Only visible items are selected, and msoFalse adds each one
                                 // rather than replacing the selection.
-                                if (shapes[0].GroupItems[i].Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                if (shapes[0].GroupItems[i].Visible == MsoTriState.msoTrue)
                                 {
-                                    shapes[0].GroupItems[i].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
+                                    shapes[0].GroupItems[i].Select(MsoTriState.msoFalse);
                                 }
                             }
                         }
@@ -327,9 +327,9 @@ namespace OneKeyToolsPlus
                             search.Unselect();
                             for (int i = 1; i <= shapes[0].GroupItems.Count; i++)
                             {
-                                if (shapes[0].GroupItems[i].Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                if (shapes[0].GroupItems[i].Visible == MsoTriState.msoTrue)
                                 {
-                                    shapes[0].GroupItems[i].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
+                                    shapes[0].GroupItems[i].Select(MsoTriState.msoFalse);
                                 }
                             }
                         }
@@ -343,7 +343,7 @@ namespace OneKeyToolsPlus
                 }
                 else if (search.Type == PpSelectionType.ppSelectionShapes)//选中多个对象
                 {
-                    Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = search.ShapeRange;
+                    ShapeRange shapeRange = search.ShapeRange;
                     if (shapeRange.Count > 1)
                     {
                         //combinedShape objects
