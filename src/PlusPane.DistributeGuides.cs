@@ -607,8 +607,7 @@ namespace OneKeyToolsPlus
                     // Parse throws on empty, non-numeric or out-of-range text, and that lands in
                     // the same catch as a failing Save. Any integer is stored, zero and negatives
                     // included, because the greater-than-one rule is applied only when dividing.
-                    int n = int.Parse(textBoxPlus4.Text.Trim());
-                    Settings.Default.guidesNum = n;
+                    Settings.Default.guidesNum = int.Parse(textBoxPlus4.Text.Trim());
                     Settings.Default.Save();
                 }
                 catch
