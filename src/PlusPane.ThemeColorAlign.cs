@@ -697,11 +697,9 @@ namespace OneKeyToolsPlus
                 {
                     for (int i = 1; i <= tSlide.Shapes.Count; i++)
                     {
-                        {
-                            // Each shape's own width is used, so shapes of any width end flush
-                            // with the slide's right edge.
-                            tSlide.Shapes[i].Left = tSlideWidth - tSlide.Shapes[i].Width;
-                        }
+                        // Each shape's own width is used, so shapes of any width end flush
+                        // with the slide's right edge.
+                        tSlide.Shapes[i].Left = tSlideWidth - tSlide.Shapes[i].Width;
                     }
                 }
             }
