@@ -21,147 +21,121 @@ namespace OneKeyToolsPlus
 		private void SpaceWidth(object sender, EventArgs e)
 		{
 			Selection selection = this.app.ActiveWindow.Selection;
-			bool flag = selection.Type == PpSelectionType.ppSelectionSlides;
-			if (flag)
+			if (selection.Type == PpSelectionType.ppSelectionSlides)
 			{
-				foreach (object obj in selection.SlideRange)
+				foreach (Slide slide in selection.SlideRange)
 				{
-					Slide slide = (Slide)obj;
-					IEnumerator enumerator2 = slide.Shapes.GetEnumerator();
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
 					{
-						while (enumerator2.MoveNext())
+						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							object obj2 = enumerator2.Current;
-							Microsoft.Office.Interop.PowerPoint.Shape shape = (Microsoft.Office.Interop.PowerPoint.Shape)obj2;
-							bool flag2 = shape.Type == MsoShapeType.msoGroup;
-							if (flag2)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in shape.GroupItems)
 							{
-								foreach (object obj3 in shape.GroupItems)
+								if (shape2.Type == MsoShapeType.msoAutoShape || shape2.Type == MsoShapeType.msoFreeform || shape2.Type == MsoShapeType.msoTextBox)
 								{
-									Microsoft.Office.Interop.PowerPoint.Shape shape2 = (Microsoft.Office.Interop.PowerPoint.Shape)obj3;
-									bool flag3 = shape2.Type == MsoShapeType.msoAutoShape || shape2.Type == MsoShapeType.msoFreeform || shape2.Type == MsoShapeType.msoTextBox;
-									if (flag3)
+									if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame.HasText == MsoTriState.msoTrue)
 									{
-										bool flag4 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame.HasText == MsoTriState.msoTrue;
-										if (flag4)
+										// Modifier keys are read again for every shape.
+										// Pressing or releasing a key while the loop runs
+										// changes the action for the shapes that follow.
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
-											// Modifier keys are read again for every shape.
-											// Pressing or releasing a key while the loop runs
-											// changes the action for the shapes that follow.
-											bool flag5 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag5)
-											{
-												// With LineRuleWithin on, SpaceWithin counts lines,
-												// so 1 means single spacing.
-												shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-											}
-											else
-											{
-												bool flag6 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag6)
-												{
-													bool flag7 = shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag7)
-													{
-														// The rule is turned off before the value is
-														// written, so the 0 below is read in points instead
-														// of lines.
-														shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-													}
-													shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-												}
-												else
-												{
-													bool flag8 = shape2.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag8)
-													{
-														shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-													}
-												}
-											}
-										}
-									}
-								}
-								continue;
-							}
-							// In this slide branch placeholders are not in the accepted types, so
-							// title and body placeholders are only changed when shapes are
-							// selected or nothing is selected.
-							bool flag9 = shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox;
-							if (flag9)
-							{
-								bool flag10 = shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue;
-								if (flag10)
-								{
-									bool flag11 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-									if (flag11)
-									{
-										shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-										shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-									}
-									else
-									{
-										bool flag12 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-										if (flag12)
-										{
-											bool flag13 = shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-											if (flag13)
-											{
-												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-											}
-											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											// With LineRuleWithin on, SpaceWithin counts lines,
+											// so 1 means single spacing.
+											shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 										}
 										else
 										{
-											bool flag14 = shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-											if (flag14)
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												if (shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+												{
+													// The rule is turned off before the value is
+													// written, so the 0 below is read in points instead
+													// of lines.
+													shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												}
+												shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											}
+											else
+											{
+												if (shape2.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+												{
+													shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												}
 											}
 										}
 									}
 								}
 							}
-							else
+							continue;
+						}
+						// In this slide branch placeholders are not in the accepted types, so
+						// title and body placeholders are only changed when shapes are
+						// selected or nothing is selected.
+						if (shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox)
+						{
+							if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue)
 							{
-								bool flag15 = shape.HasTable == MsoTriState.msoTrue;
-								if (flag15)
+								if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 								{
-									int count = shape.Table.Rows.Count;
-									int count2 = shape.Table.Columns.Count;
-									for (int i = 1; i <= count; i++)
+									shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+									shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+								}
+								else
+								{
+									if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 									{
-										for (int j = 1; j <= count2; j++)
+										if (shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 										{
-											bool flag16 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag16)
+											shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+										}
+										shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+									}
+									else
+									{
+										if (shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+										{
+											shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										}
+									}
+								}
+							}
+						}
+						else
+						{
+							if (shape.HasTable == MsoTriState.msoTrue)
+							{
+								int count = shape.Table.Rows.Count;
+								int count2 = shape.Table.Columns.Count;
+								for (int i = 1; i <= count; i++)
+								{
+									for (int j = 1; j <= count2; j++)
+									{
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+										{
+											shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										}
+										else
+										{
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												if (shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+												{
+													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												}
+												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 											}
 											else
 											{
-												bool flag17 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag17)
+												if (shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 												{
-													bool flag18 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag18)
-													{
-														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-													}
-													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-												}
-												else
-												{
-													bool flag19 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag19)
-													{
-														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-													}
+													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 											}
 										}
@@ -174,45 +148,35 @@ namespace OneKeyToolsPlus
 			}
 			else
 			{
-				bool flag20 = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag20)
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
 					// When items inside a group are selected, only those items are processed, not
 					// the whole group.
-					bool hasChildShapeRange = selection.HasChildShapeRange;
-					if (hasChildShapeRange)
+					if (selection.HasChildShapeRange)
 					{
 						shapeRange = selection.ChildShapeRange;
 					}
-					foreach (object obj4 in shapeRange)
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape3 in shapeRange)
 					{
-						Microsoft.Office.Interop.PowerPoint.Shape shape3 = (Microsoft.Office.Interop.PowerPoint.Shape)obj4;
-						bool flag21 = shape3.Type == MsoShapeType.msoGroup;
-						if (flag21)
+						if (shape3.Type == MsoShapeType.msoGroup)
 						{
-							foreach (object obj5 in shape3.GroupItems)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in shape3.GroupItems)
 							{
-								Microsoft.Office.Interop.PowerPoint.Shape shape4 = (Microsoft.Office.Interop.PowerPoint.Shape)obj5;
-								bool flag22 = shape4.Type == MsoShapeType.msoAutoShape || shape4.Type == MsoShapeType.msoFreeform || shape4.Type == MsoShapeType.msoTextBox;
-								if (flag22)
+								if (shape4.Type == MsoShapeType.msoAutoShape || shape4.Type == MsoShapeType.msoFreeform || shape4.Type == MsoShapeType.msoTextBox)
 								{
-									bool flag23 = shape4.HasTextFrame == MsoTriState.msoTrue && shape4.TextFrame.HasText == MsoTriState.msoTrue;
-									if (flag23)
+									if (shape4.HasTextFrame == MsoTriState.msoTrue && shape4.TextFrame.HasText == MsoTriState.msoTrue)
 									{
-										bool flag24 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-										if (flag24)
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
 											shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
 											shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 										}
 										else
 										{
-											bool flag25 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-											if (flag25)
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												bool flag26 = shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-												if (flag26)
+												if (shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 												{
 													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 												}
@@ -220,8 +184,7 @@ namespace OneKeyToolsPlus
 											}
 											else
 											{
-												bool flag27 = shape4.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-												if (flag27)
+												if (shape4.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 												{
 													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
 													shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
@@ -234,25 +197,20 @@ namespace OneKeyToolsPlus
 						}
 						else
 						{
-							bool flag28 = shape3.Type == MsoShapeType.msoAutoShape || shape3.Type == MsoShapeType.msoFreeform || shape3.Type == MsoShapeType.msoTextBox || shape3.Type == MsoShapeType.msoPlaceholder;
-							if (flag28)
+							if (shape3.Type == MsoShapeType.msoAutoShape || shape3.Type == MsoShapeType.msoFreeform || shape3.Type == MsoShapeType.msoTextBox || shape3.Type == MsoShapeType.msoPlaceholder)
 							{
-								bool flag29 = shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame.HasText == MsoTriState.msoTrue;
-								if (flag29)
+								if (shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame.HasText == MsoTriState.msoTrue)
 								{
-									bool flag30 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-									if (flag30)
+									if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 									{
 										shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
 										shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 									}
 									else
 									{
-										bool flag31 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-										if (flag31)
+										if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 										{
-											bool flag32 = shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-											if (flag32)
+											if (shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 											{
 												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 											}
@@ -260,8 +218,7 @@ namespace OneKeyToolsPlus
 										}
 										else
 										{
-											bool flag33 = shape3.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-											if (flag33)
+											if (shape3.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 											{
 												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
 												shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
@@ -272,8 +229,7 @@ namespace OneKeyToolsPlus
 							}
 							else
 							{
-								bool flag34 = shape3.HasTable == MsoTriState.msoTrue;
-								if (flag34)
+								if (shape3.HasTable == MsoTriState.msoTrue)
 								{
 									int count3 = shape3.Table.Rows.Count;
 									int count4 = shape3.Table.Columns.Count;
@@ -281,19 +237,16 @@ namespace OneKeyToolsPlus
 									{
 										for (int l = 1; l <= count4; l++)
 										{
-											bool flag35 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag35)
+											if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 											{
 												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
 												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 											}
 											else
 											{
-												bool flag36 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag36)
+												if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 												{
-													bool flag37 = shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag37)
+													if (shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 													{
 														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 													}
@@ -301,8 +254,7 @@ namespace OneKeyToolsPlus
 												}
 												else
 												{
-													bool flag38 = shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag38)
+													if (shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 													{
 														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
 														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
@@ -318,138 +270,112 @@ namespace OneKeyToolsPlus
 				}
 				else
 				{
-					bool flag39 = selection.Type == PpSelectionType.ppSelectionNone;
-					if (flag39)
+					if (selection.Type == PpSelectionType.ppSelectionNone)
 					{
 						// With nothing selected, every slide of the active presentation is
 						// processed.
-						foreach (object obj6 in this.app.ActivePresentation.Slides)
+						foreach (Slide slide2 in this.app.ActivePresentation.Slides)
 						{
-							Slide slide2 = (Slide)obj6;
-							IEnumerator enumerator8 = slide2.Shapes.GetEnumerator();
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in slide2.Shapes)
 							{
-								while (enumerator8.MoveNext())
+								if (shape5.Type == MsoShapeType.msoGroup)
 								{
-									object obj7 = enumerator8.Current;
-									Microsoft.Office.Interop.PowerPoint.Shape shape5 = (Microsoft.Office.Interop.PowerPoint.Shape)obj7;
-									bool flag40 = shape5.Type == MsoShapeType.msoGroup;
-									if (flag40)
+									foreach (Microsoft.Office.Interop.PowerPoint.Shape shape6 in shape5.GroupItems)
 									{
-										foreach (object obj8 in shape5.GroupItems)
+										if (shape6.Type == MsoShapeType.msoAutoShape || shape6.Type == MsoShapeType.msoFreeform || shape6.Type == MsoShapeType.msoTextBox)
 										{
-											Microsoft.Office.Interop.PowerPoint.Shape shape6 = (Microsoft.Office.Interop.PowerPoint.Shape)obj8;
-											bool flag41 = shape6.Type == MsoShapeType.msoAutoShape || shape6.Type == MsoShapeType.msoFreeform || shape6.Type == MsoShapeType.msoTextBox;
-											if (flag41)
+											if (shape6.HasTextFrame == MsoTriState.msoTrue && shape6.TextFrame.HasText == MsoTriState.msoTrue)
 											{
-												bool flag42 = shape6.HasTextFrame == MsoTriState.msoTrue && shape6.TextFrame.HasText == MsoTriState.msoTrue;
-												if (flag42)
+												if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 												{
-													bool flag43 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-													if (flag43)
-													{
-														shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-													}
-													else
-													{
-														bool flag44 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-														if (flag44)
-														{
-															bool flag45 = shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-															if (flag45)
-															{
-																shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-															}
-															shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-														}
-														else
-														{
-															bool flag46 = shape6.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-															if (flag46)
-															{
-																shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-																shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-															}
-														}
-													}
-												}
-											}
-										}
-										continue;
-									}
-									bool flag47 = shape5.Type == MsoShapeType.msoAutoShape || shape5.Type == MsoShapeType.msoFreeform || shape5.Type == MsoShapeType.msoTextBox || shape5.Type == MsoShapeType.msoPlaceholder;
-									if (flag47)
-									{
-										bool flag48 = shape5.HasTextFrame == MsoTriState.msoTrue && shape5.TextFrame.HasText == MsoTriState.msoTrue;
-										if (flag48)
-										{
-											bool flag49 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag49)
-											{
-												shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-											}
-											else
-											{
-												bool flag50 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag50)
-												{
-													bool flag51 = shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag51)
-													{
-														shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-													}
-													shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+													shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 												else
 												{
-													bool flag52 = shape5.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag52)
+													if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 													{
-														shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														if (shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+														{
+															shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+														}
+														shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+													}
+													else
+													{
+														if (shape6.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+														{
+															shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+															shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														}
 													}
 												}
 											}
 										}
 									}
-									else
+									continue;
+								}
+								if (shape5.Type == MsoShapeType.msoAutoShape || shape5.Type == MsoShapeType.msoFreeform || shape5.Type == MsoShapeType.msoTextBox || shape5.Type == MsoShapeType.msoPlaceholder)
+								{
+									if (shape5.HasTextFrame == MsoTriState.msoTrue && shape5.TextFrame.HasText == MsoTriState.msoTrue)
 									{
-										bool flag53 = shape5.HasTable == MsoTriState.msoTrue;
-										if (flag53)
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
-											int count5 = shape5.Table.Rows.Count;
-											int count6 = shape5.Table.Columns.Count;
-											for (int m = 1; m <= count5; m++)
+											shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										}
+										else
+										{
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												for (int n = 1; n <= count6; n++)
+												if (shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 												{
-													bool flag54 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-													if (flag54)
+													shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												}
+												shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											}
+											else
+											{
+												if (shape5.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+												{
+													shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												}
+											}
+										}
+									}
+								}
+								else
+								{
+									if (shape5.HasTable == MsoTriState.msoTrue)
+									{
+										int count5 = shape5.Table.Rows.Count;
+										int count6 = shape5.Table.Columns.Count;
+										for (int m = 1; m <= count5; m++)
+										{
+											for (int n = 1; n <= count6; n++)
+											{
+												if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+												{
+													shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												}
+												else
+												{
+													if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 													{
-														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														if (shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+														{
+															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+														}
+														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 													}
 													else
 													{
-														bool flag55 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-														if (flag55)
+														if (shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 														{
-															bool flag56 = shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-															if (flag56)
-															{
-																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-															}
-															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-														}
-														else
-														{
-															bool flag57 = shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-															if (flag57)
-															{
-																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-															}
+															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 														}
 													}
 												}
@@ -477,33 +403,26 @@ namespace OneKeyToolsPlus
 			try
 			{
 				Selection selection = this.app.ActiveWindow.Selection;
-				bool flag = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag)
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
-					foreach (object obj in selection.ShapeRange)
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in selection.ShapeRange)
 					{
-						Microsoft.Office.Interop.PowerPoint.Shape shape = (Microsoft.Office.Interop.PowerPoint.Shape)obj;
-						bool flag2 = shape.Type == MsoShapeType.msoGroup;
-						if (flag2)
+						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							foreach (object obj2 in shape.GroupItems)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in shape.GroupItems)
 							{
-								Microsoft.Office.Interop.PowerPoint.Shape shape2 = (Microsoft.Office.Interop.PowerPoint.Shape)obj2;
 								// Shapes inside a group are changed only if they already hold
 								// text. Ungrouped shapes only need a text frame, so empty boxes
 								// get filled as well.
-								bool flag3 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue;
-								if (flag3)
+								if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue)
 								{
-									bool flag4 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-									if (flag4)
+									if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 									{
 										shape2.TextFrame2.TextRange.Text = text + shape2.TextFrame2.TextRange.Text;
 									}
 									else
 									{
-										bool flag5 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-										if (flag5)
+										if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 										{
 											shape2.TextFrame2.TextRange.Text += text;
 										}
@@ -517,18 +436,15 @@ namespace OneKeyToolsPlus
 						}
 						else
 						{
-							bool flag6 = shape.HasTextFrame == MsoTriState.msoTrue;
-							if (flag6)
+							if (shape.HasTextFrame == MsoTriState.msoTrue)
 							{
-								bool flag7 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-								if (flag7)
+								if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 								{
 									shape.TextFrame2.TextRange.Text = text + shape.TextFrame2.TextRange.Text;
 								}
 								else
 								{
-									bool flag8 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-									if (flag8)
+									if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 									{
 										shape.TextFrame2.TextRange.Text += text;
 									}
@@ -558,16 +474,13 @@ namespace OneKeyToolsPlus
 		private void DuplicateEx(string txt)
 		{
 			Selection selection = this.app.ActiveWindow.Selection;
-			bool flag = selection.Type == PpSelectionType.ppSelectionNone;
-			if (!flag)
+			if (selection.Type != PpSelectionType.ppSelectionNone)
 			{
 				int num = int.Parse(txt);
-				bool flag2 = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag2)
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
-					bool hasChildShapeRange = selection.HasChildShapeRange;
-					if (hasChildShapeRange)
+					if (selection.HasChildShapeRange)
 					{
 						shapeRange = selection.ChildShapeRange;
 					}
@@ -575,9 +488,8 @@ namespace OneKeyToolsPlus
 					// object is emptied by that call and the range would no longer give the
 					// shapes.
 					List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-					foreach (object obj in shapeRange)
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapeRange)
 					{
-						Microsoft.Office.Interop.PowerPoint.Shape item = (Microsoft.Office.Interop.PowerPoint.Shape)obj;
 						list.Add(item);
 					}
 					selection.Unselect();
@@ -597,8 +509,7 @@ namespace OneKeyToolsPlus
 						}
 					}
 				}
-				bool flag3 = selection.Type == PpSelectionType.ppSelectionSlides;
-				if (flag3)
+				if (selection.Type == PpSelectionType.ppSelectionSlides)
 				{
 					SlideRange slideRange = selection.SlideRange;
 					// The count is read once, before any slide is duplicated. Each of the num
@@ -625,8 +536,7 @@ namespace OneKeyToolsPlus
 		/// </summary>
 		private void RepeatGroup(Microsoft.Office.Interop.PowerPoint.Shape shp, string txt)
 		{
-			bool flag = shp.Type == MsoShapeType.msoGroup;
-			if (flag)
+			if (shp.Type == MsoShapeType.msoGroup)
 			{
 				shp.Name = txt;
 				for (int i = 1; i <= shp.GroupItems.Count; i++)
@@ -651,23 +561,18 @@ namespace OneKeyToolsPlus
 			{
 				Selection selection = this.app.ActiveWindow.Selection;
 				string[] array = txt.Trim().Split(Convert.ToChar("，"), Convert.ToChar(","));
-				bool flag = array.Count<string>() < 2;
-				if (flag)
+				if (array.Count<string>() < 2)
 				{
-					bool flag2 = selection.Type == PpSelectionType.ppSelectionShapes;
-					if (flag2)
+					if (selection.Type == PpSelectionType.ppSelectionShapes)
 					{
 						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
-						bool hasChildShapeRange = selection.HasChildShapeRange;
-						if (hasChildShapeRange)
+						if (selection.HasChildShapeRange)
 						{
 							shapeRange = selection.ChildShapeRange;
 						}
-						bool flag3 = array[0].Trim() != "";
-						if (flag3)
+						if (array[0].Trim() != "")
 						{
-							bool flag4 = shapeRange.Count == 1;
-							if (flag4)
+							if (shapeRange.Count == 1)
 							{
 								// Only the one-shape case keeps the name without a number suffix.
 								this.RepeatGroup(shapeRange[1], txt);
@@ -690,59 +595,47 @@ namespace OneKeyToolsPlus
 					}
 					else
 					{
-						bool flag5 = selection.Type == PpSelectionType.ppSelectionSlides;
-						if (flag5)
+						if (selection.Type == PpSelectionType.ppSelectionSlides)
 						{
 							// With slides selected, every shape on each slide is renamed.
 							// Numbering restarts at 1 on each slide.
-							IEnumerator enumerator = selection.SlideRange.GetEnumerator();
+							foreach (Slide slide in selection.SlideRange)
 							{
-								while (enumerator.MoveNext())
+								if (array[0].Trim() != "")
 								{
-									object obj = enumerator.Current;
-									Slide slide = (Slide)obj;
-									bool flag6 = array[0].Trim() != "";
-									if (flag6)
+									if (slide.Shapes.Count == 1)
 									{
-										bool flag7 = slide.Shapes.Count == 1;
-										if (flag7)
-										{
-											this.RepeatGroup(slide.Shapes[1], txt);
-										}
-										else
-										{
-											for (int k = 1; k <= slide.Shapes.Count; k++)
-											{
-												this.RepeatGroup(slide.Shapes[k], txt + k.ToString());
-											}
-										}
+										this.RepeatGroup(slide.Shapes[1], txt);
 									}
 									else
 									{
-										for (int l = 1; l <= slide.Shapes.Count; l++)
+										for (int k = 1; k <= slide.Shapes.Count; k++)
 										{
-											this.RepeatGroup(slide.Shapes[l], l.ToString());
+											this.RepeatGroup(slide.Shapes[k], txt + k.ToString());
 										}
 									}
 								}
-								return;
+								else
+								{
+									for (int l = 1; l <= slide.Shapes.Count; l++)
+									{
+										this.RepeatGroup(slide.Shapes[l], l.ToString());
+									}
+								}
 							}
 						}
 					}
 				}
 				else
 				{
-					bool flag8 = selection.Type == PpSelectionType.ppSelectionShapes;
-					if (flag8)
+					if (selection.Type == PpSelectionType.ppSelectionShapes)
 					{
 						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange2 = selection.ShapeRange;
-						bool hasChildShapeRange2 = selection.HasChildShapeRange;
-						if (hasChildShapeRange2)
+						if (selection.HasChildShapeRange)
 						{
 							shapeRange2 = selection.ChildShapeRange;
 						}
-						bool flag9 = array[0].Trim() != "";
-						if (flag9)
+						if (array[0].Trim() != "")
 						{
 							for (int m = 1; m <= shapeRange2.Count; m++)
 							{
@@ -756,25 +649,18 @@ namespace OneKeyToolsPlus
 					}
 					else
 					{
-						bool flag10 = selection.Type == PpSelectionType.ppSelectionSlides;
-						if (flag10)
+						if (selection.Type == PpSelectionType.ppSelectionSlides)
 						{
-							bool flag11 = array[0].Trim() != "";
-							if (flag11)
+							if (array[0].Trim() != "")
 							{
-								IEnumerator enumerator2 = selection.SlideRange.GetEnumerator();
+								foreach (Slide slide2 in selection.SlideRange)
 								{
-									while (enumerator2.MoveNext())
+									for (int n = 1; n <= slide2.Shapes.Count; n++)
 									{
-										object obj2 = enumerator2.Current;
-										Slide slide2 = (Slide)obj2;
-										for (int n = 1; n <= slide2.Shapes.Count; n++)
-										{
-											this.RepeatGroup(slide2.Shapes[n], array[0]);
-										}
+										this.RepeatGroup(slide2.Shapes[n], array[0]);
 									}
-									return;
 								}
+								return;
 							}
 							MessageBox.Show("名称不能为空");
 						}
@@ -797,12 +683,10 @@ namespace OneKeyToolsPlus
 			try
 			{
 				Selection selection = this.app.ActiveWindow.Selection;
-				bool flag = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag)
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
-					bool hasChildShapeRange = selection.HasChildShapeRange;
-					if (hasChildShapeRange)
+					if (selection.HasChildShapeRange)
 					{
 						shapeRange = selection.ChildShapeRange;
 					}
@@ -812,8 +696,7 @@ namespace OneKeyToolsPlus
 					Convert.ToChar("，"),
 					Convert.ToChar(",")
 					});
-					bool flag2 = array.Count<string>() == 2;
-					if (flag2)
+					if (array.Count<string>() == 2)
 					{
 						// Convert.ToSingle parses with the current culture. A bad number throws
 						// into the catch, so nothing is written and a message is shown.
@@ -829,8 +712,7 @@ namespace OneKeyToolsPlus
 					}
 					else
 					{
-						bool flag3 = array.Count<string>() == 3;
-						if (flag3)
+						if (array.Count<string>() == 3)
 						{
 							float single3 = Convert.ToSingle(array[1]);
 							float single4 = Convert.ToSingle(array[2]);
@@ -842,8 +724,7 @@ namespace OneKeyToolsPlus
 						}
 						else
 						{
-							bool flag4 = array.Count<string>() == 4;
-							if (flag4)
+							if (array.Count<string>() == 4)
 							{
 								float single5 = Convert.ToSingle(array[1]);
 								float single6 = Convert.ToSingle(array[2]);
@@ -872,8 +753,7 @@ namespace OneKeyToolsPlus
 			float num = 0f;
 			// The rotation is cleared so that the crop and the tile positions are worked out on
 			// unrotated axes. It is restored later on the group of tiles, not on each tile.
-			bool flag = pic.Rotation != 0f;
-			if (flag)
+			if (pic.Rotation != 0f)
 			{
 				num = pic.Rotation;
 				pic.Rotation = 0f;
@@ -910,19 +790,16 @@ namespace OneKeyToolsPlus
 			// Grouping is only needed to restore the rotation or to fit the grid back into the
 			// picture's bounds. In every case the group is ungrouped again, so the tiles end up as
 			// separate shapes.
-			bool flag2 = mode == 1 || num != 0f;
-			if (flag2)
+			if (mode == 1 || num != 0f)
 			{
 				Microsoft.Office.Interop.PowerPoint.Shape shape2 = selection.ShapeRange.Group();
-				bool flag3 = num != 0f;
-				if (flag3)
+				if (num != 0f)
 				{
 					// The rotation is applied to the group, so the whole grid turns about its own
 					// centre as one piece, matching how the original picture was turned.
 					shape2.Rotation = num;
 				}
-				bool flag4 = mode == 1;
-				if (flag4)
+				if (mode == 1)
 				{
 					// In mode 1 the grid, gaps included, is scaled to the original picture's
 					// unrotated size and position. The gaps therefore shrink the tiles instead of
