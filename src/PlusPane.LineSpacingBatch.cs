@@ -29,11 +29,11 @@ namespace OneKeyToolsPlus
 					{
 						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in shape.GroupItems)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 							{
-								if (shape2.Type == MsoShapeType.msoAutoShape || shape2.Type == MsoShapeType.msoFreeform || shape2.Type == MsoShapeType.msoTextBox)
+								if (gshape.Type == MsoShapeType.msoAutoShape || gshape.Type == MsoShapeType.msoFreeform || gshape.Type == MsoShapeType.msoTextBox)
 								{
-									if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame.HasText == MsoTriState.msoTrue)
+									if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame.HasText == MsoTriState.msoTrue)
 									{
 										// Modifier keys are read again for every shape.
 										// Pressing or releasing a key while the loop runs
@@ -42,28 +42,28 @@ namespace OneKeyToolsPlus
 										{
 											// With LineRuleWithin on, SpaceWithin counts lines,
 											// so 1 means single spacing.
-											shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-											shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 										}
 										else
 										{
 											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												if (shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+												if (gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 												{
 													// The rule is turned off before the value is
 													// written, so the 0 below is read in points instead
 													// of lines.
-													shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 												}
-												shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 											}
 											else
 											{
-												if (shape2.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+												if (gshape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 												{
-													shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-													shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 											}
 										}
@@ -109,11 +109,11 @@ namespace OneKeyToolsPlus
 						{
 							if (shape.HasTable == MsoTriState.msoTrue)
 							{
-								int count = shape.Table.Rows.Count;
-								int count2 = shape.Table.Columns.Count;
-								for (int i = 1; i <= count; i++)
+								int rows = shape.Table.Rows.Count;
+								int columns = shape.Table.Columns.Count;
+								for (int i = 1; i <= rows; i++)
 								{
-									for (int j = 1; j <= count2; j++)
+									for (int j = 1; j <= columns; j++)
 									{
 										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
@@ -157,37 +157,37 @@ namespace OneKeyToolsPlus
 					{
 						shapeRange = selection.ChildShapeRange;
 					}
-					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape3 in shapeRange)
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
 					{
-						if (shape3.Type == MsoShapeType.msoGroup)
+						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in shape3.GroupItems)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 							{
-								if (shape4.Type == MsoShapeType.msoAutoShape || shape4.Type == MsoShapeType.msoFreeform || shape4.Type == MsoShapeType.msoTextBox)
+								if (gshape.Type == MsoShapeType.msoAutoShape || gshape.Type == MsoShapeType.msoFreeform || gshape.Type == MsoShapeType.msoTextBox)
 								{
-									if (shape4.HasTextFrame == MsoTriState.msoTrue && shape4.TextFrame.HasText == MsoTriState.msoTrue)
+									if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame.HasText == MsoTriState.msoTrue)
 									{
 										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
-											shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-											shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 										}
 										else
 										{
 											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												if (shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+												if (gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 												{
-													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 												}
-												shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 											}
 											else
 											{
-												if (shape4.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+												if (gshape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 												{
-													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-													shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 											}
 										}
@@ -197,31 +197,31 @@ namespace OneKeyToolsPlus
 						}
 						else
 						{
-							if (shape3.Type == MsoShapeType.msoAutoShape || shape3.Type == MsoShapeType.msoFreeform || shape3.Type == MsoShapeType.msoTextBox || shape3.Type == MsoShapeType.msoPlaceholder)
+							if (shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox || shape.Type == MsoShapeType.msoPlaceholder)
 							{
-								if (shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame.HasText == MsoTriState.msoTrue)
+								if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue)
 								{
 									if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 									{
-										shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-										shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+										shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 									}
 									else
 									{
 										if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 										{
-											if (shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+											if (shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 											{
-												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 											}
-											shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 										}
 										else
 										{
-											if (shape3.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+											if (shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 											{
-												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 											}
 										}
 									}
@@ -229,35 +229,35 @@ namespace OneKeyToolsPlus
 							}
 							else
 							{
-								if (shape3.HasTable == MsoTriState.msoTrue)
+								if (shape.HasTable == MsoTriState.msoTrue)
 								{
-									int count3 = shape3.Table.Rows.Count;
-									int count4 = shape3.Table.Columns.Count;
-									for (int k = 1; k <= count3; k++)
+									int rows = shape.Table.Rows.Count;
+									int columns = shape.Table.Columns.Count;
+									for (int k = 1; k <= rows; k++)
 									{
-										for (int l = 1; l <= count4; l++)
+										for (int l = 1; l <= columns; l++)
 										{
 											if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 											{
-												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 											}
 											else
 											{
 												if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 												{
-													if (shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+													if (shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 													{
-														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+														shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 													}
-													shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+													shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 												}
 												else
 												{
-													if (shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+													if (shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 													{
-														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 													}
 												}
 											}
@@ -274,39 +274,39 @@ namespace OneKeyToolsPlus
 					{
 						// With nothing selected, every slide of the active presentation is
 						// processed.
-						foreach (Slide slide2 in this.app.ActivePresentation.Slides)
+						foreach (Slide slide in this.app.ActivePresentation.Slides)
 						{
-							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in slide2.Shapes)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
 							{
-								if (shape5.Type == MsoShapeType.msoGroup)
+								if (shape.Type == MsoShapeType.msoGroup)
 								{
-									foreach (Microsoft.Office.Interop.PowerPoint.Shape shape6 in shape5.GroupItems)
+									foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 									{
-										if (shape6.Type == MsoShapeType.msoAutoShape || shape6.Type == MsoShapeType.msoFreeform || shape6.Type == MsoShapeType.msoTextBox)
+										if (gshape.Type == MsoShapeType.msoAutoShape || gshape.Type == MsoShapeType.msoFreeform || gshape.Type == MsoShapeType.msoTextBox)
 										{
-											if (shape6.HasTextFrame == MsoTriState.msoTrue && shape6.TextFrame.HasText == MsoTriState.msoTrue)
+											if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame.HasText == MsoTriState.msoTrue)
 											{
 												if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 												{
-													shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-													shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 												else
 												{
 													if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 													{
-														if (shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+														if (gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 														{
-															shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+															gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 														}
-														shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+														gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 													}
 													else
 													{
-														if (shape6.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+														if (gshape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 														{
-															shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-															shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+															gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+															gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 														}
 													}
 												}
@@ -315,31 +315,31 @@ namespace OneKeyToolsPlus
 									}
 									continue;
 								}
-								if (shape5.Type == MsoShapeType.msoAutoShape || shape5.Type == MsoShapeType.msoFreeform || shape5.Type == MsoShapeType.msoTextBox || shape5.Type == MsoShapeType.msoPlaceholder)
+								if (shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox || shape.Type == MsoShapeType.msoPlaceholder)
 								{
-									if (shape5.HasTextFrame == MsoTriState.msoTrue && shape5.TextFrame.HasText == MsoTriState.msoTrue)
+									if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue)
 									{
 										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
-											shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-											shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 										}
 										else
 										{
 											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												if (shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+												if (shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 												{
-													shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 												}
-												shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 											}
 											else
 											{
-												if (shape5.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+												if (shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 												{
-													shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-													shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 											}
 										}
@@ -347,35 +347,35 @@ namespace OneKeyToolsPlus
 								}
 								else
 								{
-									if (shape5.HasTable == MsoTriState.msoTrue)
+									if (shape.HasTable == MsoTriState.msoTrue)
 									{
-										int count5 = shape5.Table.Rows.Count;
-										int count6 = shape5.Table.Columns.Count;
-										for (int m = 1; m <= count5; m++)
+										int rows = shape.Table.Rows.Count;
+										int columns = shape.Table.Columns.Count;
+										for (int m = 1; m <= rows; m++)
 										{
-											for (int n = 1; n <= count6; n++)
+											for (int n = 1; n <= columns; n++)
 											{
 												if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 												{
-													shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-													shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 												else
 												{
 													if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 													{
-														if (shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+														if (shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 														{
-															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+															shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 														}
-														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+														shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 													}
 													else
 													{
-														if (shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+														if (shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 														{
-															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+															shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+															shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 														}
 													}
 												}
@@ -409,26 +409,26 @@ namespace OneKeyToolsPlus
 					{
 						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in shape.GroupItems)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 							{
 								// Shapes inside a group are changed only if they already hold
 								// text. Ungrouped shapes only need a text frame, so empty boxes
 								// get filled as well.
-								if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue)
+								if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame2.HasText == MsoTriState.msoTrue)
 								{
 									if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 									{
-										shape2.TextFrame2.TextRange.Text = text + shape2.TextFrame2.TextRange.Text;
+										gshape.TextFrame2.TextRange.Text = text + gshape.TextFrame2.TextRange.Text;
 									}
 									else
 									{
 										if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 										{
-											shape2.TextFrame2.TextRange.Text += text;
+											gshape.TextFrame2.TextRange.Text += text;
 										}
 										else
 										{
-											shape2.TextFrame2.TextRange.Text = text;
+											gshape.TextFrame2.TextRange.Text = text;
 										}
 									}
 								}
@@ -476,7 +476,7 @@ namespace OneKeyToolsPlus
 			Selection selection = this.app.ActiveWindow.Selection;
 			if (selection.Type != PpSelectionType.ppSelectionNone)
 			{
-				int num = int.Parse(txt);
+				int times = int.Parse(txt);
 				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
@@ -496,30 +496,30 @@ namespace OneKeyToolsPlus
 					for (int i = 0; i < list.Count; i++)
 					{
 						Microsoft.Office.Interop.PowerPoint.Shape shape = list[i];
-						int num2 = 1;
-						while ((double)num2 <= (double)num)
+						int copy = 1;
+						while (copy <= times)
 						{
 							// Each copy is taken from the same source shape and added to the
 							// selection. When the loop ends, the new copies are what is selected.
-							Microsoft.Office.Interop.PowerPoint.Shape shape2 = shape.Duplicate()[1];
-							shape2.Left = shape.Left + (float)(num2 - num2);
-							shape2.Top = shape.Top;
-							shape2.Select(MsoTriState.msoFalse);
-							num2++;
+							Microsoft.Office.Interop.PowerPoint.Shape newShape = shape.Duplicate()[1];
+							newShape.Left = shape.Left;
+							newShape.Top = shape.Top;
+							newShape.Select(MsoTriState.msoFalse);
+							copy++;
 						}
 					}
 				}
 				if (selection.Type == PpSelectionType.ppSelectionSlides)
 				{
 					SlideRange slideRange = selection.SlideRange;
-					// The count is read once, before any slide is duplicated. Each of the num
-					// passes then duplicates that fixed set of slides.
+					// The count is read once, before any slide is duplicated. Each pass of the outer
+					// loop then duplicates that fixed set of slides.
 					int count = slideRange.Count;
-					for (int j = 1; j <= num; j++)
+					for (int j = 1; j <= times; j++)
 					{
 						for (int k = 1; k <= count; k++)
 						{
-							slideRange[k + j - j].Duplicate();
+							slideRange[k].Duplicate();
 						}
 					}
 				}
@@ -630,16 +630,16 @@ namespace OneKeyToolsPlus
 				{
 					if (selection.Type == PpSelectionType.ppSelectionShapes)
 					{
-						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange2 = selection.ShapeRange;
+						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
 						if (selection.HasChildShapeRange)
 						{
-							shapeRange2 = selection.ChildShapeRange;
+							shapeRange = selection.ChildShapeRange;
 						}
 						if (array[0].Trim() != "")
 						{
-							for (int m = 1; m <= shapeRange2.Count; m++)
+							for (int m = 1; m <= shapeRange.Count; m++)
 							{
-								this.RepeatGroup(shapeRange2[m], array[0]);
+								this.RepeatGroup(shapeRange[m], array[0]);
 							}
 						}
 						else
@@ -653,11 +653,11 @@ namespace OneKeyToolsPlus
 						{
 							if (array[0].Trim() != "")
 							{
-								foreach (Slide slide2 in selection.SlideRange)
+								foreach (Slide slide in selection.SlideRange)
 								{
-									for (int n = 1; n <= slide2.Shapes.Count; n++)
+									for (int n = 1; n <= slide.Shapes.Count; n++)
 									{
-										this.RepeatGroup(slide2.Shapes[n], array[0]);
+										this.RepeatGroup(slide.Shapes[n], array[0]);
 									}
 								}
 								return;
@@ -700,38 +700,38 @@ namespace OneKeyToolsPlus
 					{
 						// Convert.ToSingle parses with the current culture. A bad number throws
 						// into the catch, so nothing is written and a message is shown.
-						float single = Convert.ToSingle(array[0]);
-						float single2 = Convert.ToSingle(array[1]);
+						float start = Convert.ToSingle(array[0]);
+						float step = Convert.ToSingle(array[1]);
 						int count = shapeRange.Count;
 						for (int i = 1; i <= count; i++)
 						{
 							// Shape i gets start + step * (i - 1). A shape without a text frame
 							// throws here and stops the rest of the sequence with a message.
-							shapeRange[i].TextFrame2.TextRange[-1, -1].Text = Convert.ToString(single + single2 * (float)(i - 1));
+							shapeRange[i].TextFrame2.TextRange[-1, -1].Text = Convert.ToString(start + step * (float)(i - 1));
 						}
 					}
 					else
 					{
 						if (array.Count<string>() == 3)
 						{
-							float single3 = Convert.ToSingle(array[1]);
-							float single4 = Convert.ToSingle(array[2]);
-							int count2 = shapeRange.Count;
-							for (int j = 1; j <= count2; j++)
+							float start = Convert.ToSingle(array[1]);
+							float step = Convert.ToSingle(array[2]);
+							int count = shapeRange.Count;
+							for (int j = 1; j <= count; j++)
 							{
-								shapeRange[j].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(single3 + single4 * (float)(j - 1));
+								shapeRange[j].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(start + step * (float)(j - 1));
 							}
 						}
 						else
 						{
 							if (array.Count<string>() == 4)
 							{
-								float single5 = Convert.ToSingle(array[1]);
-								float single6 = Convert.ToSingle(array[2]);
-								int count3 = shapeRange.Count;
-								for (int k = 1; k <= count3; k++)
+								float start = Convert.ToSingle(array[1]);
+								float step = Convert.ToSingle(array[2]);
+								int count = shapeRange.Count;
+								for (int k = 1; k <= count; k++)
 								{
-									shapeRange[k].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(single5 + single6 * (float)(k - 1)) + array[3];
+									shapeRange[k].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(start + step * (float)(k - 1)) + array[3];
 								}
 							}
 						}
@@ -750,23 +750,23 @@ namespace OneKeyToolsPlus
 		/// </summary>
 		private void PicSplit(Microsoft.Office.Interop.PowerPoint.Shape pic, int n1, int n2, float hp, float vp, int mode)
 		{
-			float num = 0f;
+			float rotation = 0f;
 			// The rotation is cleared so that the crop and the tile positions are worked out on
 			// unrotated axes. It is restored later on the group of tiles, not on each tile.
 			if (pic.Rotation != 0f)
 			{
-				num = pic.Rotation;
+				rotation = pic.Rotation;
 				pic.Rotation = 0f;
 			}
 			// n2 is the column count and n1 the row count. For example, a 400 x 300 picture with
 			// n1 = 3 and n2 = 4 gives 100 x 100 tiles.
-			float num2 = pic.Width / (float)n2;
-			float num3 = pic.Height / (float)n1;
+			float tileWidth = pic.Width / (float)n2;
+			float tileHeight = pic.Height / (float)n1;
 			// Picture offsets are measured from the centre of the cropped frame. This is the
 			// offset that shows the left-most column: (400 - 100) / 2 = 150 in the example. Each
 			// further column moves it by one tile width, so the offsets run 150, 50, -50, -150.
-			float num4 = (pic.Width - num2) / 2f;
-			float num5 = (pic.Height - num3) / 2f;
+			float offsetX = (pic.Width - tileWidth) / 2f;
+			float offsetY = (pic.Height - tileHeight) / 2f;
 			Selection selection = this.app.ActiveWindow.Selection;
 			// The selection is cleared first so that Select(msoFalse) below builds a selection
 			// holding only the new tiles. The Group call later relies on that selection.
@@ -776,40 +776,40 @@ namespace OneKeyToolsPlus
 				for (int j = 0; j < n2; j++)
 				{
 					Microsoft.Office.Interop.PowerPoint.Shape shape = pic.Duplicate()[1];
-					shape.PictureFormat.Crop.ShapeWidth = num2;
-					shape.PictureFormat.Crop.ShapeHeight = num3;
+					shape.PictureFormat.Crop.ShapeWidth = tileWidth;
+					shape.PictureFormat.Crop.ShapeHeight = tileHeight;
 					// Tile positions step by one tile plus the gap, so the grid is wider than the
 					// picture when hp or vp is above zero.
-					shape.Left = pic.Left + (num2 + hp) * (float)j;
-					shape.Top = pic.Top + (num3 + vp) * (float)i;
-					shape.PictureFormat.Crop.PictureOffsetX = num4 - num2 * (float)j;
-					shape.PictureFormat.Crop.PictureOffsetY = num5 - num3 * (float)i;
+					shape.Left = pic.Left + (tileWidth + hp) * (float)j;
+					shape.Top = pic.Top + (tileHeight + vp) * (float)i;
+					shape.PictureFormat.Crop.PictureOffsetX = offsetX - tileWidth * (float)j;
+					shape.PictureFormat.Crop.PictureOffsetY = offsetY - tileHeight * (float)i;
 					shape.Select(MsoTriState.msoFalse);
 				}
 			}
 			// Grouping is only needed to restore the rotation or to fit the grid back into the
 			// picture's bounds. In every case the group is ungrouped again, so the tiles end up as
 			// separate shapes.
-			if (mode == 1 || num != 0f)
+			if (mode == 1 || rotation != 0f)
 			{
-				Microsoft.Office.Interop.PowerPoint.Shape shape2 = selection.ShapeRange.Group();
-				if (num != 0f)
+				Microsoft.Office.Interop.PowerPoint.Shape group = selection.ShapeRange.Group();
+				if (rotation != 0f)
 				{
 					// The rotation is applied to the group, so the whole grid turns about its own
 					// centre as one piece, matching how the original picture was turned.
-					shape2.Rotation = num;
+					group.Rotation = rotation;
 				}
 				if (mode == 1)
 				{
 					// In mode 1 the grid, gaps included, is scaled to the original picture's
 					// unrotated size and position. The gaps therefore shrink the tiles instead of
 					// widening the grid.
-					shape2.Width = pic.Width;
-					shape2.Height = pic.Height;
-					shape2.Left = pic.Left;
-					shape2.Top = pic.Top;
+					group.Width = pic.Width;
+					group.Height = pic.Height;
+					group.Left = pic.Left;
+					group.Top = pic.Top;
 				}
-				shape2.Ungroup();
+				group.Ungroup();
 			}
 			// The original is removed only after the grid has been placed, because the positions
 			// above read its Left, Top, Width and Height.
