@@ -421,10 +421,7 @@ namespace OneKeyToolsPlus
                 //两条路线，一条是选中对象时，一条是选中幻灯片时
                 if (copyshps != null && selection.Type != PpSelectionType.ppSelectionSlides)
                 {
-                    // View.Slide is taken as dynamic and then converted to Slide, so no explicit
-                    // cast is written.
-                    dynamic _activeSlide = app.ActiveWindow.View.Slide;
-                    Slide curslide = _activeSlide;
+                    Slide curslide = app.ActiveWindow.View.Slide;
                     // The copy goes through the system clipboard and replaces whatever the user
                     // had there.
                     copyshps.Copy();
