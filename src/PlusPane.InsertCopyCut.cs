@@ -157,7 +157,7 @@ namespace OneKeyToolsPlus
                         // With no shapes selected, Ctrl fills the whole slide. A single slide gets
                         // its block selected; the multi-slide branch below adds blocks without
                         // selecting them.
-                        Microsoft.Office.Interop.PowerPoint.Shape newShape = sel.SlideRange[1].Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRoundedRectangle, 0, 0, (float)app.ActivePresentation.PageSetup.SlideWidth, (float)app.ActivePresentation.PageSetup.SlideHeight);
+                        Microsoft.Office.Interop.PowerPoint.Shape newShape = sel.SlideRange[1].Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRoundedRectangle, 0, 0, app.ActivePresentation.PageSetup.SlideWidth, app.ActivePresentation.PageSetup.SlideHeight);
                         newShape.Adjustments[1] = 0;
                         if (newShape.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                         {
@@ -169,11 +169,9 @@ namespace OneKeyToolsPlus
                     else
                     {
                         //给所有选中的插入色块
-                        Microsoft.Office.Interop.PowerPoint.Slide slde;
-                        foreach (object selSlide in selSlideRg)//针对多选幻灯片
+                        foreach (Microsoft.Office.Interop.PowerPoint.Slide slde in selSlideRg)//针对多选幻灯片
                         {
-                            slde = (Microsoft.Office.Interop.PowerPoint.Slide)selSlide;
-                            Microsoft.Office.Interop.PowerPoint.Shape newShape = slde.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRoundedRectangle, 0, 0, (float)app.ActivePresentation.PageSetup.SlideWidth, (float)app.ActivePresentation.PageSetup.SlideHeight);
+                            Microsoft.Office.Interop.PowerPoint.Shape newShape = slde.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRoundedRectangle, 0, 0, app.ActivePresentation.PageSetup.SlideWidth, app.ActivePresentation.PageSetup.SlideHeight);
                             newShape.Adjustments[1] = 0;
                             if (newShape.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                             {
@@ -200,10 +198,8 @@ namespace OneKeyToolsPlus
                     else
                     {
                         //给所有选中的插入色块
-                        Microsoft.Office.Interop.PowerPoint.Slide slde;
-                        foreach (object selSlide in selSlideRg)
+                        foreach (Microsoft.Office.Interop.PowerPoint.Slide slde in selSlideRg)
                         {
-                            slde = (Microsoft.Office.Interop.PowerPoint.Slide)selSlide;
                             Microsoft.Office.Interop.PowerPoint.Shape newShape = slde.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRoundedRectangle, 0, 0, 100, 100);
 
                             newShape.Adjustments[1] = 0;
@@ -497,11 +493,8 @@ namespace OneKeyToolsPlus
             }
             else if (sel.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionSlides)
             {
-                Microsoft.Office.Interop.PowerPoint.Slide slde;
-
-                foreach (Microsoft.Office.Interop.PowerPoint.Slide slds in sel.SlideRange) //针对多选幻灯片
+                foreach (Microsoft.Office.Interop.PowerPoint.Slide slde in sel.SlideRange) //针对多选幻灯片
                 {
-                    slde = (Microsoft.Office.Interop.PowerPoint.Slide)slds;
                     // The loop runs backwards, so deleting shape i does not shift indexes still to
                     // be visited. Each paste is appended at the end, above i, so slde.Shapes[i]
                     // still refers to the source until it is deleted.
@@ -735,31 +728,28 @@ namespace OneKeyToolsPlus
                             // keeps its proportions while the frame matches the reference.
                             if (ShapeRg[i].Type == Microsoft.Office.Core.MsoShapeType.msoPicture)
                             {
-                                // The names are swapped: xtop holds the horizontal centre and
-                                // xleft holds the vertical centre. The uses below follow that
-                                // swap.
-                                float xtop = ShapeRg[i].Left + (ShapeRg[i].Width / 2);
-                                float xleft = ShapeRg[i].Top + (ShapeRg[i].Height / 2);
+                                float xleft = ShapeRg[i].Left + (ShapeRg[i].Width / 2);
+                                float xtop = ShapeRg[i].Top + (ShapeRg[i].Height / 2);
                                 // The crop frame is first reset to the full picture size, clearing
                                 // any earlier crop before fitting to the reference width.
                                 ShapeRg[i].PictureFormat.Crop.ShapeHeight = ShapeRg[i].PictureFormat.Crop.PictureHeight;
                                 ShapeRg[i].PictureFormat.Crop.ShapeWidth = ShapeRg[i].PictureFormat.Crop.PictureWidth;
                                 ShapeRg[i].PictureFormat.Crop.PictureOffsetX = (ShapeRg[i].PictureFormat.Crop.ShapeWidth - ShapeRg[i].PictureFormat.Crop.PictureWidth) / 1024;
                                 ShapeRg[i].PictureFormat.Crop.PictureOffsetY = (ShapeRg[i].PictureFormat.Crop.ShapeHeight - ShapeRg[i].PictureFormat.Crop.PictureHeight) / 1024;
-                                ShapeRg[i].Top = xleft - (ShapeRg[i].Height / 2);
-                                ShapeRg[i].Left = xtop - (ShapeRg[i].Width / 2);
+                                ShapeRg[i].Top = xtop - (ShapeRg[i].Height / 2);
+                                ShapeRg[i].Left = xleft - (ShapeRg[i].Width / 2);
                                 // The width is set to the reference. The picture scales with it,
                                 // and the resulting height decides whether the top and bottom are
                                 // cropped or the sides are.
                                 ShapeRg[i].Width = ShapeRg[1].Width;
-                                ShapeRg[i].Left = xtop - (ShapeRg[i].Width / 2);
+                                ShapeRg[i].Left = xleft - (ShapeRg[i].Width / 2);
 
                                 // Too tall: the frame height is cut down to the reference and the
                                 // image is centred vertically inside the frame.
                                 if (ShapeRg[i].Height > ShapeRg[1].Height)
                                 {
                                     ShapeRg[i].PictureFormat.Crop.ShapeHeight = ShapeRg[1].Height;
-                                    ShapeRg[i].Top = xleft - (ShapeRg[i].Height / 2);
+                                    ShapeRg[i].Top = xtop - (ShapeRg[i].Height / 2);
 
                                     ShapeRg[i].PictureFormat.Crop.PictureOffsetY = (ShapeRg[i].PictureFormat.Crop.ShapeHeight - ShapeRg[i].PictureFormat.Crop.PictureHeight) / 2 / 1024;
                                 }
@@ -769,14 +759,14 @@ namespace OneKeyToolsPlus
                                     // then the frame width is cropped back to the reference and
                                     // the image is centred horizontally.
                                     ShapeRg[i].Height = ShapeRg[1].Height;
-                                    ShapeRg[i].Top = xleft - (ShapeRg[i].Height / 2);
+                                    ShapeRg[i].Top = xtop - (ShapeRg[i].Height / 2);
                                     ShapeRg[i].PictureFormat.Crop.ShapeWidth = ShapeRg[1].Width;
-                                    ShapeRg[i].Left = xtop - (ShapeRg[i].Width / 2);
+                                    ShapeRg[i].Left = xleft - (ShapeRg[i].Width / 2);
                                     ShapeRg[i].PictureFormat.Crop.PictureOffsetX = (ShapeRg[i].PictureFormat.Crop.PictureWidth - ShapeRg[i].Width) / 2 / 1024;
                                 }
                                 else
                                 {
-                                    ShapeRg[i].Top = xleft - (ShapeRg[i].Height / 2);
+                                    ShapeRg[i].Top = xtop - (ShapeRg[i].Height / 2);
                                 }
                             }
                             else
