@@ -21,147 +21,121 @@ namespace OneKeyToolsPlus
 		private void SpaceWidth(object sender, EventArgs e)
 		{
 			Selection selection = this.app.ActiveWindow.Selection;
-			bool flag = selection.Type == PpSelectionType.ppSelectionSlides;
-			if (flag)
+			if (selection.Type == PpSelectionType.ppSelectionSlides)
 			{
-				foreach (object obj in selection.SlideRange)
+				foreach (Slide slide in selection.SlideRange)
 				{
-					Slide slide = (Slide)obj;
-					IEnumerator enumerator2 = slide.Shapes.GetEnumerator();
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
 					{
-						while (enumerator2.MoveNext())
+						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							object obj2 = enumerator2.Current;
-							Microsoft.Office.Interop.PowerPoint.Shape shape = (Microsoft.Office.Interop.PowerPoint.Shape)obj2;
-							bool flag2 = shape.Type == MsoShapeType.msoGroup;
-							if (flag2)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 							{
-								foreach (object obj3 in shape.GroupItems)
+								if (gshape.Type == MsoShapeType.msoAutoShape || gshape.Type == MsoShapeType.msoFreeform || gshape.Type == MsoShapeType.msoTextBox)
 								{
-									Microsoft.Office.Interop.PowerPoint.Shape shape2 = (Microsoft.Office.Interop.PowerPoint.Shape)obj3;
-									bool flag3 = shape2.Type == MsoShapeType.msoAutoShape || shape2.Type == MsoShapeType.msoFreeform || shape2.Type == MsoShapeType.msoTextBox;
-									if (flag3)
+									if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame.HasText == MsoTriState.msoTrue)
 									{
-										bool flag4 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame.HasText == MsoTriState.msoTrue;
-										if (flag4)
+										// Modifier keys are read again for every shape.
+										// Pressing or releasing a key while the loop runs
+										// changes the action for the shapes that follow.
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
-											// Modifier keys are read again for every shape.
-											// Pressing or releasing a key while the loop runs
-											// changes the action for the shapes that follow.
-											bool flag5 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag5)
-											{
-												// With LineRuleWithin on, SpaceWithin counts lines,
-												// so 1 means single spacing.
-												shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-											}
-											else
-											{
-												bool flag6 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag6)
-												{
-													bool flag7 = shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag7)
-													{
-														// The rule is turned off before the value is
-														// written, so the 0 below is read in points instead
-														// of lines.
-														shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-													}
-													shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-												}
-												else
-												{
-													bool flag8 = shape2.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag8)
-													{
-														shape2.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape2.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-													}
-												}
-											}
-										}
-									}
-								}
-								continue;
-							}
-							// In this slide branch placeholders are not in the accepted types, so
-							// title and body placeholders are only changed when shapes are
-							// selected or nothing is selected.
-							bool flag9 = shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox;
-							if (flag9)
-							{
-								bool flag10 = shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue;
-								if (flag10)
-								{
-									bool flag11 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-									if (flag11)
-									{
-										shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-										shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-									}
-									else
-									{
-										bool flag12 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-										if (flag12)
-										{
-											bool flag13 = shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-											if (flag13)
-											{
-												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-											}
-											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											// With LineRuleWithin on, SpaceWithin counts lines,
+											// so 1 means single spacing.
+											gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 										}
 										else
 										{
-											bool flag14 = shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-											if (flag14)
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												if (gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+												{
+													// The rule is turned off before the value is
+													// written, so the 0 below is read in points instead
+													// of lines.
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												}
+												gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											}
+											else
+											{
+												if (gshape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+												{
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												}
 											}
 										}
 									}
 								}
 							}
-							else
+							continue;
+						}
+						// In this slide branch placeholders are not in the accepted types, so
+						// title and body placeholders are only changed when shapes are
+						// selected or nothing is selected.
+						if (shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox)
+						{
+							if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue)
 							{
-								bool flag15 = shape.HasTable == MsoTriState.msoTrue;
-								if (flag15)
+								if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 								{
-									int count = shape.Table.Rows.Count;
-									int count2 = shape.Table.Columns.Count;
-									for (int i = 1; i <= count; i++)
+									shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+									shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+								}
+								else
+								{
+									if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 									{
-										for (int j = 1; j <= count2; j++)
+										if (shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 										{
-											bool flag16 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag16)
+											shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+										}
+										shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+									}
+									else
+									{
+										if (shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+										{
+											shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										}
+									}
+								}
+							}
+						}
+						else
+						{
+							if (shape.HasTable == MsoTriState.msoTrue)
+							{
+								int rows = shape.Table.Rows.Count;
+								int columns = shape.Table.Columns.Count;
+								for (int i = 1; i <= rows; i++)
+								{
+									for (int j = 1; j <= columns; j++)
+									{
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+										{
+											shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										}
+										else
+										{
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												if (shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+												{
+													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												}
+												shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 											}
 											else
 											{
-												bool flag17 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag17)
+												if (shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 												{
-													bool flag18 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag18)
-													{
-														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-													}
-													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-												}
-												else
-												{
-													bool flag19 = shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag19)
-													{
-														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-													}
+													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 											}
 										}
@@ -174,57 +148,46 @@ namespace OneKeyToolsPlus
 			}
 			else
 			{
-				bool flag20 = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag20)
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
 					// When items inside a group are selected, only those items are processed, not
 					// the whole group.
-					bool hasChildShapeRange = selection.HasChildShapeRange;
-					if (hasChildShapeRange)
+					if (selection.HasChildShapeRange)
 					{
 						shapeRange = selection.ChildShapeRange;
 					}
-					foreach (object obj4 in shapeRange)
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
 					{
-						Microsoft.Office.Interop.PowerPoint.Shape shape3 = (Microsoft.Office.Interop.PowerPoint.Shape)obj4;
-						bool flag21 = shape3.Type == MsoShapeType.msoGroup;
-						if (flag21)
+						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							foreach (object obj5 in shape3.GroupItems)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 							{
-								Microsoft.Office.Interop.PowerPoint.Shape shape4 = (Microsoft.Office.Interop.PowerPoint.Shape)obj5;
-								bool flag22 = shape4.Type == MsoShapeType.msoAutoShape || shape4.Type == MsoShapeType.msoFreeform || shape4.Type == MsoShapeType.msoTextBox;
-								if (flag22)
+								if (gshape.Type == MsoShapeType.msoAutoShape || gshape.Type == MsoShapeType.msoFreeform || gshape.Type == MsoShapeType.msoTextBox)
 								{
-									bool flag23 = shape4.HasTextFrame == MsoTriState.msoTrue && shape4.TextFrame.HasText == MsoTriState.msoTrue;
-									if (flag23)
+									if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame.HasText == MsoTriState.msoTrue)
 									{
-										bool flag24 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-										if (flag24)
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
-											shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-											shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+											gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 										}
 										else
 										{
-											bool flag25 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-											if (flag25)
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												bool flag26 = shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-												if (flag26)
+												if (gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 												{
-													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 												}
-												shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+												gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 											}
 											else
 											{
-												bool flag27 = shape4.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-												if (flag27)
+												if (gshape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 												{
-													shape4.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-													shape4.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 											}
 										}
@@ -234,37 +197,31 @@ namespace OneKeyToolsPlus
 						}
 						else
 						{
-							bool flag28 = shape3.Type == MsoShapeType.msoAutoShape || shape3.Type == MsoShapeType.msoFreeform || shape3.Type == MsoShapeType.msoTextBox || shape3.Type == MsoShapeType.msoPlaceholder;
-							if (flag28)
+							if (shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox || shape.Type == MsoShapeType.msoPlaceholder)
 							{
-								bool flag29 = shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame.HasText == MsoTriState.msoTrue;
-								if (flag29)
+								if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue)
 								{
-									bool flag30 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-									if (flag30)
+									if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 									{
-										shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-										shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+										shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 									}
 									else
 									{
-										bool flag31 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-										if (flag31)
+										if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 										{
-											bool flag32 = shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-											if (flag32)
+											if (shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 											{
-												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 											}
-											shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 										}
 										else
 										{
-											bool flag33 = shape3.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-											if (flag33)
+											if (shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 											{
-												shape3.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape3.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 											}
 										}
 									}
@@ -272,40 +229,35 @@ namespace OneKeyToolsPlus
 							}
 							else
 							{
-								bool flag34 = shape3.HasTable == MsoTriState.msoTrue;
-								if (flag34)
+								if (shape.HasTable == MsoTriState.msoTrue)
 								{
-									int count3 = shape3.Table.Rows.Count;
-									int count4 = shape3.Table.Columns.Count;
-									for (int k = 1; k <= count3; k++)
+									int rows = shape.Table.Rows.Count;
+									int columns = shape.Table.Columns.Count;
+									for (int k = 1; k <= rows; k++)
 									{
-										for (int l = 1; l <= count4; l++)
+										for (int l = 1; l <= columns; l++)
 										{
-											bool flag35 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag35)
+											if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 											{
-												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+												shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 											}
 											else
 											{
-												bool flag36 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag36)
+												if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 												{
-													bool flag37 = shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag37)
+													if (shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 													{
-														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+														shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 													}
-													shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+													shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 												}
 												else
 												{
-													bool flag38 = shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag38)
+													if (shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 													{
-														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape3.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+														shape.Table.Rows[k].Cells[l].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 													}
 												}
 											}
@@ -318,138 +270,112 @@ namespace OneKeyToolsPlus
 				}
 				else
 				{
-					bool flag39 = selection.Type == PpSelectionType.ppSelectionNone;
-					if (flag39)
+					if (selection.Type == PpSelectionType.ppSelectionNone)
 					{
 						// With nothing selected, every slide of the active presentation is
 						// processed.
-						foreach (object obj6 in this.app.ActivePresentation.Slides)
+						foreach (Slide slide in this.app.ActivePresentation.Slides)
 						{
-							Slide slide2 = (Slide)obj6;
-							IEnumerator enumerator8 = slide2.Shapes.GetEnumerator();
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
 							{
-								while (enumerator8.MoveNext())
+								if (shape.Type == MsoShapeType.msoGroup)
 								{
-									object obj7 = enumerator8.Current;
-									Microsoft.Office.Interop.PowerPoint.Shape shape5 = (Microsoft.Office.Interop.PowerPoint.Shape)obj7;
-									bool flag40 = shape5.Type == MsoShapeType.msoGroup;
-									if (flag40)
+									foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 									{
-										foreach (object obj8 in shape5.GroupItems)
+										if (gshape.Type == MsoShapeType.msoAutoShape || gshape.Type == MsoShapeType.msoFreeform || gshape.Type == MsoShapeType.msoTextBox)
 										{
-											Microsoft.Office.Interop.PowerPoint.Shape shape6 = (Microsoft.Office.Interop.PowerPoint.Shape)obj8;
-											bool flag41 = shape6.Type == MsoShapeType.msoAutoShape || shape6.Type == MsoShapeType.msoFreeform || shape6.Type == MsoShapeType.msoTextBox;
-											if (flag41)
+											if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame.HasText == MsoTriState.msoTrue)
 											{
-												bool flag42 = shape6.HasTextFrame == MsoTriState.msoTrue && shape6.TextFrame.HasText == MsoTriState.msoTrue;
-												if (flag42)
+												if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 												{
-													bool flag43 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-													if (flag43)
-													{
-														shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-													}
-													else
-													{
-														bool flag44 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-														if (flag44)
-														{
-															bool flag45 = shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-															if (flag45)
-															{
-																shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-															}
-															shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-														}
-														else
-														{
-															bool flag46 = shape6.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-															if (flag46)
-															{
-																shape6.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-																shape6.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-															}
-														}
-													}
-												}
-											}
-										}
-										continue;
-									}
-									bool flag47 = shape5.Type == MsoShapeType.msoAutoShape || shape5.Type == MsoShapeType.msoFreeform || shape5.Type == MsoShapeType.msoTextBox || shape5.Type == MsoShapeType.msoPlaceholder;
-									if (flag47)
-									{
-										bool flag48 = shape5.HasTextFrame == MsoTriState.msoTrue && shape5.TextFrame.HasText == MsoTriState.msoTrue;
-										if (flag48)
-										{
-											bool flag49 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-											if (flag49)
-											{
-												shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-												shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-											}
-											else
-											{
-												bool flag50 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-												if (flag50)
-												{
-													bool flag51 = shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-													if (flag51)
-													{
-														shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-													}
-													shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+													gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 												}
 												else
 												{
-													bool flag52 = shape5.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-													if (flag52)
+													if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 													{
-														shape5.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape5.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														if (gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+														{
+															gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+														}
+														gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+													}
+													else
+													{
+														if (gshape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+														{
+															gshape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+															gshape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														}
 													}
 												}
 											}
 										}
 									}
-									else
+									continue;
+								}
+								if (shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform || shape.Type == MsoShapeType.msoTextBox || shape.Type == MsoShapeType.msoPlaceholder)
+								{
+									if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue)
 									{
-										bool flag53 = shape5.HasTable == MsoTriState.msoTrue;
-										if (flag53)
+										if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 										{
-											int count5 = shape5.Table.Rows.Count;
-											int count6 = shape5.Table.Columns.Count;
-											for (int m = 1; m <= count5; m++)
+											shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+											shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+										}
+										else
+										{
+											if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 											{
-												for (int n = 1; n <= count6; n++)
+												if (shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
 												{
-													bool flag54 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-													if (flag54)
+													shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+												}
+												shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
+											}
+											else
+											{
+												if (shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
+												{
+													shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												}
+											}
+										}
+									}
+								}
+								else
+								{
+									if (shape.HasTable == MsoTriState.msoTrue)
+									{
+										int rows = shape.Table.Rows.Count;
+										int columns = shape.Table.Columns.Count;
+										for (int m = 1; m <= rows; m++)
+										{
+											for (int n = 1; n <= columns; n++)
+											{
+												if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+												{
+													shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+													shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+												}
+												else
+												{
+													if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 													{
-														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-														shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
+														if (shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue)
+														{
+															shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
+														}
+														shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
 													}
 													else
 													{
-														bool flag55 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-														if (flag55)
+														if (shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1)
 														{
-															bool flag56 = shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin == MsoTriState.msoTrue;
-															if (flag56)
-															{
-																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
-															}
-															shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 0f;
-														}
-														else
-														{
-															bool flag57 = shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count == 1;
-															if (flag57)
-															{
-																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
-																shape5.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
-															}
+															shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
+															shape.Table.Rows[m].Cells[n].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
 														}
 													}
 												}
@@ -477,39 +403,32 @@ namespace OneKeyToolsPlus
 			try
 			{
 				Selection selection = this.app.ActiveWindow.Selection;
-				bool flag = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag)
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
-					foreach (object obj in selection.ShapeRange)
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in selection.ShapeRange)
 					{
-						Microsoft.Office.Interop.PowerPoint.Shape shape = (Microsoft.Office.Interop.PowerPoint.Shape)obj;
-						bool flag2 = shape.Type == MsoShapeType.msoGroup;
-						if (flag2)
+						if (shape.Type == MsoShapeType.msoGroup)
 						{
-							foreach (object obj2 in shape.GroupItems)
+							foreach (Microsoft.Office.Interop.PowerPoint.Shape gshape in shape.GroupItems)
 							{
-								Microsoft.Office.Interop.PowerPoint.Shape shape2 = (Microsoft.Office.Interop.PowerPoint.Shape)obj2;
 								// Shapes inside a group are changed only if they already hold
 								// text. Ungrouped shapes only need a text frame, so empty boxes
 								// get filled as well.
-								bool flag3 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue;
-								if (flag3)
+								if (gshape.HasTextFrame == MsoTriState.msoTrue && gshape.TextFrame2.HasText == MsoTriState.msoTrue)
 								{
-									bool flag4 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-									if (flag4)
+									if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 									{
-										shape2.TextFrame2.TextRange.Text = text + shape2.TextFrame2.TextRange.Text;
+										gshape.TextFrame2.TextRange.Text = text + gshape.TextFrame2.TextRange.Text;
 									}
 									else
 									{
-										bool flag5 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-										if (flag5)
+										if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 										{
-											shape2.TextFrame2.TextRange.Text += text;
+											gshape.TextFrame2.TextRange.Text += text;
 										}
 										else
 										{
-											shape2.TextFrame2.TextRange.Text = text;
+											gshape.TextFrame2.TextRange.Text = text;
 										}
 									}
 								}
@@ -517,18 +436,15 @@ namespace OneKeyToolsPlus
 						}
 						else
 						{
-							bool flag6 = shape.HasTextFrame == MsoTriState.msoTrue;
-							if (flag6)
+							if (shape.HasTextFrame == MsoTriState.msoTrue)
 							{
-								bool flag7 = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-								if (flag7)
+								if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 								{
 									shape.TextFrame2.TextRange.Text = text + shape.TextFrame2.TextRange.Text;
 								}
 								else
 								{
-									bool flag8 = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
-									if (flag8)
+									if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 									{
 										shape.TextFrame2.TextRange.Text += text;
 									}
@@ -558,16 +474,13 @@ namespace OneKeyToolsPlus
 		private void DuplicateEx(string txt)
 		{
 			Selection selection = this.app.ActiveWindow.Selection;
-			bool flag = selection.Type == PpSelectionType.ppSelectionNone;
-			if (!flag)
+			if (selection.Type != PpSelectionType.ppSelectionNone)
 			{
-				int num = int.Parse(txt);
-				bool flag2 = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag2)
+				int times = int.Parse(txt);
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
-					bool hasChildShapeRange = selection.HasChildShapeRange;
-					if (hasChildShapeRange)
+					if (selection.HasChildShapeRange)
 					{
 						shapeRange = selection.ChildShapeRange;
 					}
@@ -575,40 +488,38 @@ namespace OneKeyToolsPlus
 					// object is emptied by that call and the range would no longer give the
 					// shapes.
 					List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-					foreach (object obj in shapeRange)
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapeRange)
 					{
-						Microsoft.Office.Interop.PowerPoint.Shape item = (Microsoft.Office.Interop.PowerPoint.Shape)obj;
 						list.Add(item);
 					}
 					selection.Unselect();
 					for (int i = 0; i < list.Count; i++)
 					{
 						Microsoft.Office.Interop.PowerPoint.Shape shape = list[i];
-						int num2 = 1;
-						while ((double)num2 <= (double)num)
+						int copy = 1;
+						while (copy <= times)
 						{
 							// Each copy is taken from the same source shape and added to the
 							// selection. When the loop ends, the new copies are what is selected.
-							Microsoft.Office.Interop.PowerPoint.Shape shape2 = shape.Duplicate()[1];
-							shape2.Left = shape.Left + (float)(num2 - num2);
-							shape2.Top = shape.Top;
-							shape2.Select(MsoTriState.msoFalse);
-							num2++;
+							Microsoft.Office.Interop.PowerPoint.Shape newShape = shape.Duplicate()[1];
+							newShape.Left = shape.Left;
+							newShape.Top = shape.Top;
+							newShape.Select(MsoTriState.msoFalse);
+							copy++;
 						}
 					}
 				}
-				bool flag3 = selection.Type == PpSelectionType.ppSelectionSlides;
-				if (flag3)
+				if (selection.Type == PpSelectionType.ppSelectionSlides)
 				{
 					SlideRange slideRange = selection.SlideRange;
-					// The count is read once, before any slide is duplicated. Each of the num
-					// passes then duplicates that fixed set of slides.
+					// The count is read once, before any slide is duplicated. Each pass of the outer
+					// loop then duplicates that fixed set of slides.
 					int count = slideRange.Count;
-					for (int j = 1; j <= num; j++)
+					for (int j = 1; j <= times; j++)
 					{
 						for (int k = 1; k <= count; k++)
 						{
-							slideRange[k + j - j].Duplicate();
+							slideRange[k].Duplicate();
 						}
 					}
 				}
@@ -625,8 +536,7 @@ namespace OneKeyToolsPlus
 		/// </summary>
 		private void RepeatGroup(Microsoft.Office.Interop.PowerPoint.Shape shp, string txt)
 		{
-			bool flag = shp.Type == MsoShapeType.msoGroup;
-			if (flag)
+			if (shp.Type == MsoShapeType.msoGroup)
 			{
 				shp.Name = txt;
 				for (int i = 1; i <= shp.GroupItems.Count; i++)
@@ -651,23 +561,18 @@ namespace OneKeyToolsPlus
 			{
 				Selection selection = this.app.ActiveWindow.Selection;
 				string[] array = txt.Trim().Split(Convert.ToChar("，"), Convert.ToChar(","));
-				bool flag = array.Count<string>() < 2;
-				if (flag)
+				if (array.Count<string>() < 2)
 				{
-					bool flag2 = selection.Type == PpSelectionType.ppSelectionShapes;
-					if (flag2)
+					if (selection.Type == PpSelectionType.ppSelectionShapes)
 					{
 						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
-						bool hasChildShapeRange = selection.HasChildShapeRange;
-						if (hasChildShapeRange)
+						if (selection.HasChildShapeRange)
 						{
 							shapeRange = selection.ChildShapeRange;
 						}
-						bool flag3 = array[0].Trim() != "";
-						if (flag3)
+						if (array[0].Trim() != "")
 						{
-							bool flag4 = shapeRange.Count == 1;
-							if (flag4)
+							if (shapeRange.Count == 1)
 							{
 								// Only the one-shape case keeps the name without a number suffix.
 								this.RepeatGroup(shapeRange[1], txt);
@@ -690,63 +595,51 @@ namespace OneKeyToolsPlus
 					}
 					else
 					{
-						bool flag5 = selection.Type == PpSelectionType.ppSelectionSlides;
-						if (flag5)
+						if (selection.Type == PpSelectionType.ppSelectionSlides)
 						{
 							// With slides selected, every shape on each slide is renamed.
 							// Numbering restarts at 1 on each slide.
-							IEnumerator enumerator = selection.SlideRange.GetEnumerator();
+							foreach (Slide slide in selection.SlideRange)
 							{
-								while (enumerator.MoveNext())
+								if (array[0].Trim() != "")
 								{
-									object obj = enumerator.Current;
-									Slide slide = (Slide)obj;
-									bool flag6 = array[0].Trim() != "";
-									if (flag6)
+									if (slide.Shapes.Count == 1)
 									{
-										bool flag7 = slide.Shapes.Count == 1;
-										if (flag7)
-										{
-											this.RepeatGroup(slide.Shapes[1], txt);
-										}
-										else
-										{
-											for (int k = 1; k <= slide.Shapes.Count; k++)
-											{
-												this.RepeatGroup(slide.Shapes[k], txt + k.ToString());
-											}
-										}
+										this.RepeatGroup(slide.Shapes[1], txt);
 									}
 									else
 									{
-										for (int l = 1; l <= slide.Shapes.Count; l++)
+										for (int k = 1; k <= slide.Shapes.Count; k++)
 										{
-											this.RepeatGroup(slide.Shapes[l], l.ToString());
+											this.RepeatGroup(slide.Shapes[k], txt + k.ToString());
 										}
 									}
 								}
-								return;
+								else
+								{
+									for (int l = 1; l <= slide.Shapes.Count; l++)
+									{
+										this.RepeatGroup(slide.Shapes[l], l.ToString());
+									}
+								}
 							}
 						}
 					}
 				}
 				else
 				{
-					bool flag8 = selection.Type == PpSelectionType.ppSelectionShapes;
-					if (flag8)
+					if (selection.Type == PpSelectionType.ppSelectionShapes)
 					{
-						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange2 = selection.ShapeRange;
-						bool hasChildShapeRange2 = selection.HasChildShapeRange;
-						if (hasChildShapeRange2)
+						Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
+						if (selection.HasChildShapeRange)
 						{
-							shapeRange2 = selection.ChildShapeRange;
+							shapeRange = selection.ChildShapeRange;
 						}
-						bool flag9 = array[0].Trim() != "";
-						if (flag9)
+						if (array[0].Trim() != "")
 						{
-							for (int m = 1; m <= shapeRange2.Count; m++)
+							for (int m = 1; m <= shapeRange.Count; m++)
 							{
-								this.RepeatGroup(shapeRange2[m], array[0]);
+								this.RepeatGroup(shapeRange[m], array[0]);
 							}
 						}
 						else
@@ -756,25 +649,18 @@ namespace OneKeyToolsPlus
 					}
 					else
 					{
-						bool flag10 = selection.Type == PpSelectionType.ppSelectionSlides;
-						if (flag10)
+						if (selection.Type == PpSelectionType.ppSelectionSlides)
 						{
-							bool flag11 = array[0].Trim() != "";
-							if (flag11)
+							if (array[0].Trim() != "")
 							{
-								IEnumerator enumerator2 = selection.SlideRange.GetEnumerator();
+								foreach (Slide slide in selection.SlideRange)
 								{
-									while (enumerator2.MoveNext())
+									for (int n = 1; n <= slide.Shapes.Count; n++)
 									{
-										object obj2 = enumerator2.Current;
-										Slide slide2 = (Slide)obj2;
-										for (int n = 1; n <= slide2.Shapes.Count; n++)
-										{
-											this.RepeatGroup(slide2.Shapes[n], array[0]);
-										}
+										this.RepeatGroup(slide.Shapes[n], array[0]);
 									}
-									return;
 								}
+								return;
 							}
 							MessageBox.Show("名称不能为空");
 						}
@@ -797,12 +683,10 @@ namespace OneKeyToolsPlus
 			try
 			{
 				Selection selection = this.app.ActiveWindow.Selection;
-				bool flag = selection.Type == PpSelectionType.ppSelectionShapes;
-				if (flag)
+				if (selection.Type == PpSelectionType.ppSelectionShapes)
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
-					bool hasChildShapeRange = selection.HasChildShapeRange;
-					if (hasChildShapeRange)
+					if (selection.HasChildShapeRange)
 					{
 						shapeRange = selection.ChildShapeRange;
 					}
@@ -812,45 +696,42 @@ namespace OneKeyToolsPlus
 					Convert.ToChar("，"),
 					Convert.ToChar(",")
 					});
-					bool flag2 = array.Count<string>() == 2;
-					if (flag2)
+					if (array.Count<string>() == 2)
 					{
 						// Convert.ToSingle parses with the current culture. A bad number throws
 						// into the catch, so nothing is written and a message is shown.
-						float single = Convert.ToSingle(array[0]);
-						float single2 = Convert.ToSingle(array[1]);
+						float start = Convert.ToSingle(array[0]);
+						float step = Convert.ToSingle(array[1]);
 						int count = shapeRange.Count;
 						for (int i = 1; i <= count; i++)
 						{
 							// Shape i gets start + step * (i - 1). A shape without a text frame
 							// throws here and stops the rest of the sequence with a message.
-							shapeRange[i].TextFrame2.TextRange[-1, -1].Text = Convert.ToString(single + single2 * (float)(i - 1));
+							shapeRange[i].TextFrame2.TextRange[-1, -1].Text = Convert.ToString(start + step * (float)(i - 1));
 						}
 					}
 					else
 					{
-						bool flag3 = array.Count<string>() == 3;
-						if (flag3)
+						if (array.Count<string>() == 3)
 						{
-							float single3 = Convert.ToSingle(array[1]);
-							float single4 = Convert.ToSingle(array[2]);
-							int count2 = shapeRange.Count;
-							for (int j = 1; j <= count2; j++)
+							float start = Convert.ToSingle(array[1]);
+							float step = Convert.ToSingle(array[2]);
+							int count = shapeRange.Count;
+							for (int j = 1; j <= count; j++)
 							{
-								shapeRange[j].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(single3 + single4 * (float)(j - 1));
+								shapeRange[j].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(start + step * (float)(j - 1));
 							}
 						}
 						else
 						{
-							bool flag4 = array.Count<string>() == 4;
-							if (flag4)
+							if (array.Count<string>() == 4)
 							{
-								float single5 = Convert.ToSingle(array[1]);
-								float single6 = Convert.ToSingle(array[2]);
-								int count3 = shapeRange.Count;
-								for (int k = 1; k <= count3; k++)
+								float start = Convert.ToSingle(array[1]);
+								float step = Convert.ToSingle(array[2]);
+								int count = shapeRange.Count;
+								for (int k = 1; k <= count; k++)
 								{
-									shapeRange[k].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(single5 + single6 * (float)(k - 1)) + array[3];
+									shapeRange[k].TextFrame2.TextRange[-1, -1].Text = array[0] + Convert.ToString(start + step * (float)(k - 1)) + array[3];
 								}
 							}
 						}
@@ -869,24 +750,23 @@ namespace OneKeyToolsPlus
 		/// </summary>
 		private void PicSplit(Microsoft.Office.Interop.PowerPoint.Shape pic, int n1, int n2, float hp, float vp, int mode)
 		{
-			float num = 0f;
+			float rotation = 0f;
 			// The rotation is cleared so that the crop and the tile positions are worked out on
 			// unrotated axes. It is restored later on the group of tiles, not on each tile.
-			bool flag = pic.Rotation != 0f;
-			if (flag)
+			if (pic.Rotation != 0f)
 			{
-				num = pic.Rotation;
+				rotation = pic.Rotation;
 				pic.Rotation = 0f;
 			}
 			// n2 is the column count and n1 the row count. For example, a 400 x 300 picture with
 			// n1 = 3 and n2 = 4 gives 100 x 100 tiles.
-			float num2 = pic.Width / (float)n2;
-			float num3 = pic.Height / (float)n1;
+			float tileWidth = pic.Width / (float)n2;
+			float tileHeight = pic.Height / (float)n1;
 			// Picture offsets are measured from the centre of the cropped frame. This is the
 			// offset that shows the left-most column: (400 - 100) / 2 = 150 in the example. Each
 			// further column moves it by one tile width, so the offsets run 150, 50, -50, -150.
-			float num4 = (pic.Width - num2) / 2f;
-			float num5 = (pic.Height - num3) / 2f;
+			float offsetX = (pic.Width - tileWidth) / 2f;
+			float offsetY = (pic.Height - tileHeight) / 2f;
 			Selection selection = this.app.ActiveWindow.Selection;
 			// The selection is cleared first so that Select(msoFalse) below builds a selection
 			// holding only the new tiles. The Group call later relies on that selection.
@@ -896,43 +776,40 @@ namespace OneKeyToolsPlus
 				for (int j = 0; j < n2; j++)
 				{
 					Microsoft.Office.Interop.PowerPoint.Shape shape = pic.Duplicate()[1];
-					shape.PictureFormat.Crop.ShapeWidth = num2;
-					shape.PictureFormat.Crop.ShapeHeight = num3;
+					shape.PictureFormat.Crop.ShapeWidth = tileWidth;
+					shape.PictureFormat.Crop.ShapeHeight = tileHeight;
 					// Tile positions step by one tile plus the gap, so the grid is wider than the
 					// picture when hp or vp is above zero.
-					shape.Left = pic.Left + (num2 + hp) * (float)j;
-					shape.Top = pic.Top + (num3 + vp) * (float)i;
-					shape.PictureFormat.Crop.PictureOffsetX = num4 - num2 * (float)j;
-					shape.PictureFormat.Crop.PictureOffsetY = num5 - num3 * (float)i;
+					shape.Left = pic.Left + (tileWidth + hp) * (float)j;
+					shape.Top = pic.Top + (tileHeight + vp) * (float)i;
+					shape.PictureFormat.Crop.PictureOffsetX = offsetX - tileWidth * (float)j;
+					shape.PictureFormat.Crop.PictureOffsetY = offsetY - tileHeight * (float)i;
 					shape.Select(MsoTriState.msoFalse);
 				}
 			}
 			// Grouping is only needed to restore the rotation or to fit the grid back into the
 			// picture's bounds. In every case the group is ungrouped again, so the tiles end up as
 			// separate shapes.
-			bool flag2 = mode == 1 || num != 0f;
-			if (flag2)
+			if (mode == 1 || rotation != 0f)
 			{
-				Microsoft.Office.Interop.PowerPoint.Shape shape2 = selection.ShapeRange.Group();
-				bool flag3 = num != 0f;
-				if (flag3)
+				Microsoft.Office.Interop.PowerPoint.Shape group = selection.ShapeRange.Group();
+				if (rotation != 0f)
 				{
 					// The rotation is applied to the group, so the whole grid turns about its own
 					// centre as one piece, matching how the original picture was turned.
-					shape2.Rotation = num;
+					group.Rotation = rotation;
 				}
-				bool flag4 = mode == 1;
-				if (flag4)
+				if (mode == 1)
 				{
 					// In mode 1 the grid, gaps included, is scaled to the original picture's
 					// unrotated size and position. The gaps therefore shrink the tiles instead of
 					// widening the grid.
-					shape2.Width = pic.Width;
-					shape2.Height = pic.Height;
-					shape2.Left = pic.Left;
-					shape2.Top = pic.Top;
+					group.Width = pic.Width;
+					group.Height = pic.Height;
+					group.Left = pic.Left;
+					group.Top = pic.Top;
 				}
-				shape2.Ungroup();
+				group.Ungroup();
 			}
 			// The original is removed only after the grid has been placed, because the positions
 			// above read its Left, Top, Width and Height.
