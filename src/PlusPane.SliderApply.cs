@@ -313,7 +313,7 @@ namespace OneKeyToolsPlus
                         {
                             // An out-of-range spacing is not applied. The text box is reset to the
                             // slide width divided by the number of groups plus one.
-                            textBoxPlus3.Text = (app.ActivePresentation.PageSetup.SlideWidth / (tmpid78.Count + 1)).ToString();
+                            textBoxPlus3.Text = (app.ActivePresentation.PageSetup.SlideWidth / (groupStarts.Count + 1)).ToString();
                             return;
                         }
                         trackBarPlus1.Value = i;
@@ -326,52 +326,52 @@ namespace OneKeyToolsPlus
                     {
                         if (trackBarPlus1.Value > 0)
                         {
-                            if (trackBarPlus1.Value < dshps78.Count)
+                            if (trackBarPlus1.Value < copyShps.Count)
                             {
-                                // Surplus copies are removed from the end. lwth78 shrinks by each
+                                // Surplus copies are removed from the end. nextCopyPos shrinks by each
                                 // removed width, so it stays at the next free left edge.
-                                for (int i = dshps78.Count - 1; i > trackBarPlus1.Value - 1; i--)
+                                for (int i = copyShps.Count - 1; i > trackBarPlus1.Value - 1; i--)
                                 {
-                                    lwth78 -= dshps78[i].Width;
-                                    dshps78[i].Delete();
-                                    dshps78.RemoveAt(i);
+                                    nextCopyPos -= copyShps[i].Width;
+                                    copyShps[i].Delete();
+                                    copyShps.RemoveAt(i);
                                 }
                             }
-                            else if (trackBarPlus1.Value > dshps78.Count)
+                            else if (trackBarPlus1.Value > copyShps.Count)
                             {
-                                for (int n = trackBarPlus1.Value - dshps78.Count, i = 1; i <= n; i++)
+                                for (int n = trackBarPlus1.Value - copyShps.Count, i = 1; i <= n; i++)
                                 {
                                     // i / i is always 1, which is the first shape of the range
                                     // returned by Duplicate.
                                     Shape s1 = oshps[0].Duplicate()[i / i];
-                                    // New copies are laid end to end from lwth78, on the same top
+                                    // New copies are laid end to end from nextCopyPos, on the same top
                                     // as the original.
-                                    s1.Left = lwth78;
+                                    s1.Left = nextCopyPos;
                                     s1.Top = oshps[0].Top;
-                                    lwth78 += s1.Width;
-                                    dshps78.Add(s1);
+                                    nextCopyPos += s1.Width;
+                                    copyShps.Add(s1);
                                 }
                             }
                         }
                         else
                         {
-                            if (dshps78.Count > 0)
+                            if (copyShps.Count > 0)
                             {
-                                for (int i = dshps78.Count - 1; i >= 0; i--)
+                                for (int i = copyShps.Count - 1; i >= 0; i--)
                                 {
-                                    dshps78[i].Delete();
+                                    copyShps[i].Delete();
                                 }
-                                dshps78.Clear();
+                                copyShps.Clear();
                             }
                             // With zero copies, everything is deleted and the next copy starts at
                             // the original's right edge.
-                            lwth78 = oshps[0].Left + oshps[0].Width;
+                            nextCopyPos = oshps[0].Left + oshps[0].Width;
                         }
                     }
                     else
                     {
-                        // Spaces groups of shapes. tmpid78 holds the starting index of each group
-                        // in oshps78. Shapes before the first group stay in place. Each group
+                        // Spaces groups of shapes. groupStarts holds the starting index of each group
+                        // in sortedShps. Shapes before the first group stay in place. Each group
                         // starts at the accumulated extent plus the gap times its group number.
                         // Shapes inside a group keep their stored offset from the group's first
                         // shape.
@@ -382,11 +382,11 @@ namespace OneKeyToolsPlus
                         float curMaxW = 0;
                         float curMaxX = 0;
                         int tmpid = 0;
-                        for (int i = 0; i < oshps78.Count; i++)
+                        for (int i = 0; i < sortedShps.Count; i++)
                         {
-                            if (i >= tmpid78[diptr])
+                            if (i >= groupStarts[diptr])
                             {
-                                if (i == tmpid78[diptr])
+                                if (i == groupStarts[diptr])
                                 {
                                     tmpid = i;
                                     curDisX = 0;
@@ -396,17 +396,17 @@ namespace OneKeyToolsPlus
                                     // and group 2 at 250 + 20 = 270. Each gap is therefore exactly
                                     // 10.
                                     curMaxX += curMaxW;
-                                    curMaxW = oshps78[i].shape.Width;
+                                    curMaxW = sortedShps[i].shape.Width;
                                 }
                                 else
                                 {
-                                    curDisX = oshps78[i].x - oshps78[tmpid].x;
-                                    curMaxW = Math.Max(curDisX + oshps78[i].shape.Width, curMaxW);
+                                    curDisX = sortedShps[i].x - sortedShps[tmpid].x;
+                                    curMaxW = Math.Max(curDisX + sortedShps[i].shape.Width, curMaxW);
                                 }
-                                oshps78[i].shape.Left = curMaxX + curDisX + trackvalue * dipid;
+                                sortedShps[i].shape.Left = curMaxX + curDisX + trackvalue * dipid;
                                 // Moves to the next group once the next index reaches that group's
-                                // start. The checks keep diptr + 1 inside tmpid78.
-                                if (i != (oshps78.Count - 1) && diptr != (tmpid78.Count - 1) && i + 1 >= tmpid78[diptr + 1])
+                                // start. The checks keep diptr + 1 inside groupStarts.
+                                if (i != (sortedShps.Count - 1) && diptr != (groupStarts.Count - 1) && i + 1 >= groupStarts[diptr + 1])
                                 {
                                     diptr++;
                                     dipid++;
@@ -416,7 +416,7 @@ namespace OneKeyToolsPlus
                             {
                                 // Shapes before the first group are not moved. They only push the
                                 // start point to their furthest right edge.
-                                curMaxX = Math.Max(oshps78[i].x + oshps78[i].shape.Width, curMaxX);
+                                curMaxX = Math.Max(sortedShps[i].x + sortedShps[i].shape.Width, curMaxX);
                             }
                         }
                     }
@@ -433,7 +433,7 @@ namespace OneKeyToolsPlus
                         }
                         else if (i > app.ActivePresentation.PageSetup.SlideHeight || i < 0)
                         {
-                            textBoxPlus3.Text = (app.ActivePresentation.PageSetup.SlideHeight / (tmpid78.Count + 1)).ToString();
+                            textBoxPlus3.Text = (app.ActivePresentation.PageSetup.SlideHeight / (groupStarts.Count + 1)).ToString();
                             return;
                         }
                         trackBarPlus1.Value = i;
@@ -446,38 +446,38 @@ namespace OneKeyToolsPlus
                     {
                         if (trackBarPlus1.Value > 0)
                         {
-                            if (trackBarPlus1.Value < dshps78.Count)
+                            if (trackBarPlus1.Value < copyShps.Count)
                             {
-                                for (int i = dshps78.Count - 1; i > trackBarPlus1.Value - 1; i--)
+                                for (int i = copyShps.Count - 1; i > trackBarPlus1.Value - 1; i--)
                                 {
-                                    lwth78 -= dshps78[i].Height;
-                                    dshps78[i].Delete();
-                                    dshps78.RemoveAt(i);
+                                    nextCopyPos -= copyShps[i].Height;
+                                    copyShps[i].Delete();
+                                    copyShps.RemoveAt(i);
                                 }
                             }
-                            else if (trackBarPlus1.Value > dshps78.Count)
+                            else if (trackBarPlus1.Value > copyShps.Count)
                             {
-                                for (int n = trackBarPlus1.Value - dshps78.Count, i = 1; i <= n; i++)
+                                for (int n = trackBarPlus1.Value - copyShps.Count, i = 1; i <= n; i++)
                                 {
                                     Shape s1 = oshps[0].Duplicate()[i / i];
-                                    s1.Top = lwth78;
+                                    s1.Top = nextCopyPos;
                                     s1.Left = oshps[0].Left;
-                                    lwth78 += s1.Height;
-                                    dshps78.Add(s1);
+                                    nextCopyPos += s1.Height;
+                                    copyShps.Add(s1);
                                 }
                             }
                         }
                         else
                         {
-                            if (dshps78.Count > 0)
+                            if (copyShps.Count > 0)
                             {
-                                for (int i = dshps78.Count - 1; i >= 0; i--)
+                                for (int i = copyShps.Count - 1; i >= 0; i--)
                                 {
-                                    dshps78[i].Delete();
+                                    copyShps[i].Delete();
                                 }
-                                dshps78.Clear();
+                                copyShps.Clear();
                             }
-                            lwth78 = oshps[0].Top + oshps[0].Height;
+                            nextCopyPos = oshps[0].Top + oshps[0].Height;
                         }
                     }
                     else
@@ -491,24 +491,24 @@ namespace OneKeyToolsPlus
                         float curMaxW = 0;
                         float curMaxX = 0;
                         int tmpid = 0;
-                        for (int i = 0; i < oshps78.Count; i++)
+                        for (int i = 0; i < sortedShps.Count; i++)
                         {
-                            if (i >= tmpid78[diptr])
+                            if (i >= groupStarts[diptr])
                             {
-                                if (i == tmpid78[diptr])
+                                if (i == groupStarts[diptr])
                                 {
                                     tmpid = i;
                                     curDisX = 0;
                                     curMaxX += curMaxW;
-                                    curMaxW = oshps78[i].shape.Height;
+                                    curMaxW = sortedShps[i].shape.Height;
                                 }
                                 else
                                 {
-                                    curDisX = oshps78[i].x - oshps78[tmpid].x;
-                                    curMaxW = Math.Max(curDisX + oshps78[i].shape.Height, curMaxW);
+                                    curDisX = sortedShps[i].x - sortedShps[tmpid].x;
+                                    curMaxW = Math.Max(curDisX + sortedShps[i].shape.Height, curMaxW);
                                 }
-                                oshps78[i].shape.Top = curMaxX + curDisX + trackvalue * dipid;
-                                if (i != (oshps78.Count - 1) && diptr != (tmpid78.Count - 1) && i + 1 >= tmpid78[diptr + 1])
+                                sortedShps[i].shape.Top = curMaxX + curDisX + trackvalue * dipid;
+                                if (i != (sortedShps.Count - 1) && diptr != (groupStarts.Count - 1) && i + 1 >= groupStarts[diptr + 1])
                                 {
                                     diptr++;
                                     dipid++;
@@ -516,7 +516,7 @@ namespace OneKeyToolsPlus
                             }
                             else
                             {
-                                curMaxX = Math.Max(oshps78[i].x + oshps78[i].shape.Height, curMaxX);
+                                curMaxX = Math.Max(sortedShps[i].x + sortedShps[i].shape.Height, curMaxX);
                             }
                         }
                     }
@@ -534,9 +534,9 @@ namespace OneKeyToolsPlus
                     if (oshps.Count > 1)
                     {
                         float valueToSet = trackBarPlus1.Value;
-                        // diam9 must be positive because it is the radius used below. Otherwise
+                        // arcRadius must be positive because it is the radius used below. Otherwise
                         // only a message is shown.
-                        if (diam9 > 0)
+                        if (arcRadius > 0)
                         {
                             float curRot = oshps[0].Rotation;
                             double angleBetweenShp = valueToSet - curRot;
@@ -553,17 +553,17 @@ namespace OneKeyToolsPlus
                             {
                                 angleBetweenShp = angleBetweenShp / (oshps.Count - 1) * Math.PI / 180;
                             }
-                            // The centre is diam9 to the right of minl9, at height mint9. Angles
+                            // The centre is arcRadius to the right of arcStartX, at height arcStartY. Angles
                             // start at the first shape's current rotation.
-                            float curLeft, curTop, calMiddleX = minl9 + diam9, calMiddleY = mint9;
+                            float curLeft, curTop, calMiddleX = arcStartX + arcRadius, calMiddleY = arcStartY;
                             double ArcVal = curRot * Math.PI / 180;
                             for (int i = 0; i < oshps.Count; i++)
                             {
                                 // At angle 0 a shape sits left of the centre, because cos is
                                 // subtracted. Each shape is centred on its point and rotated to
                                 // its own angle.
-                                curLeft = calMiddleX - diam9 * (float)Math.Cos(ArcVal) - oshps[i].Width / 2;
-                                curTop = calMiddleY - diam9 * (float)Math.Sin(ArcVal) - oshps[i].Height / 2;
+                                curLeft = calMiddleX - arcRadius * (float)Math.Cos(ArcVal) - oshps[i].Width / 2;
+                                curTop = calMiddleY - arcRadius * (float)Math.Sin(ArcVal) - oshps[i].Height / 2;
                                 oshps[i].Left = curLeft;
                                 oshps[i].Top = curTop;
                                 oshps[i].Rotation = (float)(ArcVal / Math.PI * 180);

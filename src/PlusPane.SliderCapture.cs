@@ -207,63 +207,63 @@ namespace OneKeyToolsPlus
                         // With one shape there are no gaps to measure. The range is fixed at 10
                         // and the shape's right edge is stored as the reference.
                         trackBarPlus1.MaxNum = 10;
-                        dshps78.Clear();
-                        lwth78 = oshps[0].Left + oshps[0].Width;
+                        copyShps.Clear();
+                        nextCopyPos = oshps[0].Left + oshps[0].Width;
                     }
                     else
                     {
-                        oshps78.Clear();
+                        sortedShps.Clear();
                         for (int i = 0; i < oshps.Count; i++)
                         {
                             Shapex ix = new Shapex();
                             ix.shape = oshps[i];
                             ix.x = oshps[i].Left;
-                            oshps78.Add(ix);
+                            sortedShps.Add(ix);
                         }
                         // The shapes are sorted by left edge, so each index refers to its
                         // left-hand neighbour. The ordered list replaces the old one.
-                        oshps78 = oshps78.OrderBy(a => a.x).ToList();
+                        sortedShps = sortedShps.OrderBy(a => a.x).ToList();
 
-                        tmpid78.Clear();
+                        groupStarts.Clear();
                         // With exactly two shapes, only the second one moves as spacing changes.
-                        if (oshps78.Count == 2)
+                        if (sortedShps.Count == 2)
                         {
-                            tmpid78.Add(1);
+                            groupStarts.Add(1);
                         }
-                        else if (oshps78.Count > 2)
+                        else if (sortedShps.Count > 2)
                         {
                             float gap1, gap2;
-                            for (int i = 1; i < oshps78.Count - 1; i++)
+                            for (int i = 1; i < sortedShps.Count - 1; i++)
                             {
                                 // gap1 and gap2 are the larger and the smaller of the two
                                 // right-edge differences around shape i. The next-neighbour term
                                 // subtracts that neighbour's width instead of adding it, so it is
                                 // not symmetric with the first term.
-                                gap1 = Math.Max(oshps78[i].x + oshps78[i].shape.Width - oshps78[i - 1].x - oshps78[i - 1].shape.Width, oshps78[i + 1].x - oshps78[i + 1].shape.Width - oshps78[i].x - oshps78[i].shape.Width);
-                                gap2 = Math.Min(oshps78[i].x + oshps78[i].shape.Width - oshps78[i - 1].x - oshps78[i - 1].shape.Width, oshps78[i + 1].x - oshps78[i + 1].shape.Width - oshps78[i].x - oshps78[i].shape.Width);
+                                gap1 = Math.Max(sortedShps[i].x + sortedShps[i].shape.Width - sortedShps[i - 1].x - sortedShps[i - 1].shape.Width, sortedShps[i + 1].x - sortedShps[i + 1].shape.Width - sortedShps[i].x - sortedShps[i].shape.Width);
+                                gap2 = Math.Min(sortedShps[i].x + sortedShps[i].shape.Width - sortedShps[i - 1].x - sortedShps[i - 1].shape.Width, sortedShps[i + 1].x - sortedShps[i + 1].shape.Width - sortedShps[i].x - sortedShps[i].shape.Width);
 
                                 // The 1-point tolerance still counts shapes that touch or overlap
                                 // slightly as lying side by side, rather than overlapping.
-                                if (oshps78[i].shape.Left + 1f >= oshps78[i - 1].x + oshps78[i - 1].shape.Width)
+                                if (sortedShps[i].shape.Left + 1f >= sortedShps[i - 1].x + sortedShps[i - 1].shape.Width)
                                 {
-                                    if (Math.Abs(oshps78[i].shape.Top + oshps78[i].shape.Height / 2f - oshps78[i - 1].shape.Top - oshps78[i - 1].shape.Height / 2f) <= gap1 || Math.Abs(oshps78[i].shape.Top + oshps78[i].shape.Height / 2f - oshps78[i - 1].shape.Top - oshps78[i - 1].shape.Height / 2f) >= gap2)
+                                    if (Math.Abs(sortedShps[i].shape.Top + sortedShps[i].shape.Height / 2f - sortedShps[i - 1].shape.Top - sortedShps[i - 1].shape.Height / 2f) <= gap1 || Math.Abs(sortedShps[i].shape.Top + sortedShps[i].shape.Height / 2f - sortedShps[i - 1].shape.Top - sortedShps[i - 1].shape.Height / 2f) >= gap2)
                                     {
                                         // The same index can qualify as the right neighbour in one
                                         // pass and the middle shape in the next, so Contains keeps
                                         // each index only once.
-                                        if (!tmpid78.Contains(i))
+                                        if (!groupStarts.Contains(i))
                                         {
-                                            tmpid78.Add(i);
+                                            groupStarts.Add(i);
                                         }
                                     }
                                 }
-                                if (oshps78[i + 1].shape.Left + 1f >= oshps78[i].x + oshps78[i].shape.Width)
+                                if (sortedShps[i + 1].shape.Left + 1f >= sortedShps[i].x + sortedShps[i].shape.Width)
                                 {
-                                    if (Math.Abs(oshps78[i + 1].shape.Top + oshps78[i + 1].shape.Height / 2f - oshps78[i].shape.Top - oshps78[i].shape.Height / 2f) <= gap1 || Math.Abs(oshps78[i + 1].shape.Top + oshps78[i + 1].shape.Height / 2f - oshps78[i].shape.Top - oshps78[i].shape.Height / 2f) >= gap2)
+                                    if (Math.Abs(sortedShps[i + 1].shape.Top + sortedShps[i + 1].shape.Height / 2f - sortedShps[i].shape.Top - sortedShps[i].shape.Height / 2f) <= gap1 || Math.Abs(sortedShps[i + 1].shape.Top + sortedShps[i + 1].shape.Height / 2f - sortedShps[i].shape.Top - sortedShps[i].shape.Height / 2f) >= gap2)
                                     {
-                                        if (!tmpid78.Contains(i + 1))
+                                        if (!groupStarts.Contains(i + 1))
                                         {
-                                            tmpid78.Add(i + 1);
+                                            groupStarts.Add(i + 1);
                                         }
                                     }
                                 }
@@ -272,7 +272,7 @@ namespace OneKeyToolsPlus
                         // The maximum extra gap is the slide width shared among the moving shapes
                         // plus one. For example, a 960-wide slide with 3 moving shapes allows up
                         // to 240.
-                        trackBarPlus1.MaxNum = (int)app.ActivePresentation.PageSetup.SlideWidth / (tmpid78.Count + 1);
+                        trackBarPlus1.MaxNum = (int)app.ActivePresentation.PageSetup.SlideWidth / (groupStarts.Count + 1);
                     }
 
                     return;
@@ -286,12 +286,12 @@ namespace OneKeyToolsPlus
                     if (oshps.Count == 1)
                     {
                         trackBarPlus1.MaxNum = 10;
-                        dshps78.Clear();
-                        lwth78 = oshps[0].Top + oshps[0].Height;
+                        copyShps.Clear();
+                        nextCopyPos = oshps[0].Top + oshps[0].Height;
                     }
                     else
                     {
-                        oshps78.Clear();
+                        sortedShps.Clear();
                         for (int i = 0; i < oshps.Count; i++)
                         {
                             Shapex ix = new Shapex();
@@ -299,42 +299,42 @@ namespace OneKeyToolsPlus
                             // The vertical version stores Top in the field named x and sorts by
                             // it.
                             ix.x = oshps[i].Top;
-                            oshps78.Add(ix);
+                            sortedShps.Add(ix);
                         }
-                        oshps78 = oshps78.OrderBy(a => a.x).ToList();
+                        sortedShps = sortedShps.OrderBy(a => a.x).ToList();
 
-                        tmpid78.Clear();
-                        if (oshps78.Count == 2)
+                        groupStarts.Clear();
+                        if (sortedShps.Count == 2)
                         {
-                            tmpid78.Add(1);
+                            groupStarts.Add(1);
                         }
-                        else if (oshps78.Count > 2)
+                        else if (sortedShps.Count > 2)
                         {
                             float gap1, gap2;
-                            for (int i = 1; i < oshps78.Count - 1; i++)
+                            for (int i = 1; i < sortedShps.Count - 1; i++)
                             {
                                 // Unlike the horizontal branch, both terms here add the
                                 // neighbour's height, so they are bottom-edge differences.
-                                gap1 = Math.Max(oshps78[i].x + oshps78[i].shape.Height - oshps78[i - 1].x - oshps78[i - 1].shape.Height, oshps78[i + 1].x + oshps78[i + 1].shape.Height - oshps78[i].x - oshps78[i].shape.Height);
-                                gap2 = Math.Min(oshps78[i].x + oshps78[i].shape.Height - oshps78[i - 1].x - oshps78[i - 1].shape.Height, oshps78[i + 1].x + oshps78[i + 1].shape.Height - oshps78[i].x - oshps78[i].shape.Height);
+                                gap1 = Math.Max(sortedShps[i].x + sortedShps[i].shape.Height - sortedShps[i - 1].x - sortedShps[i - 1].shape.Height, sortedShps[i + 1].x + sortedShps[i + 1].shape.Height - sortedShps[i].x - sortedShps[i].shape.Height);
+                                gap2 = Math.Min(sortedShps[i].x + sortedShps[i].shape.Height - sortedShps[i - 1].x - sortedShps[i - 1].shape.Height, sortedShps[i + 1].x + sortedShps[i + 1].shape.Height - sortedShps[i].x - sortedShps[i].shape.Height);
 
-                                if (oshps78[i].shape.Top + 1f >= oshps78[i - 1].x + oshps78[i - 1].shape.Height)
+                                if (sortedShps[i].shape.Top + 1f >= sortedShps[i - 1].x + sortedShps[i - 1].shape.Height)
                                 {
-                                    if (Math.Abs(oshps78[i].shape.Left + oshps78[i].shape.Width / 2f - oshps78[i - 1].shape.Left - oshps78[i - 1].shape.Width / 2f) <= gap1 || Math.Abs(oshps78[i].shape.Left + oshps78[i].shape.Width / 2f - oshps78[i - 1].shape.Left - oshps78[i - 1].shape.Width / 2f) >= gap2)
+                                    if (Math.Abs(sortedShps[i].shape.Left + sortedShps[i].shape.Width / 2f - sortedShps[i - 1].shape.Left - sortedShps[i - 1].shape.Width / 2f) <= gap1 || Math.Abs(sortedShps[i].shape.Left + sortedShps[i].shape.Width / 2f - sortedShps[i - 1].shape.Left - sortedShps[i - 1].shape.Width / 2f) >= gap2)
                                     {
-                                        if (!tmpid78.Contains(i))
+                                        if (!groupStarts.Contains(i))
                                         {
-                                            tmpid78.Add(i);
+                                            groupStarts.Add(i);
                                         }
                                     }
                                 }
-                                if (oshps78[i + 1].shape.Top + 1f >= oshps78[i].x + oshps78[i].shape.Height)
+                                if (sortedShps[i + 1].shape.Top + 1f >= sortedShps[i].x + sortedShps[i].shape.Height)
                                 {
-                                    if (Math.Abs(oshps78[i + 1].shape.Left + oshps78[i + 1].shape.Width / 2f - oshps78[i].shape.Left - oshps78[i].shape.Width / 2f) <= gap1 || Math.Abs(oshps78[i + 1].shape.Left + oshps78[i + 1].shape.Width / 2f - oshps78[i].shape.Left - oshps78[i].shape.Width / 2f) >= gap2)
+                                    if (Math.Abs(sortedShps[i + 1].shape.Left + sortedShps[i + 1].shape.Width / 2f - sortedShps[i].shape.Left - sortedShps[i].shape.Width / 2f) <= gap1 || Math.Abs(sortedShps[i + 1].shape.Left + sortedShps[i + 1].shape.Width / 2f - sortedShps[i].shape.Left - sortedShps[i].shape.Width / 2f) >= gap2)
                                     {
-                                        if (!tmpid78.Contains(i + 1))
+                                        if (!groupStarts.Contains(i + 1))
                                         {
-                                            tmpid78.Add(i + 1);
+                                            groupStarts.Add(i + 1);
                                         }
                                     }
                                 }
@@ -342,7 +342,7 @@ namespace OneKeyToolsPlus
                         }
                         // The maximum vertical gap is the slide height divided by the moving shape
                         // count plus one.
-                        trackBarPlus1.MaxNum = (int)app.ActivePresentation.PageSetup.SlideHeight / (tmpid78.Count + 1);
+                        trackBarPlus1.MaxNum = (int)app.ActivePresentation.PageSetup.SlideHeight / (groupStarts.Count + 1);
                     }
 
                     return;
@@ -357,22 +357,22 @@ namespace OneKeyToolsPlus
                     // without setting up the arc values.
                     if (oshps.Count > 1)
                     {
-                        oshps78.Clear();
+                        sortedShps.Clear();
                         for (int i = 0; i < oshps.Count; i++)
                         {
                             Shapex ix = new Shapex();
                             ix.shape = oshps[i];
                             // Shapes are ordered by their horizontal centre.
                             ix.x = oshps[i].Left + oshps[i].Width / 2f;
-                            oshps78.Add(ix);
+                            sortedShps.Add(ix);
                         }
-                        oshps78 = oshps78.OrderBy(a => a.x).ToList();
-                        // The arc spans from the leftmost to the rightmost centre. diam9 is half
+                        sortedShps = sortedShps.OrderBy(a => a.x).ToList();
+                        // The arc spans from the leftmost to the rightmost centre. arcRadius is half
                         // that distance, so centres at 100 and 500 give 200.
-                        diam9 = (oshps78[oshps78.Count - 1].x - oshps78[0].x) / 2f;
-                        // minl9 and mint9 record the leftmost shape's centre point.
-                        minl9 = oshps78[0].x;
-                        mint9 = oshps78[0].shape.Top + oshps78[0].shape.Height / 2f;
+                        arcRadius = (sortedShps[sortedShps.Count - 1].x - sortedShps[0].x) / 2f;
+                        // arcStartX and arcStartY record the leftmost shape's centre point.
+                        arcStartX = sortedShps[0].x;
+                        arcStartY = sortedShps[0].shape.Top + sortedShps[0].shape.Height / 2f;
                         return;
                     }
                 }

@@ -53,14 +53,14 @@ namespace OneKeyToolsPlus
         /// </summary>
         private Microsoft.Office.Interop.PowerPoint.Shape fmtshp;
         private List<string> fntname = new List<string>();
-        private List<Microsoft.Office.Interop.PowerPoint.Shape> dshps78 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+        private List<Microsoft.Office.Interop.PowerPoint.Shape> copyShps = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
         private bool isCan;
-        private float lwth78;
+        private float nextCopyPos;
         private List<Microsoft.Office.Interop.PowerPoint.Shape> oshps = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-        private List<Shapex> oshps78 = new List<Shapex>();
+        private List<Shapex> sortedShps = new List<Shapex>();
         private List<int> ocol = new List<int>();
         private List<float> otr = new List<float>();
-        private List<int> tmpid78 = new List<int>();
+        private List<int> groupStarts = new List<int>();
         private Label label1;
         private Label label2;
         private Label label3;
@@ -74,9 +74,9 @@ namespace OneKeyToolsPlus
         private int h;
         private int hsl;
         private int l;
-        private float diam9;
-        private float minl9;
-        private float mint9;
+        private float arcRadius;
+        private float arcStartX;
+        private float arcStartY;
         /// <summary>
         /// Template shape for corner copying. It is set only by a Ctrl-click on a supported shape
         /// type.
