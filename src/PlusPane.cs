@@ -367,57 +367,57 @@ namespace OneKeyToolsPlus
                 this.panel7.Left = left;
 
                 this.label4.Top = 10;
-                // The variable holds a vertical position, not a width. Each panel sits 2 px below
-                // its label. The next label starts 5 px below a visible panel, or 2 px below the
-                // previous label when that panel is folded, so folded sections take no room.
-                int width = this.label4.Bottom + 2;
-                this.panel4.Top = width;
+                // Each panel sits 2 px below its label. The next label starts 5 px below a visible
+                // panel, or 2 px below the previous label when that panel is folded, so folded
+                // sections take no room.
+                int top = this.label4.Bottom + 2;
+                this.panel4.Top = top;
                
                 if (this.panel4.Visible)
                 {
-                    width = this.panel4.Bottom + 5;
+                    top = this.panel4.Bottom + 5;
                 }
-                this.label1.Top = width;
-                width = this.label1.Bottom + 2;
-                this.panel1.Top = width;
+                this.label1.Top = top;
+                top = this.label1.Bottom + 2;
+                this.panel1.Top = top;
                 if (this.panel1.Visible)
                 {
-                    width = this.panel1.Bottom + 5;
+                    top = this.panel1.Bottom + 5;
                 }
-                this.label3.Top = width;
-                width = this.label3.Bottom + 2;
-                this.panel3.Top = width;
+                this.label3.Top = top;
+                top = this.label3.Bottom + 2;
+                this.panel3.Top = top;
                 if (this.panel3.Visible)
                 {
-                    width = this.panel3.Bottom + 5;
+                    top = this.panel3.Bottom + 5;
                 }
-                this.label6.Top = width;
-                width = this.label6.Bottom + 2;
-                this.panel6.Top = width;
+                this.label6.Top = top;
+                top = this.label6.Bottom + 2;
+                this.panel6.Top = top;
                 if (this.panel6.Visible)
                 {
-                    width = this.panel6.Bottom + 5;
+                    top = this.panel6.Bottom + 5;
                 }
-                this.label5.Top = width;
-                width = this.label5.Bottom + 2;
-                this.panel5.Top = width;
+                this.label5.Top = top;
+                top = this.label5.Bottom + 2;
+                this.panel5.Top = top;
                 if (this.panel5.Visible)
                 {
-                    width = this.panel5.Bottom + 5;
+                    top = this.panel5.Bottom + 5;
                 }
-                this.label2.Top = width;
-                width = this.label2.Bottom + 2;
-                this.panel2.Top = width;
+                this.label2.Top = top;
+                top = this.label2.Bottom + 2;
+                this.panel2.Top = top;
                 if (this.panel2.Visible)
                 {
-                    width = this.panel2.Bottom + 5;
+                    top = this.panel2.Bottom + 5;
                 }
-                this.label7.Top = width;
-                width = this.label7.Bottom + 2;
-                this.panel7.Top = width;
+                this.label7.Top = top;
+                top = this.label7.Bottom + 2;
+                this.panel7.Top = top;
                 if (this.panel7.Visible)
                 {
-                    width = this.panel7.Bottom + 5;
+                    top = this.panel7.Bottom + 5;
                 }
             }
             else if ((p == 2) || (p == 3))
@@ -745,7 +745,7 @@ namespace OneKeyToolsPlus
                 // target's shorter side later keeps that absolute size across shapes of different
                 // sizes. Example: a 200 x 100 template with adjustment 0.2 gives 20 pt, and a 50 x
                 // 40 target then gets 20 / 40 = 0.5.
-                this.adjshpratio = (float)(this.prshp.Adjustments[1] * Math.Min(this.prshp.Width, this.prshp.Height));
+                this.adjshpratio = this.prshp.Adjustments[1] * Math.Min(this.prshp.Width, this.prshp.Height);
                 if (sel.Type == PpSelectionType.ppSelectionShapes)
                 {
                     Microsoft.Office.Interop.PowerPoint.ShapeRange shapes = sel.ShapeRange;
@@ -764,7 +764,7 @@ namespace OneKeyToolsPlus
                                     // Inside a group, only items already of the template's shape
                                     // type are adjusted. Group items are never converted to that
                                     // type.
-                                    sp.Adjustments[1] = this.adjshpratio / (float)Math.Min(sp.Width, sp.Height);
+                                    sp.Adjustments[1] = this.adjshpratio / Math.Min(sp.Width, sp.Height);
                                 }
                             }
                         }
@@ -777,15 +777,15 @@ namespace OneKeyToolsPlus
                             {
                                 shape.AutoShapeType = this.prshp.AutoShapeType;
                             }
-                            shape.Adjustments[1] = this.adjshpratio / (float)Math.Min(shape.Width, shape.Height);
+                            shape.Adjustments[1] = this.adjshpratio / Math.Min(shape.Width, shape.Height);
                         }
                     }
                 }
                 else if (sel.Type == PpSelectionType.ppSelectionSlides)
                 {
-                    foreach (Microsoft.Office.Interop.PowerPoint.Slide slides in sel.SlideRange)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in sel.SlideRange)
                     {
-                        foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slides.Shapes)
+                        foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
                         {
                             if (shape.Type == MsoShapeType.msoGroup)
                             {
@@ -793,7 +793,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (sp.AutoShapeType == this.prshp.AutoShapeType)
                                     {
-                                        sp.Adjustments[1] = this.adjshpratio / (float)Math.Min(sp.Width, sp.Height);
+                                        sp.Adjustments[1] = this.adjshpratio / Math.Min(sp.Width, sp.Height);
                                     }
                                 }
                             }
@@ -803,7 +803,7 @@ namespace OneKeyToolsPlus
                                 // alone rather than converted, unlike the shape-selection branch.
                                 if (shape.AutoShapeType == this.prshp.AutoShapeType)
                                 {
-                                    shape.Adjustments[1] = this.adjshpratio / (float)Math.Min(shape.Width, shape.Height);
+                                    shape.Adjustments[1] = this.adjshpratio / Math.Min(shape.Width, shape.Height);
                                 }
                             }
                         }
