@@ -341,9 +341,9 @@ namespace OneKeyToolsPlus
                             {
                                 for (int n = trackBarPlus1.Value - copyShps.Count, i = 1; i <= n; i++)
                                 {
-                                    // i / i is always 1, which is the first shape of the range
+                                    // Index 1 is the first shape of the range
                                     // returned by Duplicate.
-                                    Shape s1 = oshps[0].Duplicate()[i / i];
+                                    Shape s1 = oshps[0].Duplicate()[1];
                                     // New copies are laid end to end from nextCopyPos, on the same top
                                     // as the original.
                                     s1.Left = nextCopyPos;
@@ -459,7 +459,7 @@ namespace OneKeyToolsPlus
                             {
                                 for (int n = trackBarPlus1.Value - copyShps.Count, i = 1; i <= n; i++)
                                 {
-                                    Shape s1 = oshps[0].Duplicate()[i / i];
+                                    Shape s1 = oshps[0].Duplicate()[1];
                                     s1.Top = nextCopyPos;
                                     s1.Left = oshps[0].Left;
                                     nextCopyPos += s1.Height;
