@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using PPT = Microsoft.Office.Interop.PowerPoint;
-using CCL = Microsoft.Office.Interop.PowerPoint;
 using OneKeyToolsPlus.Properties;
 
 namespace OneKeyToolsPlus
