@@ -113,7 +113,7 @@ namespace OneKeyToolsPlus
                                                 // In these calls the second argument is 3 for text
                                                 // fill, 2 for lines and 1 for shape fill.
                                                 if (tColor < 0)
-                                                { GetThemeRGB(tShape, 3, tColor); }
+                                                { SetThemeColor(tShape, 3, tColor); }
                                                 else
                                                 { tShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
 
@@ -132,7 +132,7 @@ namespace OneKeyToolsPlus
                                                     // after.
                                                     tBrightness = gs.Color.Brightness;
                                                     if (tColor < 0)
-                                                    { GetThemeRGB2(gs, tColor); }
+                                                    { SetStopThemeColor(gs, tColor); }
                                                     else
                                                     { gs.Color.RGB = tColor; }
 
@@ -145,7 +145,7 @@ namespace OneKeyToolsPlus
                                                 // For a textured text fill only the colour is
                                                 // written; no transparency is saved or restored.
                                                 if (tColor < 0)
-                                                { GetThemeRGB(tShape, 3, tColor); }
+                                                { SetThemeColor(tShape, 3, tColor); }
                                                 else
                                                 { tShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
                                             }
@@ -161,9 +161,9 @@ namespace OneKeyToolsPlus
                                     {
                                         tTransparency = oShape.TextFrame2.TextRange.Font.Fill.Transparency;
                                         // Same rule as for group members: a negative tColor goes
-                                        // to GetThemeRGB with 3 for text.
+                                        // to SetThemeColor with 3 for text.
                                         if (tColor < 0)
-                                        { GetThemeRGB(oShape, 3, tColor); }
+                                        { SetThemeColor(oShape, 3, tColor); }
                                         else
                                         { oShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
 
@@ -176,7 +176,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = gs.Transparency;
                                             tBrightness = gs.Color.Brightness;
                                             if (tColor < 0)
-                                            { GetThemeRGB2(gs, tColor); }
+                                            { SetStopThemeColor(gs, tColor); }
                                             else
                                             { gs.Color.RGB = tColor; }
 
@@ -187,7 +187,7 @@ namespace OneKeyToolsPlus
                                     else if (oShape.TextFrame2.TextRange.Font.Fill.Type == Office.MsoFillType.msoFillTextured)
                                     {
                                         if (tColor < 0)
-                                        { GetThemeRGB(oShape, 3, tColor); }
+                                        { SetThemeColor(oShape, 3, tColor); }
                                         else
                                         { oShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
                                     }
@@ -213,7 +213,7 @@ namespace OneKeyToolsPlus
                                             // colour write.
                                             tTransparency = tShape.Line.Transparency;
                                             if (tColor < 0)
-                                            { GetThemeRGB(tShape, 2, tColor); }
+                                            { SetThemeColor(tShape, 2, tColor); }
                                             else
                                             { tShape.Line.ForeColor.RGB = tColor; }
 
@@ -228,7 +228,7 @@ namespace OneKeyToolsPlus
                                 {
                                     tTransparency = oShape.Line.Transparency;
                                     if (tColor < 0)
-                                    { GetThemeRGB(oShape, 2, tColor); }
+                                    { SetThemeColor(oShape, 2, tColor); }
                                     else
                                     { oShape.Line.ForeColor.RGB = tColor; }
 
@@ -259,7 +259,7 @@ namespace OneKeyToolsPlus
                                                 // colour write.
                                                 tTransparency = tShape.Fill.Transparency;
                                                 if (tColor < 0)
-                                                { GetThemeRGB(tShape, 1, tColor); }
+                                                { SetThemeColor(tShape, 1, tColor); }
                                                 else
                                                 { tShape.Fill.ForeColor.RGB = tColor; }
 
@@ -272,7 +272,7 @@ namespace OneKeyToolsPlus
                                                     tTransparency = gs.Transparency;
                                                     tBrightness = gs.Color.Brightness;
                                                     if (tColor < 0)
-                                                    { GetThemeRGB2(gs, tColor); }
+                                                    { SetStopThemeColor(gs, tColor); }
                                                     else
                                                     { gs.Color.RGB = tColor; }
 
@@ -283,7 +283,7 @@ namespace OneKeyToolsPlus
                                             else if (tShape.Fill.Type == Office.MsoFillType.msoFillTextured)
                                             {
                                                 if (tColor < 0)
-                                                { GetThemeRGB(tShape, 1, tColor); }
+                                                { SetThemeColor(tShape, 1, tColor); }
                                                 else
                                                 { tShape.Fill.ForeColor.RGB = tColor; }
                                             }
@@ -302,7 +302,7 @@ namespace OneKeyToolsPlus
                                     {
                                         tTransparency = oShape.Fill.Transparency;
                                         if (tColor < 0)
-                                        { GetThemeRGB(oShape, 1, tColor); }
+                                        { SetThemeColor(oShape, 1, tColor); }
                                         else
                                         { oShape.Fill.ForeColor.RGB = tColor; }
 
@@ -315,7 +315,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = gs.Transparency;
                                             tBrightness = gs.Color.Brightness;
                                             if (tColor < 0)
-                                            { GetThemeRGB2(gs, tColor); }
+                                            { SetStopThemeColor(gs, tColor); }
                                             else
                                             { gs.Color.RGB = tColor; }
 
@@ -326,7 +326,7 @@ namespace OneKeyToolsPlus
                                     else if (oShape.Fill.Type == Office.MsoFillType.msoFillTextured)
                                     {
                                         if (tColor < 0)
-                                        { GetThemeRGB(oShape, 1, tColor); }
+                                        { SetThemeColor(oShape, 1, tColor); }
                                         else
                                         { oShape.Fill.ForeColor.RGB = tColor; }
                                     }
@@ -361,7 +361,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     tTransparency = gShape.TextFrame2.TextRange.Font.Fill.Transparency;
                                                     if (tColor < 0)
-                                                    { GetThemeRGB(gShape, 3, tColor); }
+                                                    { SetThemeColor(gShape, 3, tColor); }
                                                     else
                                                     { gShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
                                                     gShape.TextFrame2.TextRange.Font.Fill.Transparency = tTransparency;
@@ -374,7 +374,7 @@ namespace OneKeyToolsPlus
                                                     {
                                                         tTransparency = gs.Transparency;
                                                         if (tColor < 0)
-                                                        { GetThemeRGB2(gs, tColor); }
+                                                        { SetStopThemeColor(gs, tColor); }
                                                         else
                                                         { gs.Color.RGB = tColor; }
 
@@ -384,7 +384,7 @@ namespace OneKeyToolsPlus
                                                 else if (gShape.TextFrame2.TextRange.Font.Fill.Type == Office.MsoFillType.msoFillTextured)
                                                 {
                                                     if (tColor < 0)
-                                                    { GetThemeRGB(gShape, 3, tColor); }
+                                                    { SetThemeColor(gShape, 3, tColor); }
                                                     else
                                                     { gShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
                                                 }
@@ -400,7 +400,7 @@ namespace OneKeyToolsPlus
                                         {
                                             tTransparency = oShape.TextFrame2.TextRange.Font.Fill.Transparency;
                                             if (tColor < 0)
-                                            { GetThemeRGB(oShape, 3, tColor); }
+                                            { SetThemeColor(oShape, 3, tColor); }
                                             else
                                             { oShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
                                             oShape.TextFrame2.TextRange.Font.Fill.Transparency = tTransparency;
@@ -411,7 +411,7 @@ namespace OneKeyToolsPlus
                                             {
                                                 tTransparency = gs.Transparency;
                                                 if (tColor < 0)
-                                                { GetThemeRGB2(gs, tColor); }
+                                                { SetStopThemeColor(gs, tColor); }
                                                 else
                                                 { gs.Color.RGB = tColor; }
 
@@ -421,7 +421,7 @@ namespace OneKeyToolsPlus
                                         else if (oShape.TextFrame2.TextRange.Font.Fill.Type == Office.MsoFillType.msoFillTextured)
                                         {
                                             if (tColor < 0)
-                                            { GetThemeRGB(oShape, 3, tColor); }
+                                            { SetThemeColor(oShape, 3, tColor); }
                                             else
                                             { oShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = tColor; }
                                         }
@@ -443,7 +443,7 @@ namespace OneKeyToolsPlus
                                             {
                                                 tTransparency = gShape.Line.Transparency;
                                                 if (tColor < 0)
-                                                { GetThemeRGB(gShape, 2, tColor); }
+                                                { SetThemeColor(gShape, 2, tColor); }
                                                 else
                                                 { gShape.Line.ForeColor.RGB = tColor; }
                                                 gShape.Line.Transparency = tTransparency;
@@ -457,7 +457,7 @@ namespace OneKeyToolsPlus
                                     {
                                         tTransparency = oShape.Line.Transparency;
                                         if (tColor < 0)
-                                        { GetThemeRGB(oShape, 2, tColor); }
+                                        { SetThemeColor(oShape, 2, tColor); }
                                         else
                                         { oShape.Line.ForeColor.RGB = tColor; }
                                         oShape.Line.Transparency = tTransparency;
@@ -484,7 +484,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     tTransparency = gShape.Fill.Transparency;
                                                     if (tColor < 0)
-                                                    { GetThemeRGB(gShape, 1, tColor); }
+                                                    { SetThemeColor(gShape, 1, tColor); }
                                                     else
                                                     { gShape.Fill.ForeColor.RGB = tColor; }
                                                     gShape.Fill.Transparency = tTransparency;
@@ -495,7 +495,7 @@ namespace OneKeyToolsPlus
                                                     {
                                                         tTransparency = gs.Transparency;
                                                         if (tColor < 0)
-                                                        { GetThemeRGB2(gs, tColor); }
+                                                        { SetStopThemeColor(gs, tColor); }
                                                         else
                                                         { gs.Color.RGB = tColor; }
 
@@ -505,7 +505,7 @@ namespace OneKeyToolsPlus
                                                 else if (gShape.Fill.Type == Office.MsoFillType.msoFillTextured)
                                                 {
                                                     if (tColor < 0)
-                                                    { GetThemeRGB(gShape, 1, tColor); }
+                                                    { SetThemeColor(gShape, 1, tColor); }
                                                     else
                                                     { gShape.Fill.ForeColor.RGB = tColor; }
                                                 }
@@ -521,7 +521,7 @@ namespace OneKeyToolsPlus
                                         {
                                             tTransparency = oShape.Fill.Transparency;
                                             if (tColor < 0)
-                                            { GetThemeRGB(oShape, 1, tColor); }
+                                            { SetThemeColor(oShape, 1, tColor); }
                                             else
                                             { oShape.Fill.ForeColor.RGB = tColor; }
                                             oShape.Fill.Transparency = tTransparency;
@@ -532,7 +532,7 @@ namespace OneKeyToolsPlus
                                             {
                                                 tTransparency = gs.Transparency;
                                                 if (tColor < 0)
-                                                { GetThemeRGB2(gs, tColor); }
+                                                { SetStopThemeColor(gs, tColor); }
                                                 else
                                                 { gs.Color.RGB = tColor; }
 
@@ -542,7 +542,7 @@ namespace OneKeyToolsPlus
                                         else if (oShape.Fill.Type == Office.MsoFillType.msoFillTextured)
                                         {
                                             if (tColor < 0)
-                                            { GetThemeRGB(oShape, 1, tColor); }
+                                            { SetThemeColor(oShape, 1, tColor); }
                                             else
                                             { oShape.Fill.ForeColor.RGB = tColor; }
                                         }

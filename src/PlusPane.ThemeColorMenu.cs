@@ -35,7 +35,7 @@ namespace OneKeyToolsPlus
                     tColor = -4;
                     break;
                 // Accent slots run in order from -5 to -10. For example, "个性色3" gives -7, which
-                // GetThemeRGB and GetThemeRGB2 turn into Accent3.
+                // SetThemeColor and SetStopThemeColor turn into Accent3.
                 case "个性色1":
                     tColor = -5;
                     break;
@@ -68,7 +68,7 @@ namespace OneKeyToolsPlus
         /// outline and 3 is the text. Any other type, or a code outside -10 to -1, leaves the shape
         /// unchanged.
         /// </summary>
-        private void GetThemeRGB(PPT.Shape shp, int type, int colorid)//设置背景色、轮廓色、字体色
+        private void SetThemeColor(PPT.Shape shp, int type, int colorid)//设置背景色、轮廓色、字体色
         {
             if (type == 1)//背景
             {
@@ -128,10 +128,10 @@ namespace OneKeyToolsPlus
         }
 
         /// <summary>
-        /// Same code table as GetThemeRGB, applied to one gradient stop's colour. Codes outside the
+        /// Same code table as SetThemeColor, applied to one gradient stop's colour. Codes outside the
         /// table leave the stop unchanged.
         /// </summary>
-        private void GetThemeRGB2(GradientStop gd, int colorid)//渐变设置颜色
+        private void SetStopThemeColor(GradientStop gd, int colorid)//渐变设置颜色
         {
             switch (colorid)
             {

@@ -96,8 +96,8 @@ namespace OneKeyToolsPlus
         /// <summary>
         /// Colour taken by a Ctrl-click of ThemeColor and used by later clicks. Values of zero or
         /// more are written straight to ForeColor.RGB, where Office packs red into the low byte
-        /// (pure red is 255, pure blue is 16711680). Negative values go to GetThemeRGB or
-        /// GetThemeRGB2 instead.
+        /// (pure red is 255, pure blue is 16711680). Negative values go to SetThemeColor or
+        /// SetStopThemeColor instead.
         /// </summary>
         private int tColor = -11;
         private ToolTip toolTip1;
