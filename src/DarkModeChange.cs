@@ -219,7 +219,7 @@ namespace OneKeyToolsPlus
         /// Same steps as DarkTheme, applied to a UserControl. The control's own background is never
         /// set here.
         /// </summary>
-        public void DarkTheme2(UserControl fm, int ThemeId)//用户控件内控件配色
+        public void DarkTheme(UserControl fm, int ThemeId)//用户控件内控件配色
         {
             ThemeChange(ThemeId);//更改控件配色
             for (int i = 0; i < fm.Controls.Count; i++)//更改窗口内控件颜色

@@ -174,7 +174,7 @@ namespace OneKeyToolsPlus
             this.ShowPanel();
             this.PpResize();
             this.DarkMode();
-            this.dm.DarkTheme2(this, Properties.Settings.Default.DarkMode);
+            this.dm.DarkTheme(this, Properties.Settings.Default.DarkMode);
             int p = Properties.Settings.Default.PPanelLocation;
             this.moveToLeft.Checked = p == 0;
             this.moveToRight.Checked = p == 1;
@@ -621,7 +621,7 @@ namespace OneKeyToolsPlus
             // Layout runs first, then the theme is reapplied to the whole control now that every
             // Tag has changed.
             this.PpResize();
-            this.dm.DarkTheme2(this, Properties.Settings.Default.DarkMode);
+            this.dm.DarkTheme(this, Properties.Settings.Default.DarkMode);
         }
        
         void AllNoVisible(object sender, EventArgs e)
@@ -642,7 +642,7 @@ namespace OneKeyToolsPlus
             this.label6.Tag = titlemark;
             this.label7.Tag = titlemark;
             this.PpResize();
-            this.dm.DarkTheme2(this, Properties.Settings.Default.DarkMode);
+            this.dm.DarkTheme(this, Properties.Settings.Default.DarkMode);
         }
        
         void Move2Left(object sender, EventArgs e)
