@@ -103,14 +103,14 @@ namespace OneKeyToolsPlus
             if (selection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionShapes)
             {
                 Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = selection.ShapeRange;
-                bool flag = false;
+                bool isChild = false;
                 // When members inside a group are picked, ChildShapeRange holds them and
-                // ShapeRange would give the enclosing group. The flag makes every re-read of the
+                // ShapeRange would give the enclosing group. isChild makes every re-read of the
                 // selection below use ChildShapeRange again.
                 if (selection.HasChildShapeRange)
                 {
                     shapeRange = selection.ChildShapeRange;
-                    flag = true;
+                    isChild = true;
                 }
                 // list holds the shapes sorted by their sort key. breaks holds the indices in list
                 // where a new row or column starts.
@@ -211,7 +211,7 @@ namespace OneKeyToolsPlus
                                     list[i].shape.Select(MsoTriState.msoFalse);
                                     // The range is re-read after each Select so it holds exactly
                                     // the shapes selected so far.
-                                    if (flag)
+                                    if (isChild)
                                     {
                                         shapeRange = selection.ChildShapeRange;
                                     }
@@ -234,7 +234,7 @@ namespace OneKeyToolsPlus
                             // Two shapes are always treated as one group, whatever their spacing.
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
-                            if (flag)
+                            if (isChild)
                             {
                                 shapeRange = selection.ChildShapeRange;
                             }
@@ -261,7 +261,7 @@ namespace OneKeyToolsPlus
                                     // with this shape alone.
                                     if (i == breaks[breakIndex])
                                     {
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -283,7 +283,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         list[i].shape.Select(MsoTriState.msoFalse);
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -387,7 +387,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     list[i].shape.Select(MsoTriState.msoFalse);
-                                    if (flag)
+                                    if (isChild)
                                     {
                                         shapeRange = selection.ChildShapeRange;
                                     }
@@ -406,7 +406,7 @@ namespace OneKeyToolsPlus
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
-                            if (flag)
+                            if (isChild)
                             {
                                 shapeRange = selection.ChildShapeRange;
                             }
@@ -425,7 +425,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == breaks[breakIndex])
                                     {
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -444,7 +444,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         list[i].shape.Select(MsoTriState.msoFalse);
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -545,7 +545,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     list[i].shape.Select(MsoTriState.msoFalse);
-                                    if (flag)
+                                    if (isChild)
                                     {
                                         shapeRange = selection.ChildShapeRange;
                                     }
@@ -566,7 +566,7 @@ namespace OneKeyToolsPlus
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
-                            if (flag)
+                            if (isChild)
                             {
                                 shapeRange = selection.ChildShapeRange;
                             }
@@ -585,7 +585,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == breaks[breakIndex])
                                     {
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -604,7 +604,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         list[i].shape.Select(MsoTriState.msoFalse);
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -703,7 +703,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     list[i].shape.Select(MsoTriState.msoFalse);
-                                    if (flag)
+                                    if (isChild)
                                     {
                                         shapeRange = selection.ChildShapeRange;
                                     }
@@ -722,7 +722,7 @@ namespace OneKeyToolsPlus
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
-                            if (flag)
+                            if (isChild)
                             {
                                 shapeRange = selection.ChildShapeRange;
                             }
@@ -741,7 +741,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == breaks[breakIndex])
                                     {
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -760,7 +760,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         list[i].shape.Select(MsoTriState.msoFalse);
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -859,7 +859,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     list[i].shape.Select(MsoTriState.msoFalse);
-                                    if (flag)
+                                    if (isChild)
                                     {
                                         shapeRange = selection.ChildShapeRange;
                                     }
@@ -878,7 +878,7 @@ namespace OneKeyToolsPlus
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
-                            if (flag)
+                            if (isChild)
                             {
                                 shapeRange = selection.ChildShapeRange;
                             }
@@ -897,7 +897,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == breaks[breakIndex])
                                     {
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -916,7 +916,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         list[i].shape.Select(MsoTriState.msoFalse);
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -1017,7 +1017,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     list[i].shape.Select(MsoTriState.msoFalse);
-                                    if (flag)
+                                    if (isChild)
                                     {
                                         shapeRange = selection.ChildShapeRange;
                                     }
@@ -1036,7 +1036,7 @@ namespace OneKeyToolsPlus
                         {
                             list[0].shape.Select(MsoTriState.msoFalse);
                             list[1].shape.Select(MsoTriState.msoFalse);
-                            if (flag)
+                            if (isChild)
                             {
                                 shapeRange = selection.ChildShapeRange;
                             }
@@ -1055,7 +1055,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == breaks[breakIndex])
                                     {
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
@@ -1074,7 +1074,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         list[i].shape.Select(MsoTriState.msoFalse);
-                                        if (flag)
+                                        if (isChild)
                                         {
                                             shapeRange = selection.ChildShapeRange;
                                         }
