@@ -17,9 +17,9 @@ namespace OneKeyToolsPlus
             // and groups already made stay.
             try
             {
-                Selection search = app.ActiveWindow.Selection;
+                Selection selection = app.ActiveWindow.Selection;
 
-                if (search.Type != PpSelectionType.ppSelectionShapes)
+                if (selection.Type != PpSelectionType.ppSelectionShapes)
                 {
                     System.Windows.Forms.MessageBox.Show("请选中多个图形");
                     return;
@@ -27,8 +27,8 @@ namespace OneKeyToolsPlus
                 else
                 {
                     Slide slide = app.ActiveWindow.View.Slide;
-                    ShapeRange shapes = search.ShapeRange;
-                    // The selection is copied into a list first because search is live: each pass
+                    ShapeRange shapes = selection.ShapeRange;
+                    // The selection is copied into a list first because it is live: each pass
                     // below replaces it with one shape and its rectangle.
                     List<Microsoft.Office.Interop.PowerPoint.Shape> shape_list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                     List<Microsoft.Office.Interop.PowerPoint.Shape> shape_group = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
@@ -37,7 +37,7 @@ namespace OneKeyToolsPlus
                         shape_list.Add(s);
                     }
 
-                    search.Unselect();
+                    selection.Unselect();
 
                     // Ctrl+Alt must be tested before Alt and Ctrl alone, or one of those branches
                     // would take it; Alt+Shift falls to the Alt branch. This branch puts the
@@ -59,7 +59,7 @@ namespace OneKeyToolsPlus
                             // rectangle, so Group joins exactly these two.
                             s.Select(MsoTriState.msoTrue);
                             rec.Select(MsoTriState.msoFalse);
-                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = search.ShapeRange.Group();
+                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = selection.ShapeRange.Group();
                             shape_group.Add(shape_one);
                         }
                     }
@@ -76,7 +76,7 @@ namespace OneKeyToolsPlus
                             rec.ZOrder(MsoZOrderCmd.msoSendToBack);
                             s.Select(MsoTriState.msoTrue);
                             rec.Select(MsoTriState.msoFalse);
-                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = search.ShapeRange.Group();
+                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = selection.ShapeRange.Group();
                             shape_group.Add(shape_one);
                         }
                     }
@@ -93,7 +93,7 @@ namespace OneKeyToolsPlus
                             rec.ZOrder(MsoZOrderCmd.msoSendToBack);
                             s.Select(MsoTriState.msoTrue);
                             rec.Select(MsoTriState.msoFalse);
-                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = search.ShapeRange.Group();
+                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = selection.ShapeRange.Group();
                             shape_group.Add(shape_one);
                         }
                     }
@@ -110,7 +110,7 @@ namespace OneKeyToolsPlus
                             rec.ZOrder(MsoZOrderCmd.msoSendToBack);
                             s.Select(MsoTriState.msoTrue);
                             rec.Select(MsoTriState.msoFalse);
-                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = search.ShapeRange.Group();
+                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = selection.ShapeRange.Group();
                             shape_group.Add(shape_one);
                         }
                     }
@@ -143,7 +143,7 @@ namespace OneKeyToolsPlus
                             rec.ZOrder(MsoZOrderCmd.msoSendToBack);
                             s.Select(MsoTriState.msoTrue);
                             rec.Select(MsoTriState.msoFalse);
-                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = search.ShapeRange.Group();
+                            Microsoft.Office.Interop.PowerPoint.Shape shape_one = selection.ShapeRange.Group();
                             shape_group.Add(shape_one);
                         }
                     }
@@ -152,7 +152,7 @@ namespace OneKeyToolsPlus
                     // groups together.
                     if (shape_group.Count > 0)
                     {
-                        search.Unselect();
+                        selection.Unselect();
                         foreach (Microsoft.Office.Interop.PowerPoint.Shape one in shape_group)
                         {
                             one.Select(MsoTriState.msoFalse);
@@ -169,16 +169,16 @@ namespace OneKeyToolsPlus
             // Ctrl ungroups the selected groups, or groups each selected slide's shapes; Shift
             // selects the visible items of one group; with neither, the selected shapes are
             // grouped by how close they sit.
-            Selection search = app.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
 
             if ((ModifierKeys & Keys.Control) == Keys.Control)//邻近成组/拆组到精位
             {
-                if (search.Type == PpSelectionType.ppSelectionShapes)//选中对象
+                if (selection.Type == PpSelectionType.ppSelectionShapes)//选中对象
                 {
                     // Only groups in the selection are kept; other selected shapes are left as
                     // they are.
                     List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape s in search.ShapeRange)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape s in selection.ShapeRange)
                     {
                         if (s.Type == MsoShapeType.msoGroup)
                         {
@@ -220,18 +220,18 @@ namespace OneKeyToolsPlus
                         return;
                     }
                 }
-                else if(search.Type == PpSelectionType.ppSelectionSlides)//选中幻灯片
+                else if(selection.Type == PpSelectionType.ppSelectionSlides)//选中幻灯片
                 {
                     if ((ModifierKeys & Keys.Control) == Keys.Control)
                     {
                         // The slides are copied out first because SlideRange follows the live
                         // selection, which the loop below keeps changing.
                         List<Slide> slides = new List<Slide>();
-                        foreach (Slide s in search.SlideRange)//成组到精位
+                        foreach (Slide s in selection.SlideRange)//成组到精位
                         {
                             slides.Add(s);
                         }
-                        search.Unselect();
+                        selection.Unselect();
                         foreach (Slide slide in slides)
                         {
                             slide.Select();
@@ -246,15 +246,15 @@ namespace OneKeyToolsPlus
                             }
                             // Group needs at least two shapes; a slide with fewer matches, or
                             // whose shapes can't be grouped, is left alone.
-                            if (search.Type == PpSelectionType.ppSelectionShapes && search.ShapeRange.Count > 1)
+                            if (selection.Type == PpSelectionType.ppSelectionShapes && selection.ShapeRange.Count > 1)
                             {
                                 try
                                 {
-                                    search.ShapeRange.Group();//成组
+                                    selection.ShapeRange.Group();//成组
                                 }
                                 catch { }
                             }
-                            search.Unselect();
+                            selection.Unselect();
                         }
                         // Leaves the view on the first slide that was processed.
                         slides[0].Select();
@@ -262,7 +262,7 @@ namespace OneKeyToolsPlus
                     }
                     else
                     {
-                        foreach (Slide slide in search.SlideRange)
+                        foreach (Slide slide in selection.SlideRange)
                         {
                             List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 
@@ -295,17 +295,17 @@ namespace OneKeyToolsPlus
             {
                 if ((ModifierKeys & Keys.Shift) == Keys.Shift)//选中单一对象
                 {
-                    if (search.Type == PpSelectionType.ppSelectionShapes && (search.HasChildShapeRange || search.ShapeRange[1].Type == MsoShapeType.msoGroup))
+                    if (selection.Type == PpSelectionType.ppSelectionShapes && (selection.HasChildShapeRange || selection.ShapeRange[1].Type == MsoShapeType.msoGroup))
                     {
-                        if (search.HasChildShapeRange)
+                        if (selection.HasChildShapeRange)
                         {
                             // The parent group is held in a list before Unselect, since the child
                             // selection it comes from is gone after that call.
                             List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>
                             {
-                                search.ChildShapeRange[1].ParentGroup
+                                selection.ChildShapeRange[1].ParentGroup
                             };
-                            search.Unselect();
+                            selection.Unselect();
                             for (int i = 1; i <= shapes[0].GroupItems.Count; i++)
                             {
                                 // Only visible items are selected, and msoFalse adds each one
@@ -322,9 +322,9 @@ namespace OneKeyToolsPlus
                             // group to open.
                             List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>
                             {
-                                search.ShapeRange[1]
+                                selection.ShapeRange[1]
                             };
-                            search.Unselect();
+                            selection.Unselect();
                             for (int i = 1; i <= shapes[0].GroupItems.Count; i++)
                             {
                                 if (shapes[0].GroupItems[i].Visible == MsoTriState.msoTrue)
@@ -341,9 +341,9 @@ namespace OneKeyToolsPlus
                         return;
                     }
                 }
-                else if (search.Type == PpSelectionType.ppSelectionShapes)//选中多个对象
+                else if (selection.Type == PpSelectionType.ppSelectionShapes)//选中多个对象
                 {
-                    ShapeRange shapeRange = search.ShapeRange;
+                    ShapeRange shapeRange = selection.ShapeRange;
                     if (shapeRange.Count > 1)
                     {
                         //combinedShape objects
@@ -502,7 +502,7 @@ namespace OneKeyToolsPlus
                         // run.
                         for (int i_s = 0; i_s < end.Count; i_s++)
                         {
-                            search.Unselect();
+                            selection.Unselect();
                             for (int i = end[i_s]; i < shapes.Count; i++)
                             {
                                 if (i_s < end.Count - 1)
@@ -513,11 +513,11 @@ namespace OneKeyToolsPlus
                                     }
                                     if (i == end[i_s + 1] - 1)
                                     {
-                                        if (search.Type == PpSelectionType.ppSelectionShapes && search.ShapeRange.Count > 1)
+                                        if (selection.Type == PpSelectionType.ppSelectionShapes && selection.ShapeRange.Count > 1)
                                         {
                                             try
                                             {
-                                                search.ShapeRange.Group();
+                                                selection.ShapeRange.Group();
                                             }
                                             catch { }
                                         }
@@ -532,11 +532,11 @@ namespace OneKeyToolsPlus
                                         {
                                             shapes[i].shape.Select(MsoTriState.msoFalse);
                                         }
-                                        if (i == shapes.Count - 1 && search.Type == PpSelectionType.ppSelectionShapes && search.ShapeRange.Count > 1)
+                                        if (i == shapes.Count - 1 && selection.Type == PpSelectionType.ppSelectionShapes && selection.ShapeRange.Count > 1)
                                         {
                                             try
                                             {
-                                                search.ShapeRange.Group();
+                                                selection.ShapeRange.Group();
                                             }
                                             catch { }
                                         }
@@ -570,16 +570,16 @@ namespace OneKeyToolsPlus
             // With an item inside a group selected, candidates come from that group's items;
             // otherwise from every shape on the current slide. The shapes returned replace the
             // selection.
-            Selection search = app.ActiveWindow.Selection;
-            if (search.Type == PpSelectionType.ppSelectionShapes)//选中对象
+            Selection selection = app.ActiveWindow.Selection;
+            if (selection.Type == PpSelectionType.ppSelectionShapes)//选中对象
             {
-                ShapeRange shapeRange = search.ShapeRange;
-                if (search.HasChildShapeRange)
+                ShapeRange shapeRange = selection.ShapeRange;
+                if (selection.HasChildShapeRange)
                 {
-                    List<Microsoft.Office.Interop.PowerPoint.Shape> ls = ps.ShapeSimilarGroup(search.ChildShapeRange[1], shapeRange[1].GroupItems);
+                    List<Microsoft.Office.Interop.PowerPoint.Shape> ls = ps.ShapeSimilarGroup(selection.ChildShapeRange[1], shapeRange[1].GroupItems);
                     if (ls.Count > 0)
                     {
-                        search.Unselect();
+                        selection.Unselect();
                         for (int i = 0; i < ls.Count; i++)
                         {
                             // A shape that can't be selected is skipped so the rest still get
@@ -605,7 +605,7 @@ namespace OneKeyToolsPlus
                     List<Microsoft.Office.Interop.PowerPoint.Shape> ls = ps.ShapeSimilar(shapeRange[1], slide.Shapes.Range());
                     if (ls.Count > 0)
                     {
-                        search.Unselect();
+                        selection.Unselect();
                         for (int i = 0; i < ls.Count; i++)
                         {
                             try
@@ -633,15 +633,15 @@ namespace OneKeyToolsPlus
         //快速对换所在位置
         private void SwitchLocation(object sender, EventArgs e)
         {
-            Selection search = app.ActiveWindow.Selection;
-            if (search.Type == PpSelectionType.ppSelectionShapes)
+            Selection selection = app.ActiveWindow.Selection;
+            if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
-                ShapeRange shapeRange = search.ShapeRange;
+                ShapeRange shapeRange = selection.ShapeRange;
                 // When items inside a group are selected, those items are used instead of the
                 // group itself.
-                if (search.HasChildShapeRange)
+                if (selection.HasChildShapeRange)
                 {
-                    shapeRange = search.ChildShapeRange;
+                    shapeRange = selection.ChildShapeRange;
                 }
                 if (shapeRange.Count == 2)
                 {
@@ -674,13 +674,13 @@ namespace OneKeyToolsPlus
         //快速对换大小
         private void SwitchSize(object sender, EventArgs e)
         {
-            Selection search = app.ActiveWindow.Selection;
-            if (search.Type == PpSelectionType.ppSelectionShapes)
+            Selection selection = app.ActiveWindow.Selection;
+            if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
-                ShapeRange shapeRange = search.ShapeRange;
-                if (search.HasChildShapeRange)
+                ShapeRange shapeRange = selection.ShapeRange;
+                if (selection.HasChildShapeRange)
                 {
-                    shapeRange = search.ChildShapeRange;
+                    shapeRange = selection.ChildShapeRange;
                 }
                 if (shapeRange.Count == 2)
                 {
@@ -745,13 +745,13 @@ namespace OneKeyToolsPlus
         //快速对换格式
         private void SwitchFormat(object sender, EventArgs e)
         {
-            Selection search = app.ActiveWindow.Selection;
-            if (search.Type == PpSelectionType.ppSelectionShapes)
+            Selection selection = app.ActiveWindow.Selection;
+            if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
-                ShapeRange shapeRange = search.ShapeRange;
-                if (search.HasChildShapeRange)
+                ShapeRange shapeRange = selection.ShapeRange;
+                if (selection.HasChildShapeRange)
                 {
-                    shapeRange = search.ChildShapeRange;
+                    shapeRange = selection.ChildShapeRange;
                 }
                 if (shapeRange.Count == 2)
                 {
@@ -791,13 +791,13 @@ namespace OneKeyToolsPlus
         //快速对换文本
         private void SwitchText(object sender,EventArgs e)
         {
-            Selection search = app.ActiveWindow.Selection;
-            if (search.Type == PpSelectionType.ppSelectionShapes)
+            Selection selection = app.ActiveWindow.Selection;
+            if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
-                ShapeRange shapeRange = search.ShapeRange;
-                if (search.HasChildShapeRange)
+                ShapeRange shapeRange = selection.ShapeRange;
+                if (selection.HasChildShapeRange)
                 {
-                    shapeRange = search.ChildShapeRange;
+                    shapeRange = selection.ChildShapeRange;
                 }
                 if (shapeRange.Count == 2)
                 {
