@@ -1713,16 +1713,16 @@ namespace OneKeyToolsPlus
         {
             try
             {
-                List<int> ls1 = new List<int>();
+                List<int> rows = new List<int>();
                 for (int i = 0; i < listBoxPlus1.SelectedItems.Count; i++)
                 {
-                    ls1.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
+                    rows.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
                 }
                 // Rows are processed top to bottom, so a block of adjacent selected rows moves up
                 // together. This needs a row above each selected row.
-                for (int i = 0; i < ls1.Count; i++)
+                for (int i = 0; i < rows.Count; i++)
                 {
-                    int n = ls1[i];
+                    int n = rows[i];
                     string s = gshps[n].i;
                     int r = gshps[n].r;
                     int g = gshps[n].g;
@@ -1764,16 +1764,16 @@ namespace OneKeyToolsPlus
         {
             try
             {
-                List<int> ls1 = new List<int>();
+                List<int> rows = new List<int>();
                 for (int i = 0; i < listBoxPlus1.SelectedItems.Count; i++)
                 {
-                    ls1.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
+                    rows.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
                 }
                 // Rows are processed bottom to top, so a block of adjacent selected rows moves
                 // down together without one swap undoing another.
-                for (int i = ls1.Count - 1; i >= 0; i--)
+                for (int i = rows.Count - 1; i >= 0; i--)
                 {
-                    int n = ls1[i];
+                    int n = rows[i];
                     string s = gshps[n].i;
                     int r = gshps[n].r;
                     int g = gshps[n].g;
@@ -1877,12 +1877,12 @@ namespace OneKeyToolsPlus
                 if (oshp != null && gshps.Count > 0)
                 {
                     int num = listBoxPlus1.SelectedItems.Count;
-                    List<int> ls1 = new List<int>();
+                    List<int> rows = new List<int>();
                     if (num > 0)
                     {
                         for (int i = 0; i < num; i++)
                         {
-                            ls1.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
+                            rows.Add(listBoxPlus1.Items.IndexOf(listBoxPlus1.SelectedItems[i]));
                         }
                     }
                     else
@@ -1890,25 +1890,25 @@ namespace OneKeyToolsPlus
                         num = listBoxPlus1.Items.Count;
                         for (int i = 0; i < num; i++)
                         {
-                            ls1.Add(i);
+                            rows.Add(i);
                         }
                     }
-                    for (int i = 0; i < ls1.Count; i++)
+                    for (int i = 0; i < rows.Count; i++)
                     {
                         float pos;
-                        if (ls1[i] < listBoxPlus1.Items.Count - 1)
+                        if (rows[i] < listBoxPlus1.Items.Count - 1)
                         {
                             // The copy is placed midway to the next row's position. A row at 20
                             // followed by one at 60 gives 0.4.
-                            pos = (gshps[ls1[i] + 1].pos + gshps[ls1[i]].pos) / 200f;
+                            pos = (gshps[rows[i] + 1].pos + gshps[rows[i]].pos) / 200f;
                         }
                         else
                         {
                             // The last row's copy goes midway between it and 100%. A row at 80
                             // gives 0.5 + 0.4 = 0.9.
-                            pos = 0.5f + gshps[ls1[i]].pos / 200f;
+                            pos = 0.5f + gshps[rows[i]].pos / 200f;
                         }
-                        int tnum = int.Parse(gshps[ls1[i]].i);
+                        int tnum = int.Parse(gshps[rows[i]].i);
                         // Insert appends, so the source stop number tnum stays valid. The appended
                         // stop is then given the source's theme colour or RGB, and its brightness.
                         oshp.Fill.GradientStops.Insert(oshp.Fill.GradientStops[tnum].Color.RGB, pos, oshp.Fill.GradientStops[tnum].Transparency, -1);
